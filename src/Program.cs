@@ -1,0 +1,22 @@
+using System;
+using System.Windows.Forms;
+
+namespace GALVEFEN.WinSonicRec
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+
+            Application.EnableVisualStyles();
+            // This must run before any window is created, or Windows Forms throws.
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new frmMainWinSonicRec());
+
+        }
+    }
+}
