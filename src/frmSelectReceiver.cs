@@ -70,9 +70,6 @@ namespace GALVEFEN.WinSonicRec
             strDevice = new string[4];
             try
             {
-                RegistryPermission UsbReg = new RegistryPermission(
-                   RegistryPermissionAccess.Read | RegistryPermissionAccess.Write,
-                   @"HKEY_CURRENT_USER\Software\0");
 
                 // CreateSubKey opens the key or creates it. On first run the whole chain is
                 // created, and the GetValue calls below return null.
@@ -209,9 +206,6 @@ namespace GALVEFEN.WinSonicRec
                         // parses it back as an integer.
                         string sPortWithOutTheString = strPort.Replace("COM", "");
 
-                        RegistryPermission SonicWriteReg = new RegistryPermission(
-                                       RegistryPermissionAccess.Read | RegistryPermissionAccess.Write,
-                                       @"HKEY_CURRENT_USER\Software\0");
 
                         RegistryKey rkSoftware = Registry.CurrentUser.OpenSubKey("Software", true);
                         RegistryKey rkGALVEFEN = rkSoftware.CreateSubKey("Advanced Telemetry Systems, Inc");
