@@ -1341,7 +1341,7 @@ namespace GALVEFEN.WinSonicRec
                 diag = "220";
                 settingsKey.SetValue("InfrequentFilter", Filter.fFilterInfrequent ? "T" : "F");
                 diag = "240";
-                settingsKey.SetValue("ReflectionFilter", Filter.fFilterReflections ? "T" : "F");
+                settingsKey.SetValue("ReflectionFilter", Filter.sFilterReflections.Contains("T") ? "T" : "F");
                 diag = "260";
                 settingsKey.SetValue("DisplayCRC", ToolStripMnuItmDisplayCRC.Checked ? "T" : "F");
                 diag = "280";
@@ -1539,7 +1539,7 @@ namespace GALVEFEN.WinSonicRec
                 frequency = Convert.ToDouble(parts[1], CultureInfo.InvariantCulture) * 31d;
                 if (parts.Length > 1)
                 {
-                    text = parts[1];
+                    text = parts[2];
                     parts = text.Split('/');
                 }
                 frequency += Convert.ToDouble(parts[0], CultureInfo.InvariantCulture);

@@ -23,7 +23,10 @@ namespace GALVEFEN.WinSonicRec
 
         private MenuStrip menuMain;
         private ToolStripMenuItem mnuSelectReceiver;
+        private ToolStripMenuItem mnuLogTags;
+        private ToolStripMenuItem mnuConfigureReceiver;
         private ToolStripMenuItem mnuDiagnostics;
+        private ToolStripMenuItem mnuFactorySetup;
         private ToolStripMenuItem mnuAbout;
         private ToolStripMenuItem mnuExit;
         private Label lblReceiver;
@@ -49,6 +52,18 @@ namespace GALVEFEN.WinSonicRec
                 UsbDevice = frm.UsbDevice;
             }
             ShowReceiver();
+        }
+
+        private void mnuLogTags_Click(object sender, EventArgs e)
+        {
+            using (frmLogging frm = new frmLogging(ref UsbDevice))
+                frm.ShowDialog(this);
+        }
+
+        private void mnuConfigureReceiver_Click(object sender, EventArgs e)
+        {
+            using (frmSonicConfig frm = new frmSonicConfig(mnuFactorySetup.Checked, UsbDevice))
+                frm.ShowDialog(this);
         }
 
         private void mnuDiagnostics_Click(object sender, EventArgs e)
@@ -78,7 +93,10 @@ namespace GALVEFEN.WinSonicRec
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMainWinSonicRec));
             this.menuMain = new System.Windows.Forms.MenuStrip();
             this.mnuSelectReceiver = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuLogTags = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuConfigureReceiver = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuDiagnostics = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuFactorySetup = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAbout = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuExit = new System.Windows.Forms.ToolStripMenuItem();
             this.lblReceiver = new System.Windows.Forms.Label();
@@ -89,12 +107,15 @@ namespace GALVEFEN.WinSonicRec
             // 
             this.menuMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuSelectReceiver,
+            this.mnuLogTags,
+            this.mnuConfigureReceiver,
             this.mnuDiagnostics,
+            this.mnuFactorySetup,
             this.mnuAbout,
             this.mnuExit});
             this.menuMain.Location = new System.Drawing.Point(0, 0);
             this.menuMain.Name = "menuMain";
-            this.menuMain.Size = new System.Drawing.Size(640, 24);
+            this.menuMain.Size = new System.Drawing.Size(900, 24);
             this.menuMain.TabIndex = 0;
             // 
             // mnuSelectReceiver
@@ -103,11 +124,29 @@ namespace GALVEFEN.WinSonicRec
             this.mnuSelectReceiver.Text = "&Select Receiver";
             this.mnuSelectReceiver.Click += new System.EventHandler(this.mnuSelectReceiver_Click);
             // 
+            // mnuLogTags
+            // 
+            this.mnuLogTags.Name = "mnuLogTags";
+            this.mnuLogTags.Text = "&Log Tags";
+            this.mnuLogTags.Click += new System.EventHandler(this.mnuLogTags_Click);
+            // 
+            // mnuConfigureReceiver
+            // 
+            this.mnuConfigureReceiver.Name = "mnuConfigureReceiver";
+            this.mnuConfigureReceiver.Text = "&Configure Receiver";
+            this.mnuConfigureReceiver.Click += new System.EventHandler(this.mnuConfigureReceiver_Click);
+            // 
             // mnuDiagnostics
             // 
             this.mnuDiagnostics.Name = "mnuDiagnostics";
             this.mnuDiagnostics.Text = "&Diagnostics";
             this.mnuDiagnostics.Click += new System.EventHandler(this.mnuDiagnostics_Click);
+            // 
+            // mnuFactorySetup
+            // 
+            this.mnuFactorySetup.CheckOnClick = true;
+            this.mnuFactorySetup.Name = "mnuFactorySetup";
+            this.mnuFactorySetup.Text = "Fac&tory Setup";
             // 
             // mnuAbout
             // 
@@ -135,7 +174,7 @@ namespace GALVEFEN.WinSonicRec
             this.AutoScaleDimensions = new System.Drawing.SizeF(10F, 19F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Black;
-            this.ClientSize = new System.Drawing.Size(640, 300);
+            this.ClientSize = new System.Drawing.Size(900, 300);
             this.Controls.Add(this.lblReceiver);
             this.Controls.Add(this.menuMain);
             this.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

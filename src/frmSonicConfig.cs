@@ -42,7 +42,7 @@ namespace GALVEFEN.WinSonicRec
         /// each time.
         /// </summary>
         private double dSecondsAdjust;
-        private string sConn = "Data Source=203.0.113.10,52010; Initial Catalog=DBProductionBom; Persist Security Info=True;User ID=<db-user>;Password=<db-password>";
+        private string sConn = System.Configuration.ConfigurationManager.ConnectionStrings["DBProductionBom"].ConnectionString;
         /// <summary>
         /// Progress marker appended to GetConfig error messages to show the last step reached; the
         /// values only mark steps.
@@ -65,7 +65,6 @@ namespace GALVEFEN.WinSonicRec
         {
             InitializeComponent();
 
-            RegistryPermission RdWrtRegistryPerm = new RegistryPermission(RegistryPermissionAccess.Read | RegistryPermissionAccess.Write, @"HKEY_CURRENT_USER\Software\0");
             RegistryKey SW = Registry.CurrentUser.OpenSubKey("Software", true);
             RegistryKey GALVEFEN = SW.CreateSubKey("Advanced Telemetry Systems, Inc");
             RegistryKey Grp = GALVEFEN.CreateSubKey("SR Series");
@@ -590,7 +589,6 @@ namespace GALVEFEN.WinSonicRec
                 btnViewData.Enabled = false;
             }
 
-            RegistryPermission RdWrtRegistryPerm = new RegistryPermission(RegistryPermissionAccess.Read | RegistryPermissionAccess.Write, @"HKEY_CURRENT_USER\Software\0");
             RegistryKey SW = Registry.CurrentUser.OpenSubKey("Software", true);
             RegistryKey GALVEFEN = SW.CreateSubKey("Advanced Telemetry Systems, Inc");
             RegistryKey Grp = GALVEFEN.CreateSubKey("SR Series");
@@ -627,7 +625,6 @@ namespace GALVEFEN.WinSonicRec
             }
             lblUTC.Refresh();
 
-            RegistryPermission RdWrtRegistryPerm = new RegistryPermission(RegistryPermissionAccess.Read | RegistryPermissionAccess.Write, @"HKEY_CURRENT_USER\Software\0");
             RegistryKey SW = Registry.CurrentUser.OpenSubKey("Software", true);
             RegistryKey GALVEFEN = SW.CreateSubKey("Advanced Telemetry Systems, Inc");
             RegistryKey Grp = GALVEFEN.CreateSubKey("SR Series");

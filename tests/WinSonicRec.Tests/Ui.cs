@@ -27,6 +27,9 @@ namespace GALVEFEN.WinSonicRec.Tests
             Environment.CurrentDirectory = Dir;
             string sFile = Path.Combine(Dir, "receiver.txt");
             if (lines != null) File.WriteAllLines(sFile, lines);
+            // frmLogging loads its speaker icon from a fixed Windows path: a file of that name here.
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SpeakerIcon.png"),
+                Path.Combine(Dir, "c:\\GarvaRio, Inc\\GALVEFEN Trident Receiver\\Graphics\\SpeakerIcon.png"));
             Environment.SetEnvironmentVariable("SIUSBXP_RECEIVER", sFile);
             return sFile;
         }
@@ -82,6 +85,16 @@ namespace GALVEFEN.WinSonicRec.Tests
         public static T Open<T>() where T : Form => Application.OpenForms.OfType<T>().LastOrDefault();
 
         public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+        /// <summary>Steps that pick the stand-in's receiver in Select Receiver, then open a menu item.</summary>
+        public static Func<bool>[] Open(Form main, string menu) => new Func<bool>[]
+        {
+            () => { Menu(main, "Select Receiver"); return true; },
+            () => Open<frmSelectReceiver>() is frmSelectReceiver frm && Click(Find<Button>(frm, "cmdOk")),
+            () => { Menu(main, menu); return true; },
+        };
+
+        public static bool Click(Button button) { button.PerformClick(); return true; }
 
         public static void Menu(Form form, string text)
         {

@@ -1,0 +1,87 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace GALVEFEN.WinSonicRec.Tests
+{
+    public class LoggingTests
+    {
+        static RegistryKey Settings() => Registry.CurrentUser.CreateSubKey(@"Software\GarvaRio, Inc\SR Series\Settings");
+
+        static ToolStripMenuItem Item(Form frm, string name) => All(Ui.Find<MenuStrip>(frm, "menuStrip1").Items).Single(m => m.Name == name);
+
+        static System.Collections.Generic.IEnumerable<ToolStripMenuItem> All(ToolStripItemCollection items) =>
+            items.OfType<ToolStripMenuItem>().SelectMany(m => new[] { m }.Concat(All(m.DropDownItems)));
+
+        [Fact]
+        public void LogTags_FillsTheGridAndTheLog_AndStopEndsIt()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\GarvaRio, Inc", false);
+            string sFile = Ui.Receiver(Ui.Sample);
+            frmMainWinSonicRec main = new frmMainWinSonicRec();
+            frmLogging log = null;
+            Ui.Run(main, Ui.Open(main, "Log Tags").Concat(new System.Func<bool>[]
+            {
+                () => (log = Ui.Open<frmLogging>()) != null && Ui.Click(Ui.Find<Button>(log, "btnStart")),
+                () => Ui.Find<TextBox>(log, "txtBattUsage").Text == "0037",
+                () =>
+                {
+                    DataGridView grid = Ui.Find<DataGridView>(log, "dataGridViewTags");
+                    Assert.Equal(2, grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                    // 100000 / (1234 + 5/31): the bit period's fraction counts.
+                    Assert.Contains(grid.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()), c => "81.0267".Equals(c.Value));
+                    Assert.Equal("4321", Ui.Find<TextBox>(log, "txtCode").Text);
+                    Assert.Equal("7C", Ui.Find<TextBox>(log, "txtCrc").Text);
+                    Assert.Equal("90.9091", Ui.Find<TextBox>(log, "txtBitPrd").Text);
+                    Assert.Equal("1234", Ui.Find<TextBox>(log, "txtSinceStartup").Text);
+                    Assert.Equal("12", Ui.Find<TextBox>(log, "txtDetectThisHr").Text);
+                    return Ui.Click(Ui.Find<Button>(log, "btnStop"));
+                },
+                () => Ui.Click(Ui.Find<Button>(log, "btnExit")),
+            }).ToArray());
+            string[] sLog = File.ReadAllLines(Directory.GetFiles(Ui.Dir, "*.csv").Single());
+            Assert.Equal("Serial Number: SR18042", sLog[2]);
+            Assert.Equal(3, sLog.Count(l => l.Contains(" G72 ")));
+            Assert.StartsWith("File End: ", sLog.Last());
+            Assert.Contains("[L][S]", File.ReadAllText(sFile + ".sent"));
+            // First run: the default reflection filter is saved as on.
+            Assert.Equal("T", Settings().GetValue("ReflectionFilter"));
+        }
+
+        [Fact]
+        public void FilterParameters_OkSavesThem_AndLoggingReloadsThem()
+        {
+            Ui.Receiver(Ui.Sample);
+            frmMainWinSonicRec main = new frmMainWinSonicRec();
+            frmLogging log = null;
+            Ui.Run(main, Ui.Open(main, "Log Tags").Concat(new System.Func<bool>[]
+            {
+                () =>
+                {
+                    if ((log = Ui.Open<frmLogging>()) == null) return false;
+                    Item(log, "ToolStripMnuItmFilterParams").PerformClick();
+                    return true;
+                },
+                () =>
+                {
+                    frmFilterParameters frm = Ui.Open<frmFilterParameters>();
+                    if (frm == null) return false;
+                    Ui.Find<CheckBox>(frm, "chkBxInfrequentFilter").Checked = true;
+                    Ui.Find<NumericUpDown>(frm, "numReflectionPrd").Value = 0.5m;
+                    return Ui.Click(Ui.Find<Button>(frm, "cmdOk"));
+                },
+                () =>
+                {
+                    Item(log, "ToolStripMnuItmHourly").PerformClick();
+                    return true;
+                },
+            }).ToArray());
+            // frmLogging saved its settings again (Hourly) from the values it reloaded.
+            RegistryKey settings = Settings();
+            Assert.Equal("T", settings.GetValue("InfrequentFilter"));
+            Assert.Equal("0.5", settings.GetValue("ReflectionFilterPrd"));
+        }
+    }
+}
