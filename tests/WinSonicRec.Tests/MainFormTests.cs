@@ -13,8 +13,7 @@ namespace GALVEFEN.WinSonicRec.Tests
         {
             frmSelectReceiver frm = Ui.Open<frmSelectReceiver>();
             if (frm == null) return false;
-            Ui.Find<Button>(frm, "cmdOk").PerformClick();
-            return true;
+            return Ui.Click(Ui.Find<Button>(frm, "cmdOk"));
         }
 
         [Fact]
@@ -66,11 +65,9 @@ namespace GALVEFEN.WinSonicRec.Tests
             string sFile = Ui.Receiver(Ui.Sample);
             frmMainWinSonicRec main = new frmMainWinSonicRec();
             frmDiagnostics diag = null;
-            Ui.Run(main,
-                () => SelectReceiver(main),
-                ClickOk,
-                () => { Ui.Menu(main, "Diagnostics"); return true; },
-                () => (diag = Ui.Open<frmDiagnostics>()) != null && Click(diag.cmdGet),
+            Ui.Run(main, Ui.Open(main, "Diagnostics").Concat(new System.Func<bool>[]
+            {
+                () => (diag = Ui.Open<frmDiagnostics>()) != null && Ui.Click(diag.cmdGet),
                 Ui.Expect("Diagnostics Received."),
                 () =>
                 {
@@ -84,8 +81,9 @@ namespace GALVEFEN.WinSonicRec.Tests
                     Assert.Equal("12.34", Ui.Find<Label>(diag, "lblTemp").Text);
                     Assert.Equal("A69-12345", Ui.Find<Label>(diag, "lblTagID").Text);
                     Assert.Equal("Function Normal - 1", Ui.Find<ListBox>(diag, "listBxErrs").Items[0]);
-                    return Click(diag.cmdCancel);
-                });
+                    return Ui.Click(diag.cmdCancel);
+                },
+            }).ToArray());
             string sLog = File.ReadAllText(frmMainWinSonicRec.csDiagLogFile);
             Assert.Contains("Receiver #:                         18042", sLog);
             Assert.Contains("Error List: 1 - Function Normal - 1", sLog);
@@ -98,12 +96,11 @@ namespace GALVEFEN.WinSonicRec.Tests
         {
             Ui.Receiver(Ui.Sample.Where(l => !l.StartsWith("V ")).ToArray());
             frmMainWinSonicRec main = new frmMainWinSonicRec();
-            Ui.Run(main,
-                () => SelectReceiver(main),
-                ClickOk,
-                () => { Ui.Menu(main, "Diagnostics"); return true; },
-                () => Ui.Open<frmDiagnostics>() is frmDiagnostics d && Click(d.cmdGet),
-                Ui.Expect("Error GetUsb 200"));
+            Ui.Run(main, Ui.Open(main, "Diagnostics").Concat(new System.Func<bool>[]
+            {
+                () => Ui.Open<frmDiagnostics>() is frmDiagnostics d && Ui.Click(d.cmdGet),
+                Ui.Expect("Error GetUsb 200"),
+            }).ToArray());
         }
 
         [Fact]
@@ -123,7 +120,5 @@ namespace GALVEFEN.WinSonicRec.Tests
                     return true;
                 });
         }
-
-        static bool Click(Button button) { button.PerformClick(); return true; }
     }
 }
