@@ -1,4 +1,6 @@
 using System.IO;
+using System.Text.RegularExpressions;
+using Microsoft.Win32;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -32,6 +34,76 @@ namespace GALVEFEN.WinSonicRec.Tests
             Assert.Contains("[V]", sSent);
             Assert.Contains("[U]", sSent);
             Assert.Contains("[c]", sSent);
+        }
+    
+        [Fact]
+        public void ConfigureReceiver_SendsTheConfigAndTheClock_AndAsksBeforeDroppingEdits()
+        {
+            string sFile = Ui.Receiver(Ui.Sample);
+            frmMainWinSonicRec main = new frmMainWinSonicRec();
+            frmSonicConfig config = null;
+            bool fAsked = false;
+            Ui.Run(main, Ui.Open(main, "Configure Receiver").Concat(new System.Func<bool>[]
+            {
+                Ui.Expect("Configuration Received."),
+                () =>
+                {
+                    config = Ui.Open<frmSonicConfig>();
+                    Ui.Find<TextBox>(config, "txtSite").Text = "Riverbed";
+                    Ui.Find<CheckBox>(config, "chkBxLocalTime").Checked = true;
+                    Ui.Find<CheckBox>(config, "chkBxBypassDatabase").Checked = true;
+                    return Ui.Click(Ui.Find<Button>(config, "btnSend"));
+                },
+                Ui.Expect("Configuration Sent."),
+                () => Ui.Click(Ui.Find<Button>(config, "btnSetClock")),
+                () =>
+                {
+                    if (!Ui.Find<Button>(config, "btnCancel").Visible) return false;
+                    Ui.Find<TextBox>(config, "txtSite").Text = "Lakeview";
+                    return Ui.Click(Ui.Find<Button>(config, "btnCancel"));
+                },
+                () => Ui.Open<frmChgsMade>() is frmChgsMade ask && (fAsked = true) && Ui.Click(Ui.Find<Button>(ask, "cmdSend")),
+            }).ToArray());
+            Assert.True(fAsked);
+            string sSent = File.ReadAllText(sFile + ".sent");
+            Assert.Contains("[I18042Riverbed", sSent);
+            Assert.Matches(new Regex(@"\[T\d{12}"), sSent);
+            RegistryKey settings = Registry.CurrentUser.CreateSubKey(@"Software\Advanced Telemetry Systems, Inc\SR Series\Settings");
+            Assert.Equal("T", settings.GetValue("LocalTime"));
+            Assert.Equal("T", settings.GetValue("BypassDatabase"));
+            settings.SetValue("LocalTime", "F");
+            settings.SetValue("BypassDatabase", "F");
+        }
+
+        [Fact]
+        public void ConfigureReceiver_FactoryMode_ShowsTheOffsets_AndTheDatabaseReportsNoServer()
+        {
+            Registry.CurrentUser.CreateSubKey(@"Software\Advanced Telemetry Systems, Inc\SR Series\Settings").SetValue("BypassDatabase", "F");
+            string sFile = Ui.Receiver(Ui.Sample);
+            frmMainWinSonicRec main = new frmMainWinSonicRec();
+            frmSonicConfig config = null;
+            Ui.Run(main, new System.Func<bool>[] { () => { Ui.Menu(main, "Factory Setup"); return true; } }
+                .Concat(Ui.Open(main, "Configure Receiver")).Concat(new System.Func<bool>[]
+            {
+                Ui.Expect("Configuration Received."),
+                () =>
+                {
+                    config = Ui.Open<frmSonicConfig>();
+                    if (!Ui.Find<Button>(config, "btnViewData").Visible) return false;
+                    Assert.True(Ui.Find<GroupBox>(config, "grpBxPressure").Visible);
+                    Assert.Equal("-0.5", Ui.Find<Control>(config, "PressAdjusted").Text);
+                    Assert.Equal("0.2", Ui.Find<Control>(config, "AdjustedTemp").Text);
+                    return Ui.Click(Ui.Find<Button>(config, "btnViewData"));
+                },
+                Ui.Expect("Error SonicRecDeviceData 100"),
+                () =>
+                {
+                    Ui.Open<SonicRecAdministration.SonicRecDeviceData>()?.Close();
+                    return Ui.Open<SonicRecAdministration.SonicRecDeviceData>() == null && Ui.Click(Ui.Find<Button>(config, "btnGetNewSerNo"));
+                },
+                Ui.Expect(""),
+            }).ToArray());
+            Assert.Contains("[P]", File.ReadAllText(sFile + ".sent"));
         }
     }
 }
