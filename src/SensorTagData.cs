@@ -242,7 +242,6 @@ namespace GALVEFEN.WinSonicRec
             //
             string useData = "";
 
-            RegistryPermission r = new RegistryPermission(RegistryPermissionAccess.Read | RegistryPermissionAccess.Write, @"HKEY_CURRENT_USER\Software\0");
 
             RegistryKey softwareKey = Registry.CurrentUser.OpenSubKey("Software", true);
             RegistryKey galvefenHome = softwareKey.CreateSubKey("GarvaRio, Inc");
@@ -313,7 +312,6 @@ namespace GALVEFEN.WinSonicRec
             //
             string useData = "";
 
-            RegistryPermission r = new RegistryPermission(RegistryPermissionAccess.Read | RegistryPermissionAccess.Write, @"HKEY_CURRENT_USER\Software\0");
 
             RegistryKey softwareKey = Registry.CurrentUser.OpenSubKey("Software", true);
             RegistryKey galvefenHome = softwareKey.CreateSubKey("GarvaRio, Inc");

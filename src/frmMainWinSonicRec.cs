@@ -25,6 +25,7 @@ namespace GALVEFEN.WinSonicRec
         private ToolStripMenuItem mnuSelectReceiver;
         private ToolStripMenuItem mnuLogTags;
         private ToolStripMenuItem mnuConfigureReceiver;
+        private ToolStripMenuItem mnuFilterDataFiles;
         private ToolStripMenuItem mnuDiagnostics;
         private ToolStripMenuItem mnuFactorySetup;
         private ToolStripMenuItem mnuAbout;
@@ -66,6 +67,12 @@ namespace GALVEFEN.WinSonicRec
                 frm.ShowDialog(this);
         }
 
+        private void mnuFilterDataFiles_Click(object sender, EventArgs e)
+        {
+            using (frmStartFileFilter frm = new frmStartFileFilter(mnuFactorySetup.Checked))
+                frm.ShowDialog(this);
+        }
+
         private void mnuDiagnostics_Click(object sender, EventArgs e)
         {
             using (frmDiagnostics frm = new frmDiagnostics(eConnection.USB, swDiagLogFile, UsbDevice))
@@ -95,6 +102,7 @@ namespace GALVEFEN.WinSonicRec
             this.mnuSelectReceiver = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuLogTags = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuConfigureReceiver = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuFilterDataFiles = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuDiagnostics = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuFactorySetup = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAbout = new System.Windows.Forms.ToolStripMenuItem();
@@ -109,13 +117,14 @@ namespace GALVEFEN.WinSonicRec
             this.mnuSelectReceiver,
             this.mnuLogTags,
             this.mnuConfigureReceiver,
+            this.mnuFilterDataFiles,
             this.mnuDiagnostics,
             this.mnuFactorySetup,
             this.mnuAbout,
             this.mnuExit});
             this.menuMain.Location = new System.Drawing.Point(0, 0);
             this.menuMain.Name = "menuMain";
-            this.menuMain.Size = new System.Drawing.Size(900, 24);
+            this.menuMain.Size = new System.Drawing.Size(1080, 24);
             this.menuMain.TabIndex = 0;
             // 
             // mnuSelectReceiver
@@ -135,6 +144,12 @@ namespace GALVEFEN.WinSonicRec
             this.mnuConfigureReceiver.Name = "mnuConfigureReceiver";
             this.mnuConfigureReceiver.Text = "&Configure Receiver";
             this.mnuConfigureReceiver.Click += new System.EventHandler(this.mnuConfigureReceiver_Click);
+            // 
+            // mnuFilterDataFiles
+            // 
+            this.mnuFilterDataFiles.Name = "mnuFilterDataFiles";
+            this.mnuFilterDataFiles.Text = "&Filter Data Files";
+            this.mnuFilterDataFiles.Click += new System.EventHandler(this.mnuFilterDataFiles_Click);
             // 
             // mnuDiagnostics
             // 
@@ -174,7 +189,7 @@ namespace GALVEFEN.WinSonicRec
             this.AutoScaleDimensions = new System.Drawing.SizeF(10F, 19F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Black;
-            this.ClientSize = new System.Drawing.Size(900, 300);
+            this.ClientSize = new System.Drawing.Size(1080, 300);
             this.Controls.Add(this.lblReceiver);
             this.Controls.Add(this.menuMain);
             this.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

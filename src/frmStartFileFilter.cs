@@ -381,8 +381,6 @@ namespace GALVEFEN.WinSonicRec
         {
 
             string fsr = "";
-            RegistryPermission regperm = new RegistryPermission 
-                (RegistryPermissionAccess.Read | RegistryPermissionAccess.Write, "HKEY_CURRENT_USER\\Software\\0");
             // CreateSubKey opens an existing key or creates a missing one, so the Settings key
             // exists after these calls.
             RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true);
@@ -410,8 +408,6 @@ namespace GALVEFEN.WinSonicRec
 
         public void RegistrySave()
         {
-            RegistryPermission regperm = new RegistryPermission
-                (RegistryPermissionAccess.Read | RegistryPermissionAccess.Write, "HKEY_CURRENT_USER\\Software\\0");
             RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true);
             RegistryKey atskey = key.CreateSubKey("Advanced Telemetry Systems, Inc");
             RegistryKey atsprogkey = atskey.CreateSubKey("GALVEFEN Trident Receiver");

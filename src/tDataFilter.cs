@@ -2141,7 +2141,7 @@ namespace GALVEFEN.WinSonicRec
 								}
 								else if (CsvHdrIn.LogStopDate.Contains("File End:"))
 								{
-									CsvHdrIn.LogStopDate = CsvHdrIn.LogStopDate.Replace("File End: ","");
+									CsvHdrIn.LogStopDate = CsvHdrIn.LogStopDate.Replace("File End:","");
 								}
 
 							}

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace GALVEFEN.WinSonicRec.Tests
+{
+    public class FilterTests
+    {
+        /// <summary>
+        /// A receiver CSV data file in a lower-case folder: tag 1234 every 5 s, tag 4321 heard
+        /// once, and a reflection of 1234 0.1 s after one hit.
+        /// </summary>
+        static string DataFile(string sName)
+        {
+            string sDir = Path.Combine(Path.GetTempPath(), "tagfilter", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(sDir);
+            List<string> lines = new List<string> { "Site Name: PC,Log,File", "PC Log File: " + sName, "Serial Number: 18042",
+                "GALVEFEN Sonic Receiver SR3000..SR5000", "", "", "DSP v0.00", "File Format Version: 1.0", "File Start: 12/14/2026 23:40:00", "",
+                "********,SiteName,,,DateTime,TagCode,Tilt,VBatt,Temp,Pressure,SigStr,Bit Period,Threshold" };
+            DateTime dt = new DateTime(2026, 12, 14, 23, 40, 10);
+            Func<DateTime, string, string> hit = (t, code) => "SR18042,Lakeview,0001,000, " + t.ToString("MM/dd/yyyy HH:mm:ss.ffffff") + ", G72 " + code + " 5A, 12.3, 3.62, 12.34, 1013.25, 120, 1234 5/31, 045";
+            for (int i = 0; i < 20; i++)
+            {
+                lines.Add(hit(dt.AddSeconds(5 * i), "1234"));
+                if (i == 7) lines.Add(hit(dt.AddSeconds(5 * i + 0.1), "1234"));
+                if (i == 12) lines.Add(hit(dt.AddSeconds(5 * i + 2), "4321"));
+            }
+            lines.Add("File End: 12/14/2026 23:59");
+            string sFile = Path.Combine(sDir, sName);
+            File.WriteAllLines(sFile, lines);
+            return sFile;
+        }
+
+        static tFilter Periods(tFilter.eFilterSpecs spec)
+        {
+            tFilter filter = new tFilter();
+            filter.LoadPeriod("5", spec);
+            filter.iMinSigStr = 75;
+            return filter;
+        }
+
+        [Fact]
+        public void MinMode_WritesTheOutputFilesBesideTheInput_AndShowsTheSummary()
+        {
+            string sFile = DataFile("sr18042_a.csv");
+            frmFilterProgress prog = new frmFilterProgress(new[] { sFile }, (int)frmFilterProgress.eFileType.Filtered_MinMode,
+                Periods(tFilter.eFilterSpecs.MinMode), 1, new SensorTagData());
+            prog.fRemoveFilteredData = true;
+            object shown = null;
+            Ui.Run(prog, () => Ui.Find<Button>(prog, "btnClose").Enabled && Ui.Find<DataGridView>(prog, "dataGridViewSummary").Rows.Count > 3
+                && (shown = Ui.Find<DataGridView>(prog, "dataGridViewSummary").Rows[3].Cells[3].Value) != null);
+            string sDir = Path.GetDirectoryName(sFile);
+            string[] sRow = File.ReadAllLines(Directory.GetFiles(sDir, "SR18042_a_summary_*.csv").Single())[3].Split(',');
+            // Tag 1234: 20 detections at 5 s, its reflection filtered; tag 4321, heard once, is not summarized.
+            Assert.Equal(new[] { "G7212345A", "20", "5" }, sRow.Skip(3).Take(3));
+            Assert.Equal("1", sRow[12]);
+            Assert.Equal("G7212345A", shown);
+            Assert.Single(Directory.GetFiles(sDir, "SR18042_a_MData_*.csv"));
+        }
+    }
+}
