@@ -28,7 +28,7 @@ namespace GALVEFEN.WinSonicRec.Tests
                 if (i == 7) lines.Add(hit(dt.AddSeconds(5 * i + 0.1), "1234"));
                 if (i == 12) lines.Add(hit(dt.AddSeconds(5 * i + 2), "4321"));
             }
-            lines.Add("File End: 12/14/2026 23:59");
+            lines.Add("File End:12/14/2026 23:59");
             string sFile = Path.Combine(sDir, sName);
             File.WriteAllLines(sFile, lines);
             return sFile;
@@ -59,6 +59,20 @@ namespace GALVEFEN.WinSonicRec.Tests
             Assert.Equal("1", sRow[12]);
             Assert.Equal("G7212345A", shown);
             Assert.Single(Directory.GetFiles(sDir, "SR18042_a_MData_*.csv"));
+        }
+    
+        [Fact]
+        public void Svp_WritesItsFilesBesideTheInput_WithTheLogEndDate()
+        {
+            string sFile = DataFile("sr18042_b.csv");
+            frmFilterProgress prog = new frmFilterProgress(new[] { sFile }, (int)frmFilterProgress.eFileType.Filtered_SVP,
+                Periods(tFilter.eFilterSpecs.SVP), 1, new SensorTagData());
+            Ui.Run(prog, () => Ui.Find<Button>(prog, "btnClose").Enabled && Ui.Find<DataGridView>(prog, "dataGridViewSummary").Rows.Count > 2);
+            string sDir = Path.GetDirectoryName(sFile);
+            foreach (string sPart in new[] { "summary", "DData", "Cleaned", "RejectedTags" })
+                Assert.Single(Directory.GetFiles(sDir, "SR18042_b_" + sPart + "_*.csv"));
+            // The log's "File End:" line, without a space after the colon, gives the date alone.
+            Assert.Equal("File End: 12/14/2026 23:59", File.ReadAllLines(Directory.GetFiles(sDir, "SR18042_b_Cleaned_*.csv").Single()).Last(l => l != ""));
         }
     }
 }
