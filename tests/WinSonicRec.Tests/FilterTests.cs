@@ -74,5 +74,47 @@ namespace GALVEFEN.WinSonicRec.Tests
             // The log's "File End:" line, without a space after the colon, gives the date alone.
             Assert.Equal("File End: 12/14/2026 23:59", File.ReadAllLines(Directory.GetFiles(sDir, "SR18042_b_Cleaned_*.csv").Single()).Last(l => l != ""));
         }
+    
+        [Fact]
+        public void FilterDataFiles_SensorInfoNeedsABox_AndACancelledPickStartsNothing()
+        {
+            Ui.Receiver(null);
+            frmMainWinSonicRec main = new frmMainWinSonicRec();
+            frmStartFileFilter start = null;
+            bool fPicked = false;
+            Ui.Run(main,
+                () => { Ui.Menu(main, "Filter Data Files"); return true; },
+                () =>
+                {
+                    if ((start = Ui.Open<frmStartFileFilter>()) == null) return false;
+                    Ui.Find<CheckBox>(start, "chkBoxUsingTempDepthTags").Checked = true;
+                    return Ui.Click(Ui.Find<Button>(start, "btnFilterData"));
+                },
+                () =>
+                {
+                    FrmPressureTagInfo info = Ui.Open<FrmPressureTagInfo>();
+                    if (info == null) return false;
+                    Ui.Find<CheckBox>(info, "chkBxDepth").Checked = false;
+                    Ui.Find<CheckBox>(info, "chkBxTemperature").Checked = false;
+                    return Ui.Click(Ui.Find<Button>(info, "btnOk"));
+                },
+                Ui.Expect("Error One or Two Sensor check boxes need to be checked."),
+                () => Ui.Open<FrmPressureTagInfo>() is FrmPressureTagInfo info && Ui.Click(Ui.Find<Button>(info, "btnCancel")),
+                () =>
+                {
+                    Ui.Find<CheckBox>(start, "chkBoxUsingTempDepthTags").Checked = false;
+                    return Ui.Click(Ui.Find<Button>(start, "btnFilterData"));
+                },
+                () =>
+                {
+                    Form pick = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+                    if (pick == null) return false;
+                    fPicked = true;
+                    pick.Close();
+                    return true;
+                },
+                () => Ui.Open<frmFilterProgress>() == null && Ui.Find<Button>(start, "btnFilterData").Enabled);
+            Assert.True(fPicked);
+        }
     }
 }
