@@ -116,5 +116,20 @@ namespace GALVEFEN.WinSonicRec.Tests
                 () => Ui.Open<frmFilterProgress>() == null && Ui.Find<Button>(start, "btnFilterData").Enabled);
             Assert.True(fPicked);
         }
+    
+        [Fact]
+        public void TestInput_WritesTheCompareFiles()
+        {
+            string sFile1 = DataFile("sr18042_c.csv"), sFile2 = DataFile("sr18042_d.csv");
+            frmGeneratorTags gen = new frmGeneratorTags();
+            string[] sCodes = null;
+            Ui.Run(gen, () => Ui.Click(Ui.Find<Button>(gen, "btnOk")) && (sCodes = gen.sGeneratedTagCodes) != null);
+            frmFilterProgress prog = new frmFilterProgress(new[] { sFile1, sFile2 }, (int)frmFilterProgress.eFileType.EvenTag,
+                Periods(tFilter.eFilterSpecs.CompareTest), 2, sCodes);
+            Ui.Run(prog, () => Ui.Find<Button>(prog, "btnClose").Enabled);
+            Assert.StartsWith("Tag,DecTime,Prd1,Ser1,", File.ReadLines(sFile1.Replace(".csv", "_CompareChart.csv")).First());
+            Assert.Single(Directory.GetFiles(Path.GetDirectoryName(sFile1), "sr18042_c_SingleC_*.csv"));
+            Assert.Single(Directory.GetFiles(Path.GetDirectoryName(sFile2), "sr18042_d_SingleC_*.csv"));
+        }
     }
 }
