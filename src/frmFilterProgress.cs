@@ -168,7 +168,7 @@ namespace GALVEFEN.WinSonicRec
             dataGridViewSummary.Rows.Clear();
             dataGridViewSummary.Columns.Clear();
             string[][] sRows = File.ReadAllLines(_CsvFile).Select(sLine => sLine.Split(',')).ToArray();
-            for (int i = 0; i < sRows.Max(sRow => sRow.Length); i++)
+            for (int i = 0; i < sRows.Select(sRow => sRow.Length).DefaultIfEmpty(0).Max(); i++)
             {
                 dataGridViewSummary.Columns.Add("col" + i, "");
             }
