@@ -10,10 +10,12 @@ namespace GALVEFEN.WinSonicRec.Tests
     {
         static RegistryKey Settings() => Registry.CurrentUser.CreateSubKey(@"Software\GarvaRio, Inc\SR Series\Settings");
 
-        static ToolStripMenuItem Item(Form frm, string name) => All(Ui.Find<MenuStrip>(frm, "menuStrip1").Items).Single(m => m.Name == name);
+        static ToolStripMenuItem Item(Form frm, string name) =>
+            All(Ui.Find<MenuStrip>(frm, "menuStrip1").Items.Cast<ToolStripItem>().Concat(Ui.Find<DataGridView>(frm, "dataGridViewTags").ContextMenuStrip?.Items.Cast<ToolStripItem>() ?? new ToolStripItem[0]))
+                .Single(m => m.Name == name);
 
-        static System.Collections.Generic.IEnumerable<ToolStripMenuItem> All(ToolStripItemCollection items) =>
-            items.OfType<ToolStripMenuItem>().SelectMany(m => new[] { m }.Concat(All(m.DropDownItems)));
+        static System.Collections.Generic.IEnumerable<ToolStripMenuItem> All(System.Collections.Generic.IEnumerable<ToolStripItem> items) =>
+            items.OfType<ToolStripMenuItem>().SelectMany(m => new[] { m }.Concat(All(m.DropDownItems.Cast<ToolStripItem>())));
 
         [Fact]
         public void LogTags_FillsTheGridAndTheLog_AndStopEndsIt()
@@ -37,6 +39,15 @@ namespace GALVEFEN.WinSonicRec.Tests
                     Assert.Equal("90.9091", Ui.Find<TextBox>(log, "txtBitPrd").Text);
                     Assert.Equal("1234", Ui.Find<TextBox>(log, "txtSinceStartup").Text);
                     Assert.Equal("12", Ui.Find<TextBox>(log, "txtDetectThisHr").Text);
+                    // Right-click Copy puts the selected cells on the clipboard.
+                    grid.SelectAll();
+                    typeof(DataGridView).GetMethod("OnCellMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(2, 1, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)) });
+                    Item(log, "copyToolStripMenuItem").PerformClick();
+                    Assert.Contains("4321", Clipboard.GetText());
+                    Assert.Contains("81.0267", Clipboard.GetText());
+                    Ui.Click(Ui.Find<Button>(log, "btnRefresh"));
+                    Assert.Equal(0, grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
                     return Ui.Click(Ui.Find<Button>(log, "btnStop"));
                 },
                 () => Ui.Click(Ui.Find<Button>(log, "btnExit")),
