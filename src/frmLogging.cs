@@ -315,7 +315,6 @@ namespace GALVEFEN.WinSonicRec
                     serialPortGps = new SerialPort(Gps.sComPort, Gps.iBaud, Parity.None, 8, StopBits.One);
                     serialPortGps.ReadTimeout = 250;
                     serialPortGps.WriteTimeout = 5500;
-                    serialPortGps.ReceivedBytesThreshold = 1;
                     // One retry is made after Close. If it also fails, GPS is turned off and
                     // unchecked for this session; nothing is saved to the registry here.
                     try
@@ -914,7 +913,6 @@ namespace GALVEFEN.WinSonicRec
                     serialPortGps = new SerialPort(Gps.sComPort, Gps.iBaud, Parity.None, 8, StopBits.One);
                     serialPortGps.ReadTimeout = 250;
                     serialPortGps.WriteTimeout = 5500;
-                    serialPortGps.ReceivedBytesThreshold = 1;
                     serialPortGps.Open();
                 }
             }
