@@ -46,9 +46,10 @@ namespace GALVEFEN.WinSonicRec.Tests
             Ui.Run(main, Ui.Open(main, "Configure Receiver").Concat(new System.Func<bool>[]
             {
                 Ui.Expect("Configuration Received."),
+                () => (config = Ui.Open<frmSonicConfig>()) != null && Ui.Find<Button>(config, "btnGet").Visible && Ui.Click(Ui.Find<Button>(config, "btnGet")),
+                Ui.Expect("Configuration Received."),
                 () =>
                 {
-                    config = Ui.Open<frmSonicConfig>();
                     Ui.Find<TextBox>(config, "txtSite").Text = "Riverbed";
                     Ui.Find<CheckBox>(config, "chkBxLocalTime").Checked = true;
                     Ui.Find<CheckBox>(config, "chkBxBypassDatabase").Checked = true;
@@ -66,6 +67,8 @@ namespace GALVEFEN.WinSonicRec.Tests
             }).ToArray());
             Assert.True(fAsked);
             string sSent = File.ReadAllText(sFile + ".sent");
+            // Get from Receiver asked for the header again.
+            Assert.True(Regex.Matches(sSent, Regex.Escape("[O]")).Count > 3);
             Assert.Contains("[I18042Riverbed", sSent);
             Assert.Matches(new Regex(@"\[T\d{12}"), sSent);
             RegistryKey settings = Registry.CurrentUser.CreateSubKey(@"Software\Advanced Telemetry Systems, Inc\SR Series\Settings");
@@ -102,6 +105,14 @@ namespace GALVEFEN.WinSonicRec.Tests
                     return Ui.Open<SonicRecAdministration.SonicRecDeviceData>() == null && Ui.Click(Ui.Find<Button>(config, "btnGetNewSerNo"));
                 },
                 Ui.Expect(""),
+                () =>
+                {
+                    if (!Ui.Find<Button>(config, "btnSend").Visible) return false;
+                    Ui.Find<TextBox>(config, "txtSite").Text = "Riverbed";
+                    return Ui.Click(Ui.Find<Button>(config, "btnSend"));
+                },
+                Ui.Expect("Configuration Sent."),
+                Ui.Expect("Error Database update Access 100"),
             }).ToArray());
             Assert.Contains("[P]", File.ReadAllText(sFile + ".sent"));
         }
