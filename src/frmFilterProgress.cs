@@ -51,12 +51,8 @@ namespace GALVEFEN.WinSonicRec
         }
 
         public frmFilterProgress(string[] _Files, int _FileType, tFilter _Filter, int _NumFiles, string[] _TagCodes)
+            : this(_Files, _FileType, _Filter, _NumFiles, (SensorTagData)null)
         {
-            InitializeComponent();
-            sFiles = _Files;
-            iFileType = _FileType;
-            Filter = _Filter;
-            iNumFiles = _NumFiles;
             sTagCodes = _TagCodes;
         }
 
