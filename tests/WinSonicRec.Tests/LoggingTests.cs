@@ -94,5 +94,43 @@ namespace GALVEFEN.WinSonicRec.Tests
             Assert.Equal("T", settings.GetValue("InfrequentFilter"));
             Assert.Equal("0.5", settings.GetValue("ReflectionFilterPrd"));
         }
+    
+        /// <summary>Logs the sample receiver with these remembered settings; the rows' visibility.</summary>
+        static bool[] Logged(string sFilter, string sSummarize)
+        {
+            Ui.Receiver(Ui.Sample);
+            RegistryKey settings = Settings();
+            settings.SetValue("LogFile", "F");
+            settings.SetValue("Filter", sFilter);
+            settings.SetValue("InfrequentFilter", "T");
+            settings.SetValue("SummarizeData", sSummarize);
+            frmMainWinSonicRec main = new frmMainWinSonicRec();
+            frmLogging log = null;
+            bool[] fRows = null;
+            Ui.Run(main, Ui.Open(main, "Log Tags").Concat(new System.Func<bool>[]
+            {
+                () => (log = Ui.Open<frmLogging>()) != null && Ui.Click(Ui.Find<Button>(log, "btnStart")),
+                () => Ui.Find<TextBox>(log, "txtBattUsage").Text == "0037",
+                () =>
+                {
+                    fRows = Ui.Find<DataGridView>(log, "dataGridViewTags").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Visible).ToArray();
+                    return Ui.Click(Ui.Find<Button>(log, "btnStop"));
+                },
+            }).ToArray());
+            settings = Settings();
+            settings.SetValue("LogFile", "T");
+            settings.SetValue("Filter", "F");
+            settings.SetValue("SummarizeData", "T");
+            return fRows;
+        }
+
+        [Fact]
+        public void Settings_SimpleFilteringHidesASingleHit_AndListModeShowsEachHit()
+        {
+            // Summary mode, infrequent filter on: tag 4321, heard once, stays hidden.
+            Assert.Equal(new[] { true, false }, Logged("T", "T"));
+            // List mode, no filtering: a row for each of the three hits.
+            Assert.Equal(new[] { true, true, true }, Logged("F", "F"));
+        }
     }
 }
