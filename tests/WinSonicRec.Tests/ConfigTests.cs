@@ -85,7 +85,7 @@ namespace GALVEFEN.WinSonicRec.Tests
             string sFile = Ui.Receiver(Ui.Sample);
             frmMainWinSonicRec main = new frmMainWinSonicRec();
             frmSonicConfig config = null;
-            Ui.Run(main, new System.Func<bool>[] { () => { Ui.Menu(main, "Factory Setup"); return true; } }
+            Ui.Run(main, new System.Func<bool>[] { () => Ui.Menu(main, "Factory Setup") }
                 .Concat(Ui.Open(main, "Configure Receiver")).Concat(new System.Func<bool>[]
             {
                 Ui.Expect("Configuration Received."),

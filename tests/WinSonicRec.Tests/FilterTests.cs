@@ -83,7 +83,7 @@ namespace GALVEFEN.WinSonicRec.Tests
             frmStartFileFilter start = null;
             bool fPicked = false;
             Ui.Run(main,
-                () => { Ui.Menu(main, "Filter Data Files"); return true; },
+                () => Ui.Menu(main, "Filter Data Files"),
                 () =>
                 {
                     if ((start = Ui.Open<frmStartFileFilter>()) == null) return false;

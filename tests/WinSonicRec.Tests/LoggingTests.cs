@@ -11,11 +11,8 @@ namespace GALVEFEN.WinSonicRec.Tests
         static RegistryKey Settings() => Registry.CurrentUser.CreateSubKey(@"Software\GarvaRio, Inc\SR Series\Settings");
 
         static ToolStripMenuItem Item(Form frm, string name) =>
-            All(Ui.Find<MenuStrip>(frm, "menuStrip1").Items.Cast<ToolStripItem>().Concat(Ui.Find<DataGridView>(frm, "dataGridViewTags").ContextMenuStrip?.Items.Cast<ToolStripItem>() ?? new ToolStripItem[0]))
+            Ui.Items(Ui.Find<MenuStrip>(frm, "menuStrip1").Items.Cast<ToolStripItem>().Concat(Ui.Find<DataGridView>(frm, "dataGridViewTags").ContextMenuStrip?.Items.Cast<ToolStripItem>() ?? new ToolStripItem[0]))
                 .Single(m => m.Name == name);
-
-        static System.Collections.Generic.IEnumerable<ToolStripMenuItem> All(System.Collections.Generic.IEnumerable<ToolStripItem> items) =>
-            items.OfType<ToolStripMenuItem>().SelectMany(m => new[] { m }.Concat(All(m.DropDownItems.Cast<ToolStripItem>())));
 
         [Fact]
         public void LogTags_FillsTheGridAndTheLog_AndStopEndsIt()

@@ -7,15 +7,6 @@ namespace GALVEFEN.WinSonicRec.Tests
 {
     public class MainFormTests
     {
-        static bool SelectReceiver(frmMainWinSonicRec main) { Ui.Menu(main, "Select Receiver"); return true; }
-
-        static bool ClickOk()
-        {
-            frmSelectReceiver frm = Ui.Open<frmSelectReceiver>();
-            if (frm == null) return false;
-            return Ui.Click(Ui.Find<Button>(frm, "cmdOk"));
-        }
-
         [Fact]
         public void Start_ShowsMainWindow()
         {
@@ -30,14 +21,12 @@ namespace GALVEFEN.WinSonicRec.Tests
             Ui.Receiver(Ui.Sample);
             frmMainWinSonicRec main = new frmMainWinSonicRec();
             Ui.Run(main,
-                () => SelectReceiver(main),
-                () =>
+                () => Ui.Menu(main, "Select Receiver"),
+                Ui.OnSelectReceiver(frm =>
                 {
-                    frmSelectReceiver frm = Ui.Open<frmSelectReceiver>();
-                    if (frm == null) return false;
                     Assert.Equal(new[] { "SR18042" }, frm.comboBox_Device.Items.Cast<object>().Select(o => o.ToString()));
-                    return ClickOk();
-                },
+                    return Ui.Click(Ui.Find<Button>(frm, "cmdOk"));
+                }),
                 () => main.fConnected && main.UsbDevice.sDeviceId == "SR18042" && main.UsbDevice.uiSelectedDeviceIdx == 0);
         }
 
@@ -47,15 +36,12 @@ namespace GALVEFEN.WinSonicRec.Tests
             Ui.Receiver(null);
             frmMainWinSonicRec main = new frmMainWinSonicRec();
             Ui.Run(main,
-                () => SelectReceiver(main),
-                () =>
+                () => Ui.Menu(main, "Select Receiver"),
+                Ui.OnSelectReceiver(frm =>
                 {
-                    frmSelectReceiver frm = Ui.Open<frmSelectReceiver>();
-                    if (frm == null) return false;
                     Assert.Empty(frm.comboBox_Device.Items);
-                    Ui.Find<Button>(frm, "cmdCancel").PerformClick();
-                    return true;
-                },
+                    return Ui.Click(Ui.Find<Button>(frm, "cmdCancel"));
+                }),
                 () => !main.fConnected);
         }
 
@@ -109,7 +95,7 @@ namespace GALVEFEN.WinSonicRec.Tests
             Ui.Receiver(null);
             frmMainWinSonicRec main = new frmMainWinSonicRec();
             Ui.Run(main,
-                () => { Ui.Menu(main, "About"); return true; },
+                () => Ui.Menu(main, "About"),
                 () =>
                 {
                     Form about = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Name == "frmAbout");

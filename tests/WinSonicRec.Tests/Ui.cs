@@ -89,20 +89,27 @@ namespace GALVEFEN.WinSonicRec.Tests
         /// <summary>Steps that pick the stand-in's receiver in Select Receiver, then open a menu item.</summary>
         public static Func<bool>[] Open(Form main, string menu) => new Func<bool>[]
         {
-            () => { Menu(main, "Select Receiver"); return true; },
-            () => Open<frmSelectReceiver>() is frmSelectReceiver frm && Click(Find<Button>(frm, "cmdOk")),
-            () => { Menu(main, menu); return true; },
+            () => Menu(main, "Select Receiver"),
+            OnSelectReceiver(frm => Click(Find<Button>(frm, "cmdOk"))),
+            () => Menu(main, menu),
         };
+
+        /// <summary>A step that waits for Select Receiver and then acts on it.</summary>
+        public static Func<bool> OnSelectReceiver(Func<frmSelectReceiver, bool> act) =>
+            () => Open<frmSelectReceiver>() is frmSelectReceiver frm && act(frm);
 
         public static bool Click(Button button) { button.PerformClick(); return true; }
 
-        public static void Menu(Form form, string text)
+        /// <summary>Clicks the menu item of this text, at any depth; a step's true.</summary>
+        public static bool Menu(Form form, string text)
         {
-            ToolStripMenuItem item = form.MainMenuStrip.Items.OfType<ToolStripMenuItem>()
-                .SelectMany(m => new[] { m }.Concat(m.DropDownItems.OfType<ToolStripMenuItem>()))
-                .Single(m => m.Text.Replace("&", "") == text);
-            item.PerformClick();
+            Items(form.MainMenuStrip.Items.Cast<ToolStripItem>()).Single(m => m.Text.Replace("&", "") == text).PerformClick();
+            return true;
         }
+
+        /// <summary>These menu items and all the items under them.</summary>
+        public static IEnumerable<ToolStripMenuItem> Items(IEnumerable<ToolStripItem> items) =>
+            items.OfType<ToolStripMenuItem>().SelectMany(m => new[] { m }.Concat(Items(m.DropDownItems.Cast<ToolStripItem>())));
 
         /// <summary>The text of the open message box, closing it; null while none is open.</summary>
         public static string Box()
