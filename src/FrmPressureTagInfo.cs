@@ -116,7 +116,7 @@ namespace GALVEFEN.WinSonicRec {
 				}
 				else _sensorTagData.IsUsingTemperature = false;
 
-
+				_sensorTagData.BarometricPressure = _enteredPressure;
 				_sensorTagData.RegistrySave();
 				Close();
 			} //EndElse

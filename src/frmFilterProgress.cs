@@ -115,7 +115,7 @@ namespace GALVEFEN.WinSonicRec
                     {
                         using (StreamReader srCodes = new StreamReader(SensorInfo.CodeFileName))
                             dataFilter.sSensorTagCodes = srCodes.Lines().Select(sLine => sLine.Trim()).Where(sLine => sLine != "").ToArray();
-                        dataFilter.dBarometricPress = SensorInfo.BarometricPressure;
+                        dataFilter.dBarometricPress = SensorInfo.PressureValue;
                     }
                     DataFilter = dataFilter;
                     dataFilter.ProcessFileData();

@@ -147,6 +147,11 @@ namespace GALVEFEN.WinSonicRec
                 _FrmPressureTagInfo.Dispose();
 
             }
+            else
+            {
+                _sensorTagData.IsUsingDepth = false;
+                _sensorTagData.IsUsingTemperature = false;
+            }
 
             for (j = 0; j < (int)numUpDnFilterFiles.Value; j++)
             {

@@ -111,6 +111,15 @@ namespace GALVEFEN.WinSonicRec.Tests
         public static IEnumerable<ToolStripMenuItem> Items(IEnumerable<ToolStripItem> items) =>
             items.OfType<ToolStripMenuItem>().SelectMany(m => new[] { m }.Concat(Items(m.DropDownItems.Cast<ToolStripItem>())));
 
+        /// <summary>A step that waits for the file dialog and opens this file in it, or cancels it if null.</summary>
+        public static Func<bool> Pick(string sFile) => () =>
+        {
+            Form pick = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+            if (pick == null) return false;
+            if (sFile != null) pick.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
+            return Click(pick.Controls.OfType<Button>().First(b => b.Text == (sFile == null ? "Cancel" : "Open")));
+        };
+
         /// <summary>The text of the open message box, closing it; null while none is open.</summary>
         public static string Box()
         {
