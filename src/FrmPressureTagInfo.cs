@@ -228,6 +228,7 @@ namespace GALVEFEN.WinSonicRec {
             this.listBxAtmUnits.ForeColor = System.Drawing.Color.Cyan;
             this.listBxAtmUnits.FormattingEnabled = true;
             this.listBxAtmUnits.ItemHeight = 24;
+            this.listBxAtmUnits.IntegralHeight = false;
             this.listBxAtmUnits.Items.AddRange(new object[] {
             "atm",
             "inHg",
