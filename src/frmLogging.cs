@@ -723,6 +723,7 @@ namespace GALVEFEN.WinSonicRec
                     colCRC.Visible = true;
                 }
             }
+            RegistrySave();
         }
 
         private void ToolStripMnuItmDisplayFreq_Click(object sender, EventArgs e)

@@ -1,5 +1,9 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -14,6 +18,13 @@ namespace GALVEFEN.WinSonicRec.Tests
             Ui.Items(Ui.Find<MenuStrip>(frm, "menuStrip1").Items.Cast<ToolStripItem>().Concat(Ui.Find<DataGridView>(frm, "dataGridViewTags").ContextMenuStrip?.Items.Cast<ToolStripItem>() ?? new ToolStripItem[0]))
                 .Single(m => m.Name == name);
 
+        /// <summary>Clicks a check-on-click item as Windows does: Mono doesn't change the check of one with a submenu.</summary>
+        static void Toggle(ToolStripMenuItem item)
+        {
+            if (item.HasDropDownItems) item.Checked = !item.Checked;
+            item.PerformClick();
+        }
+
         [Fact]
         public void LogTags_FillsTheGridAndTheLog_AndStopEndsIt()
         {
@@ -21,7 +32,7 @@ namespace GALVEFEN.WinSonicRec.Tests
             string sFile = Ui.Receiver(Ui.Sample);
             frmMainWinSonicRec main = new frmMainWinSonicRec();
             frmLogging log = null;
-            Ui.Run(main, Ui.Open(main, "Log Tags").Concat(new System.Func<bool>[]
+            Ui.Run(main, Ui.Open(main, "Log Tags").Concat(new Func<bool>[]
             {
                 () => (log = Ui.Open<frmLogging>()) != null && Ui.Click(Ui.Find<Button>(log, "btnStart")),
                 () => Ui.Find<TextBox>(log, "txtBattUsage").Text == "0037",
@@ -64,7 +75,7 @@ namespace GALVEFEN.WinSonicRec.Tests
             Ui.Receiver(Ui.Sample);
             frmMainWinSonicRec main = new frmMainWinSonicRec();
             frmLogging log = null;
-            Ui.Run(main, Ui.Open(main, "Log Tags").Concat(new System.Func<bool>[]
+            Ui.Run(main, Ui.Open(main, "Log Tags").Concat(new Func<bool>[]
             {
                 () =>
                 {
@@ -92,6 +103,95 @@ namespace GALVEFEN.WinSonicRec.Tests
             Assert.Equal("0.5", settings.GetValue("ReflectionFilterPrd"));
         }
     
+        [Fact]
+        public void Settings_DisplayItemsShowTheirColumns_AndAreRemembered()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\GarvaRio, Inc", false);
+            Ui.Receiver(Ui.Sample);
+            frmMainWinSonicRec main = new frmMainWinSonicRec();
+            Ui.Run(main, Ui.Open(main, "Log Tags").Concat(new Func<bool>[]
+            {
+                () =>
+                {
+                    frmLogging log = Ui.Open<frmLogging>();
+                    if (log == null) return false;
+                    DataGridView grid = Ui.Find<DataGridView>(log, "dataGridViewTags");
+                    Item(log, "ToolStripMnuItmDisplayBitPrd").PerformClick();
+                    Assert.Equal(new[] { true, false }, new[] { grid.Columns["colBit"].Visible, grid.Columns["colFreq"].Visible });
+                    // CRC shows in list mode only.
+                    Toggle(Item(log, "ToolStripMnuItmSummarizeData"));
+                    Item(log, "ToolStripMnuItmDisplayCRC").PerformClick();
+                    Assert.True(grid.Columns["colCRC"].Visible);
+                    return true;
+                },
+            }).ToArray());
+            RegistryKey settings = Settings();
+            Assert.Equal(new object[] { "DisplayBitPeriod", "F", "T" },
+                new[] { settings.GetValue("FreqDisplayType"), settings.GetValue("SummarizeData"), settings.GetValue("DisplayCRC") });
+        }
+
+        [DllImport("libc")] static extern int posix_openpt(int flags);
+        [DllImport("libc")] static extern int grantpt(int fd);
+        [DllImport("libc")] static extern int unlockpt(int fd);
+        [DllImport("libc")] static extern IntPtr ptsname(int fd);
+        [DllImport("libc")] static extern int fcntl(int fd, int cmd, int arg);
+        [DllImport("libc")] static extern IntPtr write(int fd, byte[] buf, IntPtr count);
+        [DllImport("libc")] static extern int close(int fd);
+        [DllImport("libc")] static extern int symlink(string target, string link);
+        [DllImport("libc")] static extern int unlink(string path);
+
+        [Fact]
+        public void AppendGpsData_PutsThePositionInThePanelAndTheLog()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\GarvaRio, Inc", false);
+            Ui.Receiver(Ui.Sample);
+            // The GPS: a pseudo-terminal under a name that SerialPort.GetPortNames() lists, sending an RMC sentence every 100 ms.
+            const string sPort = "/dev/ttyUSB9";
+            int fd = posix_openpt(0x102);
+            Assert.True(fd >= 0 && grantpt(fd) == 0 && unlockpt(fd) == 0 && fcntl(fd, 4, 0x802) == 0);
+            unlink(sPort);
+            Assert.Equal(0, symlink(Marshal.PtrToStringAnsi(ptsname(fd)), sPort));
+            byte[] rmc = Encoding.ASCII.GetBytes("$GPRMC,123519,A,4807.038,N,01131.000,E,022.4,084.4,230394,003.1,W*6A\r\n");
+            bool fDone = false;
+            Thread gps = new Thread(() => { while (!fDone) { write(fd, rmc, (IntPtr)rmc.Length); Thread.Sleep(100); } });
+            gps.Start();
+            try
+            {
+                frmMainWinSonicRec main = new frmMainWinSonicRec();
+                frmLogging log = null;
+                Func<int> rows = () => Ui.Find<DataGridView>(log, "dataGridViewTags").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
+                Ui.Run(main, Ui.Open(main, "Log Tags").Concat(new Func<bool>[]
+                {
+                    () =>
+                    {
+                        if ((log = Ui.Open<frmLogging>()) == null) return false;
+                        Toggle(Item(log, "ToolStripMnuItmAppendGpsData"));
+                        Item(log, "ToolStripMnuItmGpsPort").DropDownItems.Cast<ToolStripItem>().Single(m => m.Text == sPort).PerformClick();
+                        Item(log, "ToolStripMnuItmGpsBaud9600").PerformClick();
+                        return Ui.Click(Ui.Find<Button>(log, "btnStart"));
+                    },
+                    () => Ui.Find<TextBox>(log, "txtLatitude").Text == "4807.038,N" && Ui.Find<TextBox>(log, "txtLongitude").Text == "01131.000,E"
+                        && Ui.Click(Ui.Find<Button>(log, "btnStop")) && Ui.Click(Ui.Find<Button>(log, "btnRefresh")),
+                    // Started again with a fix, every detection line gets it.
+                    () => Ui.Click(Ui.Find<Button>(log, "btnStart")),
+                    () => rows() == 2 && Ui.Click(Ui.Find<Button>(log, "btnStop")),
+                    () => Ui.Click(Ui.Find<Button>(log, "btnExit")),
+                }).ToArray());
+            }
+            finally
+            {
+                fDone = true;
+                gps.Join();
+                unlink(sPort);
+                close(fd);
+            }
+            string[] sLog = File.ReadAllLines(Directory.GetFiles(Ui.Dir, "*.csv").OrderBy(f => f).Last());
+            Assert.EndsWith(",Latitude,,Longitude,,Time GPS Retrieved", sLog.First(l => l.Contains("TagCode")));
+            Assert.Equal(3, sLog.Count(l => l.Contains(" G72 ") && l.Contains("4807.038,N,01131.000,E,")));
+            RegistryKey settings = Settings();
+            Assert.Equal(new object[] { "T", sPort, 9600 }, new[] { settings.GetValue("GpsActive"), settings.GetValue("GpsPort"), settings.GetValue("GpsBaud") });
+        }
+
         /// <summary>Logs the sample receiver with these remembered settings; the rows' visibility.</summary>
         static bool[] Logged(string sFilter, string sSummarize)
         {
@@ -104,7 +204,7 @@ namespace GALVEFEN.WinSonicRec.Tests
             frmMainWinSonicRec main = new frmMainWinSonicRec();
             frmLogging log = null;
             bool[] fRows = null;
-            Ui.Run(main, Ui.Open(main, "Log Tags").Concat(new System.Func<bool>[]
+            Ui.Run(main, Ui.Open(main, "Log Tags").Concat(new Func<bool>[]
             {
                 () => (log = Ui.Open<frmLogging>()) != null && Ui.Click(Ui.Find<Button>(log, "btnStart")),
                 () => Ui.Find<TextBox>(log, "txtBattUsage").Text == "0037",
