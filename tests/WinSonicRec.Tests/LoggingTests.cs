@@ -147,7 +147,8 @@ namespace GALVEFEN.WinSonicRec.Tests
             Ui.Receiver(Ui.Sample);
             // The GPS: a pseudo-terminal under a name that SerialPort.GetPortNames() lists, sending an RMC sentence every 100 ms.
             const string sPort = "/dev/ttyUSB9";
-            int fd = posix_openpt(0x102);
+            int fd = posix_openpt(0x102); // O_RDWR | O_NOCTTY
+            // F_SETFL O_RDWR | O_NONBLOCK: while the program has the port closed, what the GPS sends is dropped.
             Assert.True(fd >= 0 && grantpt(fd) == 0 && unlockpt(fd) == 0 && fcntl(fd, 4, 0x802) == 0);
             unlink(sPort);
             Assert.Equal(0, symlink(Marshal.PtrToStringAnsi(ptsname(fd)), sPort));
