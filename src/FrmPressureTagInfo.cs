@@ -227,8 +227,6 @@ namespace GALVEFEN.WinSonicRec {
             this.listBxAtmUnits.BackColor = System.Drawing.Color.Black;
             this.listBxAtmUnits.ForeColor = System.Drawing.Color.Cyan;
             this.listBxAtmUnits.FormattingEnabled = true;
-            this.listBxAtmUnits.ItemHeight = 24;
-            this.listBxAtmUnits.IntegralHeight = false;
             this.listBxAtmUnits.Items.AddRange(new object[] {
             "atm",
             "inHg",

@@ -701,6 +701,7 @@ namespace GALVEFEN.WinSonicRec
             this.txtNodeNumber.Size = new System.Drawing.Size(30, 26);
             this.txtNodeNumber.TabIndex = 3;
             this.txtNodeNumber.Text = "13";
+            this.txtNodeNumber.TextChanged += new System.EventHandler(this.txtNodeNumber_TextChanged);
             // 
             // lblLastAutoClockSetTime
             // 

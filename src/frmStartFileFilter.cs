@@ -618,8 +618,6 @@ namespace GALVEFEN.WinSonicRec
             this.listBxFilterTypes.BackColor = System.Drawing.Color.Black;
             this.listBxFilterTypes.ForeColor = System.Drawing.Color.Lime;
             this.listBxFilterTypes.FormattingEnabled = true;
-            this.listBxFilterTypes.ItemHeight = 24;
-            this.listBxFilterTypes.IntegralHeight = false;
             this.listBxFilterTypes.Items.AddRange(new object[] {
             "A - Default",
             "B - Minimum Mode",

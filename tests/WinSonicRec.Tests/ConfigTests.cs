@@ -60,7 +60,7 @@ namespace GALVEFEN.WinSonicRec.Tests
                 () =>
                 {
                     if (!Ui.Find<Button>(config, "btnCancel").Visible) return false;
-                    Ui.Find<TextBox>(config, "txtSite").Text = "Lakeview";
+                    Ui.Find<TextBox>(config, "txtNodeNumber").Text = "04";
                     return Ui.Click(Ui.Find<Button>(config, "btnCancel"));
                 },
                 () => Ui.Open<frmChgsMade>() is frmChgsMade ask && (fAsked = true) && Ui.Click(Ui.Find<Button>(ask, "cmdSend")),

@@ -74,6 +74,13 @@ namespace GALVEFEN.WinSonicRec.Tests
             frmMainWinSonicRec main = new frmMainWinSonicRec();
             object shown = null;
             Ui.Run(main, Start(main, 1, false, sFile1, sFile2).Concat(new[] {
+                () =>
+                {
+                    // The one-row method list shows the method picked.
+                    ListBox list = Ui.Find<ListBox>(Ui.Open<frmStartFileFilter>(), "listBxFilterTypes");
+                    Assert.Equal(list.SelectedIndex, list.TopIndex);
+                    return true;
+                },
                 Ui.Pick(sFile1), Ui.Pick(sFile2),
                 () => Ui.Open<frmFilterProgress>() is frmFilterProgress prog && Ui.Find<Button>(prog, "btnClose").Enabled
                     && (shown = Ui.Find<DataGridView>(prog, "dataGridViewSummary").Rows[3].Cells[3].Value) != null }).ToArray());
@@ -173,18 +180,41 @@ namespace GALVEFEN.WinSonicRec.Tests
         }
     
         [Fact]
-        public void TestInput_WritesTheCompareFiles()
+        public void TestInput_FromTheMenu_MatchesTheGeneratorCodesAcrossTwoReceivers()
         {
-            string sFile1 = DataFile("sr18042_c.csv"), sFile2 = DataFile("sr18042_d.csv");
-            frmGeneratorTags gen = new frmGeneratorTags();
-            string[] sCodes = null;
-            Ui.Run(gen, () => Ui.Click(Ui.Find<Button>(gen, "btnOk")) && (sCodes = gen.sGeneratedTagCodes) != null);
-            frmFilterProgress prog = new frmFilterProgress(new[] { sFile1, sFile2 }, (int)frmFilterProgress.eFileType.EvenTag,
-                Periods(tFilter.eFilterSpecs.CompareTest), 2, sCodes);
-            Ui.Run(prog, () => Ui.Find<Button>(prog, "btnClose").Enabled);
-            Assert.StartsWith("Tag,DecTime,Prd1,Ser1,", File.ReadLines(sFile1.Replace(".csv", "_CompareChart.csv")).First());
-            Assert.Single(Directory.GetFiles(Path.GetDirectoryName(sFile1), "sr18042_c_SingleC_*.csv"));
-            Assert.Single(Directory.GetFiles(Path.GetDirectoryName(sFile2), "sr18042_d_SingleC_*.csv"));
+            // Receivers 20518 and 20519 hear frmGeneratorTags' codes in its order, one a second, the second 12 ms later.
+            string sDir = Path.Combine(Path.GetTempPath(), "tagfilter", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(sDir);
+            string[] sCodes = { "G72 AF00 56", "G72 1200 DD", "G72 BE00 7E", "G72 AB00 6D", "G72 0300 F5" };
+            Func<int, double, string> file = (iSer, dLag) =>
+            {
+                string sFile = Path.Combine(sDir, "sr" + iSer + ".csv");
+                File.WriteAllLines(sFile, new[] { "Serial Number: " + iSer, "File Start: 12/15/2026 05:00:00" }.Concat(Enumerable.Range(0, 10).Select(i =>
+                    "SR" + iSer + ",Lake,North,07, " + new DateTime(2026, 12, 15, 5, 0, 2).AddSeconds(i + dLag).ToString("MM/dd/yyyy HH:mm:ss.ffffff") + ", " + sCodes[i % 5] + ", 12.3, 3.62, 12.34, 1013.25, 120, 1234 5/31, 045")));
+                return sFile;
+            };
+            string sFile1 = file(20518, 0), sFile2 = file(20519, 0.012);
+            Ui.Receiver(null);
+            frmMainWinSonicRec main = new frmMainWinSonicRec();
+            Ui.Run(main,
+                () => Ui.Menu(main, "Factory Setup"),
+                () => Ui.Menu(main, "Filter Data Files"),
+                () =>
+                {
+                    frmStartFileFilter start = Ui.Open<frmStartFileFilter>();
+                    if (start == null) return false;
+                    Ui.Find<CheckBox>(start, "chkBxUsingTestInput").Checked = true;
+                    Ui.Find<CheckBox>(start, "chkBoxUsingTempDepthTags").Checked = false;
+                    return Ui.Click(Ui.Find<Button>(start, "btnFilterData"));
+                },
+                Ui.Pick(sFile1), Ui.Pick(sFile2),
+                () => Ui.Open<frmGeneratorTags>() is frmGeneratorTags gen && Ui.Click(Ui.Find<Button>(gen, "btnOk")),
+                () => Ui.Open<frmFilterProgress>() is frmFilterProgress prog && Ui.Find<Button>(prog, "btnClose").Enabled);
+            string[] sRow = File.ReadAllLines(Path.Combine(sDir, "sr20518_CompareChart.csv")).First(l => l.StartsWith("G72AF0056,")).Split(',');
+            Assert.Equal(new[] { "20518", "SR20518", " 12/15/2026 05:00:02.000000", "20519", "SR20519", " 12/15/2026 05:00:02.012000" },
+                new[] { sRow[3], sRow[4], sRow[5], sRow[7], sRow[8], sRow[9] });
+            Assert.Equal(-0.012, double.Parse(sRow[11], System.Globalization.CultureInfo.InvariantCulture), 4);
+            Assert.Single(Directory.GetFiles(sDir, "sr20519_SingleC_*.csv"));
         }
     }
 }
