@@ -168,7 +168,8 @@ namespace GALVEFEN.WinSonicRec {
 
 	    private string SelectTextFile(string _initialDirectory, string _Title)
 		{
-			 OpenFileDialog openpathdialog1 = new OpenFileDialog();
+			 using (OpenFileDialog openpathdialog1 = new OpenFileDialog())
+			 {
 
 			//set the filter to csv files first, all files second
 			openpathdialog1.Filter = "csv files (*.csv)|*.csv|All files (*.*)|*.*";
@@ -176,6 +177,7 @@ namespace GALVEFEN.WinSonicRec {
             openpathdialog1.Title = _Title;  // This will work to change the title of the dialog box
                                              //use the showdialog method to get the result
             return openpathdialog1.ShowDialog() == DialogResult.OK ? openpathdialog1.FileName : null;
+			 }
 		}
 
 				protected override void Dispose(bool disposing)
@@ -246,6 +248,11 @@ namespace GALVEFEN.WinSonicRec {
             this.numUpDnBarometric.DecimalPlaces = 4;
             this.numUpDnBarometric.ForeColor = System.Drawing.Color.Cyan;
             this.numUpDnBarometric.Location = new System.Drawing.Point(313, 39);
+            this.numUpDnBarometric.Maximum = new decimal(new int[] {
+            10000,
+            0,
+            0,
+            0});
             this.numUpDnBarometric.Name = "numUpDnBarometric";
             this.numUpDnBarometric.Size = new System.Drawing.Size(120, 30);
             this.numUpDnBarometric.TabIndex = 1;

@@ -247,6 +247,7 @@ namespace GALVEFEN.WinSonicRec
             RegistryKey galvefenHome = softwareKey.CreateSubKey("GarvaRio, Inc");
             RegistryKey stHome = galvefenHome.CreateSubKey("GALVEFEN Trident Receiver");
             RegistryKey settingsKey = stHome.CreateSubKey("Settings");
+            softwareKey.Close(); galvefenHome.Close(); stHome.Close();
             try
             {
                 useData = (string)settingsKey.GetValue("UsingDepthTags");
@@ -317,6 +318,7 @@ namespace GALVEFEN.WinSonicRec
             RegistryKey galvefenHome = softwareKey.CreateSubKey("GarvaRio, Inc");
             RegistryKey stHome = galvefenHome.CreateSubKey("GALVEFEN Trident Receiver");
             RegistryKey settingsKey = stHome.CreateSubKey("Settings");
+            softwareKey.Close(); galvefenHome.Close(); stHome.Close();
             try
             {
                 if (_isUsingDepth)
@@ -346,10 +348,8 @@ namespace GALVEFEN.WinSonicRec
             }
             catch (Exception e4)
             {
-                // A failed write skips the remaining writes and resets the in-memory baseline to
-                // 29.47 inHg.
-                _barometricPressureVal = 29.47;
-                PressureUnit = ePressureUnits.inHg;
+                // A failed write skips the remaining writes; the values entered stay in memory.
+                System.Windows.Forms.MessageBox.Show("Error SensorTagData RegistrySave: " + e4.Message, "GALVEFEN Trident Receiver SR Series Status Box");
             }
             settingsKey.Close();
         }

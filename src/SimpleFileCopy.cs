@@ -24,7 +24,7 @@ namespace GALVEFEN.WinSonicRec
             {
                 nameOnly = Path.GetFileName(sourcePath);
                 // Suggests the source file name in the save dialog.
-                csvWritePath = SaveTextFile(sourcePath, nameOnly);
+                csvWritePath = SaveTextFile(Path.GetDirectoryName(sourcePath), nameOnly);
                 if (csvWritePath != null)
                 {
                     // Overwrites an existing destination. The save dialog's overwrite prompt is

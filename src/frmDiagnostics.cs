@@ -299,11 +299,15 @@ namespace GALVEFEN.WinSonicRec
 				this.lblTotNumDets.Text = Statistics.sTotNumDetections;
 				this.lblNumDetsThisHr.Text = Statistics.sHrNumDetections;
 				this.lblDateTimePwrUp.Text = Statistics.sStartTime;
-				// There is no "*" check here. A non-numeric value throws into the catch below, so
-				// HangUp is skipped.
-				Int16 _Usage = Convert.ToInt16(Statistics.sBattUsage);
-				_Usage /= 2;
-				this.lblBattUsage.Text = Convert.ToString(_Usage);
+				// A value containing "*" is shown as it is, as on USB.
+				if (Statistics.sBattUsage.Contains("*"))
+					this.lblBattUsage.Text = Statistics.sBattUsage;
+				else
+				{
+					Int16 _Usage = Convert.ToInt16(Statistics.sBattUsage);
+					_Usage /= 2;
+					this.lblBattUsage.Text = Convert.ToString(_Usage);
+				}
 				// Error Status
 				this.listBxErrs.Items.Clear();
 				this.listBxErrs.Items.Add(GetErrorDesc(Statistics.sError1));

@@ -22,6 +22,7 @@ namespace GALVEFEN.WinSonicRec
         /// Clock hour of the last log roll, compared on each tick.
         /// </summary>
         private int iOldHr;
+        private Image speakerIcon;
         /// <summary>
         /// Number of rows in dataGridViewTags. Every add, remove and clear must keep it equal to
         /// the grid's row count.
@@ -312,6 +313,8 @@ namespace GALVEFEN.WinSonicRec
                 if (Gps.fActive)
                 {
                     startCommand = 71;
+                    // A port opened earlier, as by Use a log file, is closed before it is opened anew.
+                    serialPortGps.Close();
                     serialPortGps = new SerialPort(Gps.sComPort, Gps.iBaud, Parity.None, 8, StopBits.One);
                     serialPortGps.ReadTimeout = 250;
                     serialPortGps.WriteTimeout = 5500;
@@ -357,6 +360,8 @@ namespace GALVEFEN.WinSonicRec
                     lostMsg = " USB connection lost.";
                 }
                 MessageBox.Show("Error the Logging Start Command was not received! " + lostMsg + "(btnStart 210)", "GALVEFEN Trident Receiver SR Series Status Box");
+                wLogData?.Close();
+                serialPortGps.Close();
                 btnStart.Visible = true;
                 btnStop.Visible = false;
                 btnRefresh.Visible = false;
@@ -375,6 +380,8 @@ namespace GALVEFEN.WinSonicRec
                         lostMsg = " USB connection lost.";
                     }
                     MessageBox.Show("Error the Logging Start Command was not received! " + lostMsg + "(btnStart 210)", "GALVEFEN Trident Receiver SR Series Status Box");
+                    wLogData?.Close();
+                    serialPortGps.Close();
                     btnStart.Visible = true;
                     btnStop.Visible = false;
                     btnRefresh.Visible = false;
@@ -427,11 +434,11 @@ namespace GALVEFEN.WinSonicRec
 
         /// <summary>
         /// Draws the speaker icon over the header of column 0, the beep column. The file at this
-        /// fixed path must exist, because it is loaded on every paint call for every cell.
+        /// fixed path must exist, because it is loaded on the first paint call and kept.
         /// </summary>
         private void dataGridViewTags_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            Image speakerIcon = Image.FromFile("c:\\GarvaRio, Inc\\GALVEFEN Trident Receiver\\Graphics\\SpeakerIcon.png");
+            if (speakerIcon == null) speakerIcon = Image.FromFile("c:\\GarvaRio, Inc\\GALVEFEN Trident Receiver\\Graphics\\SpeakerIcon.png");
             if (e.RowIndex == -1 && e.ColumnIndex == 0)
             {
                 e.Paint(e.CellBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | DataGridViewPaintParts.ContentBackground | DataGridViewPaintParts.ErrorIcon | DataGridViewPaintParts.Focus | DataGridViewPaintParts.SelectionBackground);
@@ -563,7 +570,7 @@ namespace GALVEFEN.WinSonicRec
                     txtLongitude.Refresh();
                 }
             }
-            timerGPS.Enabled = true;
+            timerGPS.Enabled = btnStop.Visible;
         }
 
         /// <summary>
@@ -602,7 +609,7 @@ namespace GALVEFEN.WinSonicRec
                     else
                     {
                         // Daily mode starts a new file only when the clock hour reads 0 and
-                        // differs from iOldHr.
+                        // differs from iOldHr, which follows every other hour.
                         if (hour == 0 && hour != iOldHr)
                         {
                             wLogData.WriteLine("File End: " + DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString());
@@ -611,6 +618,10 @@ namespace GALVEFEN.WinSonicRec
                             wLogData.Dispose();
                             fsLogData.Dispose();
                             LogFileInit();
+                            iOldHr = hour;
+                        }
+                        else
+                        {
                             iOldHr = hour;
                         }
                     }
@@ -687,7 +698,8 @@ namespace GALVEFEN.WinSonicRec
                 iTickCnt = 0;
                 Thread.CurrentThread.Priority = ThreadPriority.Normal;
             }
-            timer1.Enabled = true;
+            // Stop may have been clicked during DoEvents; the timer then stays off.
+            timer1.Enabled = btnStop.Visible;
         }
 
         /// <summary>
@@ -841,8 +853,8 @@ namespace GALVEFEN.WinSonicRec
         }
 
         /// <summary>
-        /// This handler is also attached to the Port parent item, so sender can be that item. The
-        /// menu array follows the order of serPorts.strComPorts, which AddComPortChoices used to
+        /// This handler is also attached to the Port parent item, so sender can be that item; that
+        /// click checks Append GPS Data and lists the ports but picks none. The menu array follows the order of serPorts.strComPorts, which AddComPortChoices used to
         /// build it.
         /// </summary>
         private void ToolStripMnuItmsGpsComPorts_Click(object sender, EventArgs e)
@@ -854,6 +866,8 @@ namespace GALVEFEN.WinSonicRec
                 AddComPortChoices();
             }
             ToolStripMenuItem clickedItem = (ToolStripMenuItem)sender;
+            // The Port parent item only opens the list; a port is taken from the items under it.
+            if (clickedItem == ToolStripMnuItmGpsPort) return;
             foreach (string portName in serPorts.strComPorts)
             {
                 ToolStripMnuItmsGpsComPorts[index].Text = portName;
@@ -1086,6 +1100,8 @@ namespace GALVEFEN.WinSonicRec
                     MessageBox.Show("Error LogFileInit 10: No Text file selected.", "GALVEFEN Trident Receiver SR Series Status Box");
                     return false;
                 }
+                // A log still open, as after a failed start, is closed first.
+                wLogData?.Close();
                 fsLogData = new FileStream(strLogCsvFile, FileMode.Create);
                 wLogData = new StreamWriter(fsLogData);
                 wLogData.WriteLine("Site Name: PC,Log,File");
@@ -1136,6 +1152,7 @@ namespace GALVEFEN.WinSonicRec
             RegistryKey companyKey = softwareKey.CreateSubKey("GarvaRio, Inc");
             RegistryKey seriesKey = companyKey.CreateSubKey("SR Series");
             RegistryKey settingsKey = seriesKey.CreateSubKey("Settings");
+            softwareKey.Close(); companyKey.Close(); seriesKey.Close();
             try
             {
                 Gps.fActive = false;
@@ -1299,6 +1316,7 @@ namespace GALVEFEN.WinSonicRec
             RegistryKey companyKey = softwareKey.CreateSubKey("GarvaRio, Inc");
             RegistryKey seriesKey = companyKey.CreateSubKey("SR Series");
             RegistryKey settingsKey = seriesKey.CreateSubKey("Settings");
+            softwareKey.Close(); companyKey.Close(); seriesKey.Close();
             try
             {
                 lblCFNote.Text = "Note:  Remove the memory card for faster updates. ";
@@ -1581,7 +1599,7 @@ namespace GALVEFEN.WinSonicRec
             bool rowRemoved;
             int i = 0;
             int count, lowestCount;
-            int matchedRow = 0;
+            int matchedRow = -1;
             double average, age, oldestSeconds, period, seconds, rowSeconds, elapsed;
             try
             {
@@ -1602,20 +1620,13 @@ namespace GALVEFEN.WinSonicRec
                         period = seconds - rowSeconds;
                         // A negative period means the new hit's seconds-of-year is below the
                         // stored one, which is taken as a year boundary, so a year of seconds is
-                        // added (31622400 is 366 days, 31536000 is 365). Example: the last second
-                        // of December gives 31622399 and one second into the first of January
-                        // gives 86401. The difference of -31535998 plus 31536000 is a period of 2
-                        // s.
+                        // added: 31536000, the 365 days that ToSeconds counts in every year.
+                        // Example: the last second of December gives 31622399 and one second into
+                        // the first of January gives 86401. The difference of -31535998 plus
+                        // 31536000 is a period of 2 s.
                         if (period < 0d)
                         {
-                            if (DateTime.IsLeapYear(DateTime.Today.Year - 1))
-                            {
-                                period += 31622400d;
-                            }
-                            else
-                            {
-                                period += 31536000d;
-                            }
+                            period += 31536000d;
                         }
                         elapsed = period + (double)dataGridViewTags.Rows[i].Cells["colElapsed"].Value;
                         dataGridViewTags.Rows[i].Cells["colElapsed"].Value = elapsed;
@@ -1691,6 +1702,7 @@ namespace GALVEFEN.WinSonicRec
                     {
                         dataGridViewTags.Rows.RemoveAt(0);
                         iRow--;
+                        matchedRow--;
                     }
                 }
                 else
@@ -1793,20 +1805,13 @@ namespace GALVEFEN.WinSonicRec
                         {
                             dataGridViewTags.Rows[iRow - 1].DefaultCellStyle.BackColor = Color.Black;
                         }
-                        if (matchedRow > 0 || (matchedRow == 0 && newRow > 0))
+                        if (matchedRow >= 0)
                         {
                             rowSeconds = (double)dataGridViewTags.Rows[matchedRow].Cells["colSeconds"].Value;
                             period = seconds - rowSeconds;
                             if (period < 0d)
                             {
-                                if (DateTime.IsLeapYear(DateTime.Today.Year - 1))
-                                {
-                                    period += 31622400d;
-                                }
-                                else
-                                {
-                                    period += 31536000d;
-                                }
+                                period += 31536000d;
                             }
                             elapsed = period + (double)dataGridViewTags.Rows[matchedRow].Cells["colElapsed"].Value;
                             dataGridViewTags.Rows[newRow].Cells["colElapsed"].Value = elapsed;

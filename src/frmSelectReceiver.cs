@@ -77,6 +77,7 @@ namespace GALVEFEN.WinSonicRec
                 RegistryKey rkGALVEFEN = rkSoftware.CreateSubKey("Advanced Telemetry Systems, Inc");
                 RegistryKey rkTrident = rkGALVEFEN.CreateSubKey("GALVEFEN Trident Receiver");
                 RegistryKey rkTridentSettings = rkTrident.CreateSubKey("Settings");
+                rkSoftware.Close(); rkGALVEFEN.Close(); rkTrident.Close();
 
                 PortsList.strLastPortUsed = (string)rkTridentSettings.GetValue("ComPort");
                 sSonicModemNum = (string)rkTridentSettings.GetValue("ModemNum");
@@ -160,8 +161,8 @@ namespace GALVEFEN.WinSonicRec
                 try
                 {
                     // An index outside the current device count is reset to the first device. On
-                    // an empty list the assignment throws. The catch calls Close, but Close
-                    // returns, so the code below still runs.
+                    // an empty list the assignment throws, and the catch closes the dialog with
+                    // nothing connected.
                     if ((comboBox_Device.SelectedIndex < 0) || (!(comboBox_Device.SelectedIndex < (long)DevCnt)))
                     {
                         comboBox_Device.SelectedIndex = 0;
@@ -171,6 +172,7 @@ namespace GALVEFEN.WinSonicRec
                 {
                     UsbDevice.sDeviceId = comboBox_Device.Text;
                     this.Close();
+                    return;
                 }//end A
 
 
@@ -211,6 +213,7 @@ namespace GALVEFEN.WinSonicRec
                         RegistryKey rkGALVEFEN = rkSoftware.CreateSubKey("Advanced Telemetry Systems, Inc");
                         RegistryKey rkTrident = rkGALVEFEN.CreateSubKey("GALVEFEN Trident Receiver");
                         RegistryKey rkTridentSettings = rkTrident.CreateSubKey("Settings");
+                        rkSoftware.Close(); rkGALVEFEN.Close(); rkTrident.Close();
                         rkTridentSettings.SetValue("ComPort", sPortWithOutTheString);
                         rkTridentSettings.SetValue("ModemNum", sSonicModemNum);
                         rkTridentSettings.Close();
@@ -376,7 +379,7 @@ namespace GALVEFEN.WinSonicRec
 
         /// <summary>
         /// Rebuilds the device list from the USBXpress driver on load and on every timer tick. A
-        /// status of 0 is treated as success.
+        /// status of 0 with at least one device is treated as success.
         /// </summary>
         private void LoadupUsbConnections()
         {
@@ -398,7 +401,7 @@ namespace GALVEFEN.WinSonicRec
             uint i = 0;
             comboBox_Device.Items.Clear();
 
-            if (iUsbStatus == 0)
+            if (iUsbStatus == 0 && uiDeviceCnt > 0)
             {
 
                 try

@@ -69,6 +69,7 @@ namespace GALVEFEN.WinSonicRec
             RegistryKey GALVEFEN = SW.CreateSubKey("Advanced Telemetry Systems, Inc");
             RegistryKey Grp = GALVEFEN.CreateSubKey("SR Series");
             RegistryKey Key = Grp.CreateSubKey("Settings");
+            SW.Close(); GALVEFEN.Close(); Grp.Close();
             try
             {
                 // A missing value makes GetValue return null and Contains throw, and the catch
@@ -389,6 +390,8 @@ namespace GALVEFEN.WinSonicRec
                         !lblFirmwareVer.Text.Contains("SR3017"))
                     {
                         MessageBox.Show("Error Production 100: You need to do a successful get from receiver first!", "GALVEFEN Trident Receiver SR Series Status Box");
+                        this.btnSend.Visible = true;
+                        this.TimeKeepingStart();
                         return;
                     }
                 }
@@ -412,10 +415,10 @@ namespace GALVEFEN.WinSonicRec
                 // The replaced text is written back to the box, which raises TextChanged and sets
                 // fMadeChange.
                 this.txtSite.Text = this.txtSite.Text.Replace('_', ' ');
-                // UTF-7 writes letters, digits and most punctuation as one byte each, but a
-                // character such as '+' becomes several bytes, which would push later fields past
-                // their fixed offsets.
-                bBuf = Encoding.UTF7.GetBytes(this.txtSite.Text);
+                // UTF-7 with its optional direct characters writes letters, digits and punctuation
+                // such as '#', '&' or '@' as one byte each, but a character such as '+' becomes
+                // several bytes, which would push later fields past their fixed offsets.
+                bBuf = new UTF7Encoding(true).GetBytes(this.txtSite.Text);
                 // The 8 site bytes are blanked first, so a short name leaves trailing spaces.
                 // txtSite.MaxLength of 8 keeps the name inside indexes 7 to 14. Byte 15 holds the
                 // name's own length; "BAY1" gives 4.
@@ -432,7 +435,7 @@ namespace GALVEFEN.WinSonicRec
                 m = 15;
                 this.bIOBuf[m] = (byte)bBuf.Length;
 
-                bBuf = Encoding.UTF7.GetBytes(this.txtUser.Text);
+                bBuf = new UTF7Encoding(true).GetBytes(this.txtUser.Text);
                 m = 16;
                 for (k = 0; k < bBuf.Length; k++)
                 {
@@ -502,12 +505,11 @@ namespace GALVEFEN.WinSonicRec
 
                 if (connType == frmMainWinSonicRec.eConnection.USB)
                 {
-                    this.SendUsbConfig();
+                    bool fSent = this.SendUsbConfig();
 
                     // The database row is written only for USB, in factory setup, with unsent
-                    // edits and the bypass off. It runs after SendUsbConfig whichever message that
-                    // showed.
-                    if (this.fFactorySetup && this.fMadeChange && !this.fBypassDataBaseAccess)
+                    // edits and the bypass off, once the receiver took the configuration.
+                    if (fSent && this.fFactorySetup && this.fMadeChange && !this.fBypassDataBaseAccess)
                     {
                         this.UpdateDataBase();
                     }
@@ -593,6 +595,7 @@ namespace GALVEFEN.WinSonicRec
             RegistryKey GALVEFEN = SW.CreateSubKey("Advanced Telemetry Systems, Inc");
             RegistryKey Grp = GALVEFEN.CreateSubKey("SR Series");
             RegistryKey Key = Grp.CreateSubKey("Settings");
+            SW.Close(); GALVEFEN.Close(); Grp.Close();
 
             if (fBypassDataBaseAccess)
             {
@@ -629,6 +632,7 @@ namespace GALVEFEN.WinSonicRec
             RegistryKey GALVEFEN = SW.CreateSubKey("Advanced Telemetry Systems, Inc");
             RegistryKey Grp = GALVEFEN.CreateSubKey("SR Series");
             RegistryKey Key = Grp.CreateSubKey("Settings");
+            SW.Close(); GALVEFEN.Close(); Grp.Close();
 
             if (fLocalTime)
             {
@@ -864,6 +868,7 @@ namespace GALVEFEN.WinSonicRec
                         UsbCmds.sPkt += " failed";
                         lblNewMinCountDown.Text = UsbCmds.sPkt;
                         GetConfig_ErrorOut();
+                        this.TimeKeepingStart();
                         return;
                     }
 
@@ -1425,27 +1430,28 @@ namespace GALVEFEN.WinSonicRec
         }
         
         /// <summary>
-        /// A nonzero return from CmdSendConfig counts as failure. 42 is the byte count passed for
-        /// the configuration frame.
+        /// A nonzero return from CmdSendConfig counts as failure, and false is returned. 42 is the
+        /// byte count passed for the configuration frame.
         /// </summary>
-        private void SendUsbConfig()
+        private bool SendUsbConfig()
         {
             uint uiBytesWritten = 0;
             if (this.UsbCmds.CmdSendConfig(this.bIOBuf, 42u) > 0)
             {
                 MessageBox.Show("Error SendUsbConfig 100 : Wrote " + uiBytesWritten.ToString() + " of 42 bytes. Application is aborting. Unplug USB cable, plug in and try again.", "GALVEFEN Trident Receiver SR Series Status Box");
+                return false;
             }
             else
             {
                 MessageBox.Show("Configuration Sent.", "GALVEFEN Trident Receiver SR Series Status Box");
+                return true;
             }
         }
 
         /// <summary>
         /// Sets the receiver clock from the PC clock using the 12-digit frame. The frame is two
         /// header bytes, twelve ASCII digits at indexes 2 to 13 and an end byte at 14, with
-        /// uiBytesToSend set to 14. Date, hour and minute follow fLocalTime (local or UTC), while
-        /// the seconds come from the local clock.
+        /// uiBytesToSend set to 14. The time sent follows fLocalTime (local or UTC).
         /// </summary>
         private void SetClock(double _AdjustSecs)
         { 
@@ -1486,18 +1492,18 @@ namespace GALVEFEN.WinSonicRec
             {
             }
             DateTime dtNow = DateTime.Now;
-            // One second plus the adjustment is added, so the seconds field names the second that
-            // starts right after the spin. With an adjustment of 0, a capture at 14:05:58.980
-            // carries 59.
+            // One second plus the adjustment is added, so the frame names the second that starts
+            // right after the spin. With an adjustment of 0, a capture at 14:05:58.980 carries 59,
+            // and one at 14:05:59.980 carries 14:06:00.
             dtNow = dtNow.AddSeconds(_AdjustSecs + 1);
             string sTemp = "";
             if (fLocalTime)
             {
-                sTemp = DateTimeOffset.Now.LocalDateTime.ToString("MM/dd/yyyy HH:mm");
+                sTemp = dtNow.ToString("MM/dd/yyyy HH:mm");
             }
             else
             {
-                sTemp = DateTimeOffset.Now.UtcDateTime.ToString("MM/dd/yyyy HH:mm");
+                sTemp = dtNow.ToUniversalTime().ToString("MM/dd/yyyy HH:mm");
             }
 
             sTemp += string.Format(":{0:D2}", dtNow.Second);
@@ -1525,6 +1531,12 @@ namespace GALVEFEN.WinSonicRec
             if (connType == frmMainWinSonicRec.eConnection.USB)
             {
                     this.fCheckTime = this.SendUsbTime();
+                    // A failed send has closed the form.
+                    if (!this.fCheckTime)
+                    {
+                        Thread.CurrentThread.Priority = ThreadPriority.Normal;
+                        return;
+                    }
             }
             else
             {
@@ -1599,9 +1611,9 @@ namespace GALVEFEN.WinSonicRec
 
             Thread.CurrentThread.Priority = ThreadPriority.Highest;
             while (DateTime.Now.Millisecond < 975) { }
-            DateTime dtNow = DateTime.Now;
+            DateTime dtNow = DateTime.Now.AddSeconds((int)_AdjustSecs + 1);
             string sTemp = dtNow.ToString("MM/dd/yyyy HH:mm");
-            int iSecs = dtNow.Second + (int)_AdjustSecs + 1;
+            int iSecs = dtNow.Second;
             sTemp += string.Format(":{0:D2}", iSecs);
             Thread.Sleep(700);
             byte[] bBuf = Encoding.UTF7.GetBytes(sTemp);
@@ -1614,6 +1626,12 @@ namespace GALVEFEN.WinSonicRec
             if (connType == frmMainWinSonicRec.eConnection.USB)
             {
                     this.fCheckTime = this.SendUsbTime();
+                    // A failed send has closed the form.
+                    if (!this.fCheckTime)
+                    {
+                        Thread.CurrentThread.Priority = ThreadPriority.Normal;
+                        return;
+                    }
             }
             else
             {
@@ -1863,11 +1881,12 @@ namespace GALVEFEN.WinSonicRec
                 }
                 sDiag= "6210015";
                 // Stored offset = current receiver offset + adjustment. A Current Offset of 0.5
-                // and an adjustment of -0.2 store 0.3.
-                decimal dPressOffset = Convert.ToDecimal(this.PressAdjusted.Text, System.Globalization.CultureInfo.InvariantCulture) + this.numUpDnPressure.Value;
+                // and an adjustment of -0.2 store 0.3. The labels hold the up-down controls' text,
+                // written in the current culture.
+                decimal dPressOffset = Convert.ToDecimal(this.PressAdjusted.Text, System.Globalization.CultureInfo.CurrentCulture) + this.numUpDnPressure.Value;
                 sDiag = "6210020";
                 sPsiaOffset = Convert.ToString(dPressOffset);
-                decimal dTempOffset = Convert.ToDecimal(this.AdjustedTemp.Text, System.Globalization.CultureInfo.InvariantCulture) + this.numUpDnTemp.Value;
+                decimal dTempOffset = Convert.ToDecimal(this.AdjustedTemp.Text, System.Globalization.CultureInfo.CurrentCulture) + this.numUpDnTemp.Value;
                 sTempOffset = Convert.ToString(dTempOffset);
                 DataContext dc = new DataContext(this.sConn);
                 Table<tSonicRecieverDevice> items = dc.GetTable <tSonicRecieverDevice>();

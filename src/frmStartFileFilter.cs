@@ -139,6 +139,7 @@ namespace GALVEFEN.WinSonicRec
                 // saved.
                 if (!_FrmPressureTagInfo.IsOk)
                 {
+                    _FrmPressureTagInfo.Dispose();
                     return;
                 }
 
@@ -231,6 +232,7 @@ namespace GALVEFEN.WinSonicRec
                 }
 
                 frmProg.ShowDialog();
+                frmProg.Dispose();
             }
         }
 
@@ -262,6 +264,7 @@ namespace GALVEFEN.WinSonicRec
                 frmFilterProgress frmProg = new frmFilterProgress(FFO, 2,
                     _tfilter, (int)numUpDnFilterFiles.Value, SensorInfo);
                 frmProg.ShowDialog();
+                frmProg.Dispose();
 
             }
         }
@@ -392,6 +395,7 @@ namespace GALVEFEN.WinSonicRec
             RegistryKey atskey = key.CreateSubKey("Advanced Telemetry Systems, Inc");
             RegistryKey atsprogkey = atskey.CreateSubKey("GALVEFEN Trident Receiver");
             RegistryKey iniKey = atsprogkey.CreateSubKey("Settings");
+            key.Close(); atskey.Close(); atsprogkey.Close();
 
             try
             {
@@ -417,6 +421,7 @@ namespace GALVEFEN.WinSonicRec
             RegistryKey atskey = key.CreateSubKey("Advanced Telemetry Systems, Inc");
             RegistryKey atsprogkey = atskey.CreateSubKey("GALVEFEN Trident Receiver");
             RegistryKey iniKey = atsprogkey.CreateSubKey("Settings");
+            key.Close(); atskey.Close(); atsprogkey.Close();
 
             try
             {

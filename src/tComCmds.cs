@@ -102,6 +102,7 @@ namespace GALVEFEN.WinSonicRec {
                 while( ( !sRcvMessage.Contains( '[' ) || !sRcvMessage.Contains( ']' ) ) && iTries < 5 ) {
                     bDiagString = "[O]";
                     notTimedOut = true;
+                    Error = tData.eError.None;
 
                     // Retrieve Sonic Unit's HEADER
                     try {
@@ -146,16 +147,18 @@ namespace GALVEFEN.WinSonicRec {
                 notTimedOut = false;
             }
 
-            // The failure is reported in this.Error; tRetHeader.Error is still None, so callers
-            // must not rely on the returned struct.
+            // Five replies without both brackets also fail. The failure is reported in this.Error;
+            // tRetHeader.Error is still None, so callers must not rely on the returned struct.
+            if( !sRcvMessage.Contains( '[' ) || !sRcvMessage.Contains( ']' ) ) {
+                Error = tData.eError.RequestingHeader;
+            }
             if( Error != tData.eError.None ) {
                 return tRetHeader;
             }
 
             // Get Rid if chars left in buffer in front of '['
             int typeStart = 0;
-            // Skip any bytes left ahead of the reply. The loop above stops once both brackets are
-            // present.
+            // Skip any bytes left ahead of the reply. Both brackets are present here.
             while( sRcvMessage.Substring( typeStart, 1 ) != "[" ) {
                 typeStart++;
             }
@@ -196,9 +199,10 @@ namespace GALVEFEN.WinSonicRec {
             sTemp = sRcvMessage.Substring( 95, 40 );
             tRetHeader.sRecFirmwareVer = sTemp;
 
-            // The numeric part is absolute characters 131 to 135. The invariant culture keeps '.'
-            // as the decimal separator on any locale, so "02.10" gives 2.1.
-            sTemp = sTemp.Substring( 36, 5 );               // Just Numeric portion should be exactly 5 chars long by definition.
+            // The numeric part is absolute characters 131 to 135, just past the 40 characters
+            // above. The invariant culture keeps '.' as the decimal separator on any locale, so
+            // "02.10" gives 2.1.
+            sTemp = sRcvMessage.Substring( 131, 5 );               // Just Numeric portion should be exactly 5 chars long by definition.
             double dConvert = Convert.ToDouble( sTemp, CultureInfo.InvariantCulture );
             tRetHeader.dRecFirmwareVer = dConvert;
             // The reply must reach index 172 (at least 173 characters from '['). A shorter one
@@ -235,11 +239,10 @@ namespace GALVEFEN.WinSonicRec {
             tRetDataLine.sAutoSetDateTimeLng = " ";
 
             iTries = 0;
-            // Consumes a reply still pending from an earlier command. This read is outside the
-            // try, so its timeout reaches the caller. If it already holds both brackets, the loop
-            // is skipped and that text is parsed without sending [D].
-            sRcvMessage = sonicCom.ReadTo( "]" ) + "]";
-            sSonicModemResponse += sRcvMessage;
+            // Read anything in the buffer that is in the buffer and add to string; a blank reply
+            // makes the loop below send [D].
+            sRcvMessage = " ";
+            sSonicModemResponse += sonicCom.ReadExisting();
 
             // Reset so that an error left by an earlier call does not block parsing here.
             Error = tData.eError.None;
@@ -250,6 +253,7 @@ namespace GALVEFEN.WinSonicRec {
                 while( ( !sRcvMessage.Contains( '[' ) || !sRcvMessage.Contains( ']' ) ) && iTries < 5 ) {
                     bDiagString = "[D]";
                     notTimedOut = true;
+                    Error = tData.eError.None;
 
                     // Retrieve Sonic Unit's data line
                     try {
@@ -275,7 +279,7 @@ namespace GALVEFEN.WinSonicRec {
                             sRcvMessage = sonicCom.ReadExisting();
                             sSonicModemResponse += sRcvMessage;
                             if( sRcvMessage == "" ) {
-                                Error = tData.eError.RequestingSerialNum;
+                                Error = tData.eError.RequestingDataLine;
                                 sRcvMessage = "      ";
                                 notTimedOut = false;
                             }
@@ -368,6 +372,7 @@ namespace GALVEFEN.WinSonicRec {
 
                 // Up to ten lines, each waiting up to 15 s. "CONN" matches a connect reply. A
                 // ReadLine timeout lands in the catch and leaves the error set.
+                iTries = 0;
                 while( ( !sSonicModemResponse.Contains( "CONN" ) ) && iTries < 10 ) {
                     sSonicModemResponse += sonicCom.ReadLine();
                     iTries++;
@@ -482,14 +487,13 @@ namespace GALVEFEN.WinSonicRec {
             // Now send the [U] cmd
             try {
                 iTries = 0;
-                // Same leftover read as in GetDataLine, but here a timeout is caught and returns
-                // RequestingStatistics.
-                sRcvMessage = sonicCom.ReadTo("]") + "]";
-                sSonicModemResponse += sRcvMessage;
+                // Read anything in the buffer that is in the buffer and add to string
+                sSonicModemResponse += sonicCom.ReadExisting();
 
                 while( ( !sRcvMessage.Contains( '[' ) || !sRcvMessage.Contains( ']' ) ) && iTries < 5 ) {
                     stemp = "[U]";
                     notTimedOut = true;
+                    Error = tData.eError.None;
 
                     // Retrieve Sonic Unit's Statistics structure
                     try {

@@ -162,30 +162,30 @@ namespace GALVEFEN.WinSonicRec
         {
             if (disposing)
             {
-                dtTagTable.Dispose();
-                colAvePRI.Dispose();
-                colBitPrd.Dispose();
-                colDetDateTime.Dispose();
-                colDetNum.Dispose();
-                colDspVer.Dispose();
-                colEstPRI.Dispose();
-                colEventNum.Dispose();
-                colFileFormatVer.Dispose();
-                colFileName.Dispose();
+                dtTagTable?.Dispose();
+                colAvePRI?.Dispose();
+                colBitPrd?.Dispose();
+                colDetDateTime?.Dispose();
+                colDetNum?.Dispose();
+                colDspVer?.Dispose();
+                colEstPRI?.Dispose();
+                colEventNum?.Dispose();
+                colFileFormatVer?.Dispose();
+                colFileName?.Dispose();
 
-                colFiltered.Dispose();
-                colFilterType.Dispose();
-                colFirmwareVer.Dispose();
-                colImportTime.Dispose();
-                colLogEndDate.Dispose();
-                colLogStartDate.Dispose();
-                colMultipath.Dispose();
-                colNominalPRI.Dispose();
-                colNotes.Dispose();
-                colRecSerialNum.Dispose();
-                colReleaseDate.Dispose();
-                colPressure.Dispose();
-                colSigStr.Dispose();
+                colFiltered?.Dispose();
+                colFilterType?.Dispose();
+                colFirmwareVer?.Dispose();
+                colImportTime?.Dispose();
+                colLogEndDate?.Dispose();
+                colLogStartDate?.Dispose();
+                colMultipath?.Dispose();
+                colNominalPRI?.Dispose();
+                colNotes?.Dispose();
+                colRecSerialNum?.Dispose();
+                colReleaseDate?.Dispose();
+                colPressure?.Dispose();
+                colSigStr?.Dispose();
 
 
 
@@ -690,8 +690,8 @@ namespace GALVEFEN.WinSonicRec
                             rowInserted = true;
                         }
 
-                        // A row created here holds "Missing" and zero times for files 1 and 2.
-                        // This file's own columns are filled in further down.
+                        // A row created here holds "Missing" and zero times for every file of the
+                        // run. This file's own columns are filled in further down.
                         _Tbl.Rows[iRowPos]["Tag"] = CsvDataIn.TagCode;
                         _Tbl.Rows[iRowPos]["Ser1"] = _SerNum[0];
                         _Tbl.Rows[iRowPos]["Internal1"] = "Missing";
@@ -703,7 +703,7 @@ namespace GALVEFEN.WinSonicRec
                         _Tbl.Rows[iRowPos]["DecTime2"] = 0;
                         _Tbl.Rows[iRowPos]["1minus2"] = 0;
 
-                        if (_FileNum > 2)
+                        if (iFilesNumOf > 2)
                         {
                             _Tbl.Rows[iRowPos]["Ser3"] = _SerNum[2];
                             _Tbl.Rows[iRowPos]["Internal3"] = "Missing";
@@ -712,7 +712,7 @@ namespace GALVEFEN.WinSonicRec
                             _Tbl.Rows[iRowPos]["1minus3"] = 0;
                             _Tbl.Rows[iRowPos]["2minus3"] = 0;
                         }
-                        if (_FileNum > 3)
+                        if (iFilesNumOf > 3)
                         {
                             _Tbl.Rows[iRowPos]["Ser4"] = _SerNum[3];
                             _Tbl.Rows[iRowPos]["Internal4"] = "Missing";
@@ -1111,8 +1111,10 @@ namespace GALVEFEN.WinSonicRec
                 sFileNum = Convert.ToString(i + 1); ;
                 iFileNum = 1;
                 // The cursor restarts at the top for each file, so each later file's matching
-                // starts from the first row.
+                // starts from the first row; the line counts restart too.
                 iRowPos  = 0;
+                iLineNum = 1;
+                _lFileLinesNum = 0;
                 iPartNum = 1;
                 iLogNum  = 1;
 
@@ -1121,7 +1123,7 @@ namespace GALVEFEN.WinSonicRec
                 strPartNum = Convert.ToString(iPartNum);
 
                 //Create Single Compare File
-                wrtLine = sCompareFiles[i].Replace(".csv", "_SingleC_Log" + sLogNum + "_" + strPartNum + ".csv");
+                wrtLine = Path.ChangeExtension(sCompareFiles[i], null) + "_SingleC_Log" + sLogNum + "_" + strPartNum + ".csv";
 
                 // For an input rx.csv the first outputs are rx_SingleC_Log1_1.csv here and
                 // rx_Log1_1.csv below. FileMode.Create overwrites files left by an earlier run.
@@ -1141,11 +1143,12 @@ namespace GALVEFEN.WinSonicRec
                 {
                     MessageBox.Show(" Error 20-03-1650 ProcessFileData: " + eFp.Message + " Miles = " + sMiles, "GALVEFEN Trident Receiver SR Series Status Box");
                     MsgStatus = eMsgStatus.Fail;
+                    swCs.Close();
                     return;
                 }
 
 
-                strFileName = sCompareFiles[i].Replace(".csv", "_Log" + sLogNum + "_" + strPartNum + ".csv");
+                strFileName = Path.ChangeExtension(sCompareFiles[i], null) + "_Log" + sLogNum + "_" + strPartNum + ".csv";
                 fs = new FileStream(strFileName, FileMode.Create);
                 sw = new StreamWriter(fs);
 
@@ -1254,10 +1257,12 @@ namespace GALVEFEN.WinSonicRec
                                 if (iTag10 >= sTagCodes.Length)
                                     iTag10 = 0;
                             }
-                            // Every G72 line goes to the partition file as read, including false
-                            // positives and lines before the log start. Only the single-compare
-                            // file carries the notes.
-                            sw.WriteLine(strLine);
+                            // Every G72 line goes to the partition file once, including false
+                            // positives and lines before the log start; a Missing line kept for
+                            // the next pass is written on the pass that uses it up. Only the
+                            // single-compare file carries the notes.
+                            if (!logPart)
+                                sw.WriteLine(strLine);
                         }
                         else
                         {
@@ -1330,7 +1335,7 @@ namespace GALVEFEN.WinSonicRec
                                 // Logs after the first carry the start time in the name, e.g.
                                 // rx_Log2_MMdd_HHmm_1.csv. The single-compare name carries only
                                 // log and part numbers.
-                                strFileName = sCompareFiles[i].Replace(".csv", "_Log" + sLogNum + "_" + strLogDateStart + "_" + strPartNum + ".csv");
+                                strFileName = Path.ChangeExtension(sCompareFiles[i], null) + "_Log" + sLogNum + "_" + strLogDateStart + "_" + strPartNum + ".csv";
 
                                 sMiles = "350";
                                 fs = new FileStream(strFileName, FileMode.Create);
@@ -1339,7 +1344,7 @@ namespace GALVEFEN.WinSonicRec
                                 sw = new StreamWriter(fs);
 
                                 //Create Single Compare File
-                                wrtLine = sCompareFiles[i].Replace(".csv", "_SingleC_Log" + sLogNum + "_" + strPartNum + ".csv");
+                                wrtLine = Path.ChangeExtension(sCompareFiles[i], null) + "_SingleC_Log" + sLogNum + "_" + strPartNum + ".csv";
                                 sMiles = "380";
                                 fsCs = new FileStream(wrtLine, FileMode.Create);
 
@@ -1457,18 +1462,18 @@ namespace GALVEFEN.WinSonicRec
                                 lTotalSteps = (_lFileLinesNum - iLineNum);
                             }
 
-                            // When the first-pass count is below the lines already read, the loop
-                            // ends here and the rest of the file is not read.
+                            // When the first-pass count is below the lines already read, reading
+                            // goes on to the end of the file.
                             if (lTotalSteps < 0)
                             {
-                                break;
+                                lTotalSteps = 0;
                             }
 
                             lProgressStep = 0;
 
-                            strFileName = sCompareFiles[i].Replace(".csv", "_Log" + sLogNum + "_" + strLogDateStart + "_" + strPartNum + ".csv");
+                            strFileName = Path.ChangeExtension(sCompareFiles[i], null) + "_Log" + sLogNum + "_" + strLogDateStart + "_" + strPartNum + ".csv";
                             fs = new FileStream(strFileName, FileMode.Create);
-                            wrtLine = sCompareFiles[i].Replace(".csv", "_SingleC_Log" + sLogNum + "_" + strPartNum + ".csv");
+                            wrtLine = Path.ChangeExtension(sCompareFiles[i], null) + "_SingleC_Log" + sLogNum + "_" + strPartNum + ".csv";
                             fsCs = new FileStream(wrtLine, FileMode.Create);
                             swCs = new StreamWriter(fsCs);
 
@@ -1570,7 +1575,7 @@ namespace GALVEFEN.WinSonicRec
             //END For Loop: File Processing for Compare
 
 
-            string wrChtA = sCompareFiles[0].Replace(".csv", "_CompareChart.csv");
+            string wrChtA = Path.ChangeExtension(sCompareFiles[0], null) + "_CompareChart.csv";
             // The chart is named after the first input only, e.g. rx_CompareChart.csv.
             FileStream fsChtA = new FileStream(wrChtA, FileMode.Create);
             StreamWriter swChtA = new StreamWriter(fsChtA);

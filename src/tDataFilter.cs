@@ -598,6 +598,7 @@ namespace GALVEFEN.WinSonicRec
 			string sFileName;
 			string sSensorCode = "N";
 			string sTag1 = "";
+			StreamWriter wFltrP = null;
 
 
 			MsgStatus = eMsgStatus.BuildingSummaryTable;
@@ -609,7 +610,7 @@ namespace GALVEFEN.WinSonicRec
 			{
 				DateTime	dtFirst, dtLast;
 				FileStream	wP =  new FileStream(sFileName, FileMode.Create);
-				StreamWriter		wFltrP = new StreamWriter(wP);
+				wFltrP = new StreamWriter(wP);
 
 				wFltrP.WriteLine(",,,,,Period Info");
 				
@@ -880,7 +881,8 @@ namespace GALVEFEN.WinSonicRec
 								s +=  "," + Convert.ToString(lVal);
 								s +=  "," + Convert.ToString(Filter.iMinSigStr);
 								s +=  "," + Convert.ToString(_TagTbl.Rows[iTg]["NumFiltered"]);
-								if(_sensorTagInfo.IsUsingTemperature || _sensorTagInfo.IsUsingDepth )
+								// The MinMode table has no Sensor column, so its rows carry no sensor code.
+								if((_sensorTagInfo.IsUsingTemperature || _sensorTagInfo.IsUsingDepth) && _TagTbl.Columns.Contains("Sensor"))
 								{
 									sSensorCode = (string) _TagTbl.Rows[iTg]["Sensor"];
 									s += "," + (string) _TagTbl.Rows[iTg]["Sensor"];
@@ -899,6 +901,7 @@ namespace GALVEFEN.WinSonicRec
 			{
 				MessageBox.Show( "Error ViewData BuildFilterSummaryTable 6020100: " + E.Message + " Miles = " + iRow,
 					"GALVEFEN Trident Receiver SR Series Status Box" );
+				wFltrP?.Close();
 				MsgStatus = eMsgStatus.Fail;
 			}
 			return sFileName;
@@ -1795,7 +1798,7 @@ namespace GALVEFEN.WinSonicRec
                 {
                     MessageBox.Show(" Error ProcessFileData 40: " + E1.Message + " Miles = " + s,
                         "GALVEFEN Trident Receiver SR Series Status Box");
-                    wDebugP.Close();
+                    wDebugP?.Close();
                     MsgStatus = eMsgStatus.Fail;
                     return;
                 }
@@ -2209,11 +2212,11 @@ namespace GALVEFEN.WinSonicRec
 						    lTotalSteps = lLinesCount - j;
 						}
 							
-						// A negative remainder means the estimate ran out, and reading stops at
-						// this split.
+						// A negative remainder means the estimate ran out; reading goes on to the
+						// end of the file.
 						if (lTotalSteps < 0)
 						{
-							break;
+							lTotalSteps = 0;
 						}
 						lProgressStep = 0;
 						
@@ -2256,6 +2259,12 @@ namespace GALVEFEN.WinSonicRec
 						}
 						else if(FilterType == tFilter.eFilterSpecs.MinMode)
 						{
+							// Pulses still waiting in the tag windows are written before the
+							// table is replaced.
+							for(iCount=0; iCount<dtTagTable.Rows.Count; iCount++)
+							{
+								DumpTable(ref dtTagTable,iCount,true);
+							}
 							DefineMinModeTbl(ref dtTagTable);
 						}
 						if(_sensorTagInfo.IsUsingDepth || _sensorTagInfo.IsUsingTemperature )
@@ -2282,6 +2291,7 @@ namespace GALVEFEN.WinSonicRec
 				wClrIm.Close();
 				rP.Close();
 				wDebugP.Close();
+				wFltrOut.Close();
 				return;
 			}
 
@@ -2566,7 +2576,7 @@ namespace GALVEFEN.WinSonicRec
 								{
 									sw1.TemperatureTagDateTime = (string)dtDBTbl.Rows[iTgN]["TempTagDateTime"];
 									sw1.TemperatureTagCode = (string)dtDBTbl.Rows[iTgN]["TempTagCode"];
-									sw1.TagTemperature = (string)dtDBTbl.Rows[iTgN]["TagTemperature"];
+									sw1.TagTemperature = Convert.ToString((double)dtDBTbl.Rows[iTgN]["TagTemperature"]);
 								}
 
 							
@@ -2574,10 +2584,10 @@ namespace GALVEFEN.WinSonicRec
 								{
 									sw1.DepthTagDateTime = (string)dtDBTbl.Rows[iTgN]["DepthTagDateTime"];
 									sw1.DepthTagCode = (string)dtDBTbl.Rows[iTgN]["DepthTagCode"];
-									sw1.TagPressure = (string)dtDBTbl.Rows[iTgN]["TagPressure"];
-									sw1.TagDepth = (string)dtDBTbl.Rows[iTgN]["TagDepth"];
+									sw1.TagPressure = Convert.ToString((double)dtDBTbl.Rows[iTgN]["TagPressure"]);
+									sw1.TagDepth = Convert.ToString((double)dtDBTbl.Rows[iTgN]["TagDepth"]);
 								}
-								sw1.SensorPrd = (string) dtDBTbl.Rows[iTgN]["SensorPrd"];
+								sw1.SensorPrd = Convert.ToString((double) dtDBTbl.Rows[iTgN]["SensorPrd"]);
 							}
 							try
 							{
@@ -2692,12 +2702,12 @@ namespace GALVEFEN.WinSonicRec
 							// digest here since it is only sensor codes which match
 							sMiles = "650";
 							// The scan starts at iDref so that sensor rows already paired or aged
-							// out are not rescanned. Only rows whose DepthCode is still empty can
-							// take a new reading.
+							// out are not rescanned. Only rows whose last reading (DepthCode, or
+							// TempCode with temperature alone) is still empty can take a new one.
 							for( iDtgR = iDref; iDtgR < dtSensorTable.Rows.Count; iDtgR++)
 							{
 								sMiles = "655";
-								if(dtSensorTable.Rows[iDtgR]["DepthCode"] == System.DBNull.Value)
+								if(dtSensorTable.Rows[iDtgR][_sensorTagInfo.IsUsingDepth ? "DepthCode" : "TempCode"] == System.DBNull.Value)
 								{
 									dTemp2 = dTemp - (double)dtSensorTable.Rows[iDtgR]["Secs"];
 									s3 = CsvDataIn.TagCode;
@@ -2733,10 +2743,11 @@ namespace GALVEFEN.WinSonicRec
 										iDref = iDtgR;
 										break;
 									}
-									// A code arriving 150–170 ms after the sensor code is always
-									// taken as the depth reading. If a temperature reading was
-									// stored, the depth-to-temperature gap is also recorded.
-									if(dTemp2 < cdSensorPrd2Max && dTemp2 > cdSensorPrd2Min)
+									// With depth in use, a code arriving 150–170 ms after the sensor
+									// code is always taken as the depth reading. If a temperature
+									// reading was stored, the depth-to-temperature gap is also
+									// recorded.
+									if(_sensorTagInfo.IsUsingDepth && dTemp2 < cdSensorPrd2Max && dTemp2 > cdSensorPrd2Min)
 									{
 										sMiles = "670";
 										dtSensorTable.Rows[iDtgR]["DepthDateTime"] = CsvDataIn.DateTime;
@@ -4914,9 +4925,9 @@ namespace GALVEFEN.WinSonicRec
 			_Tbl.Rows[_Tg][iMth + 6] = _CurTime;
 			_Tbl.Rows[iTg]["IdxNum"] = (int)_Tbl.Rows[iTg]["IdxNum"] + 1;
 			dTemp = Convert.ToDouble(Filter.AssignedPeriod(_PRI), CultureInfo.InvariantCulture);
-			// The window is full at 12 nominal periods plus 30 % plus 1 s, e.g. 5.0 gives 79 s.
-			// Here iMth holds IdxNum × 3, so the second test is already true from slot 4.
-			if( _WindowTime >= dTemp * 12 * 1.3 + 1 || (iMth >= 12))
+			// The window is full at 12 nominal periods plus 30 % plus 1 s, e.g. 5.0 gives 79 s,
+			// or once 12 slots are filled.
+			if( _WindowTime >= dTemp * 12 * 1.3 + 1 || ((int)_Tbl.Rows[_Tg]["IdxNum"] >= 12))
 			{
 				sMiles = "2000";
 				_PRI = minPRIMode(_Tbl,_Tg);
@@ -5235,7 +5246,7 @@ namespace GALVEFEN.WinSonicRec
 								_Tbl.Rows[_Tg]["SVP"] = dPri;
 							}
 						}
-						else if (dPri < (double)_Tbl.Rows[_Tg]["LVP"])
+						else if (dPri < (double)_Tbl.Rows[_Tg]["SVP"])
 						{
 							_Tbl.Rows[_Tg]["SVP"] = dPri;
 							if ((double)_Tbl.Rows[_Tg]["LVP"] == 0)

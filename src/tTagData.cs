@@ -129,11 +129,12 @@ namespace GALVEFEN.WinSonicRec
             --iLnPtr;
             TagCode = sLnData[iLnPtr];
             // If the walk does not land on a "G72" code, the line has no sensor fields. The tag
-            // code is taken from field 5 and the sensor values are filled with placeholders.
-            // iSigStr keeps whatever was parsed above, even though SigStr becomes "-99".
+            // code is taken from field 5, or 6 behind the extra field, and the sensor values are
+            // filled with placeholders. iSigStr keeps whatever was parsed above, even though
+            // SigStr becomes "-99".
             if (!TagCode.Contains("G72"))
             {
-                iLnPtr = 5;
+                iLnPtr = _Extra ? 6 : 5;
                 TagCode = sLnData[iLnPtr];
                 Pressure = "na";
                 Temperature = "na";

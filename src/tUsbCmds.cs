@@ -66,6 +66,7 @@ namespace GALVEFEN.WinSonicRec
         public IntPtr hUsbDeviceOld;
         private BinaryReader brUSBData;
         private BinaryWriter bwUSBData;
+        private readonly object oUsbFileLock = new object();
         private Thread thrReadUSB_DataStream;
         private Thread thrReadUSB_FileStream;
         public tData.eError Error;
@@ -275,11 +276,12 @@ namespace GALVEFEN.WinSonicRec
             iRows = 0;
             iUsbStatus = SIUSBXP.SI_SetTimeouts(5000, 10000);
             iUsbStatus = SIUSBXP.SI_Open(Device.uiSelectedDeviceIdx, ref hUsbDevice);
-            // The loop waits for a 6-byte read that starts with '[' and has ']' at index 4. Failed
-            // reads leave sBufZip unchanged, and the 26 spaces keep Substring(4, 1) valid before
-            // the first reply.
-            while (sBufZip.Substring(0, 1) != "[" || (sBufZip.Substring(4, 1) != "]" && (iRows < 5)))
+            // The loop waits, for up to five reads, for a 6-byte read that starts with '[' and has
+            // ']' at index 4. Failed reads leave sBufZip unchanged, and the 26 spaces keep
+            // Substring(4, 1) valid before the first reply.
+            while ((sBufZip.Substring(0, 1) != "[" || sBufZip.Substring(4, 1) != "]") && (iRows < 5))
             {
+                iRows++;
                 iUsbStatus = SIUSBXP.SI_Read(hUsbDevice, bAckRead, 6, ref uiBytesSucceed, IntPtr.Zero);
 
                 if (uiBytesSucceed != 6 || iUsbStatus != 0)
@@ -802,7 +804,11 @@ namespace GALVEFEN.WinSonicRec
                         DataLine.sDateTimeLng += " " + sTemp;
                     }
                 }
-                if (Error != tData.eError.None) return (DataLine);
+                if (Error != tData.eError.None)
+                {
+                    Thread.CurrentThread.Priority = ThreadPriority.Normal;
+                    return (DataLine);
+                }
                 else if (sDat.Length > 63 && Header.dRecFirmwareVer >= 3.0)
                 {
                     if (sDat.Substring(46, 1) == "/")
@@ -917,6 +923,7 @@ namespace GALVEFEN.WinSonicRec
                     if (sTemp != "[")
                     {
                         //Pick out packet.
+                        bFlush[0] = 0;
                         while (bFlush[0] != 93 && iUsbStatus == 0)
                         {
                             iUsbStatus = SIUSBXP.SI_Read(hUsbDevice, bFlush, 1, ref uiBytesSucceed, IntPtr.Zero);
@@ -1171,7 +1178,11 @@ namespace GALVEFEN.WinSonicRec
                 }
                 sCurData = "15800";
                 Statistics.Error = Error;
-                if (Error != tData.eError.None) return (Statistics);
+                if (Error != tData.eError.None)
+                {
+                    UsbMsgStatus = tUSBCmds.eMsgStatus.Fail;
+                    return (Statistics);
+                }
 
                 // sBufZip holds the last reply read: the [U] reply when the autoset loop ran,
                 // otherwise the [V] reply.
@@ -1278,10 +1289,13 @@ namespace GALVEFEN.WinSonicRec
                     sUsbMiles = "200";
                     // USBFileRead and USBFileWrite form a handshake. The writer waits while the
                     // file reader holds the stream, then marks it busy for the length of one
-                    // Write.
-                    while (USBFileRead == eUSBFileStatus.Busy)
-                        System.Threading.Thread.Sleep(2);
-                    USBFileWrite = eUSBFileStatus.Busy;
+                    // Write. The lock makes each side's wait and mark one step.
+                    lock (oUsbFileLock)
+                    {
+                        while (USBFileRead == eUSBFileStatus.Busy)
+                            System.Threading.Thread.Sleep(2);
+                        USBFileWrite = eUSBFileStatus.Busy;
+                    }
                     sUsbMiles = "210";
                     // The whole buffer is written, including the zero bytes past the data read and
                     // the 10 spare bytes. UsbIn.bin therefore holds zero runs between chunks,
@@ -1321,9 +1335,12 @@ namespace GALVEFEN.WinSonicRec
                     while ((brUSBData.BaseStream.Length > iRdPos) && (bChar != 91))    // '['
                     {
                         sFileMiles = "130";
-                        while (USBFileWrite == eUSBFileStatus.Busy)
-                            System.Threading.Thread.Sleep(2);
-                        USBFileRead = eUSBFileStatus.Busy;
+                        lock (oUsbFileLock)
+                        {
+                            while (USBFileWrite == eUSBFileStatus.Busy)
+                                System.Threading.Thread.Sleep(2);
+                            USBFileRead = eUSBFileStatus.Busy;
+                        }
                         brUSBData.BaseStream.Position = iRdPos;
                         try
                         {
@@ -1350,9 +1367,12 @@ namespace GALVEFEN.WinSonicRec
                         bLine[i++] = bChar;
                         while ((brUSBData.BaseStream.Length > iRdPos) && (bChar != 93))     // ']'
                         {
-                            while (USBFileWrite == eUSBFileStatus.Busy)
-                                System.Threading.Thread.Sleep(2);
-                            USBFileRead = eUSBFileStatus.Busy;
+                            lock (oUsbFileLock)
+                            {
+                                while (USBFileWrite == eUSBFileStatus.Busy)
+                                    System.Threading.Thread.Sleep(2);
+                                USBFileRead = eUSBFileStatus.Busy;
+                            }
                             brUSBData.BaseStream.Position = iRdPos;
                             try
                             {
@@ -1542,6 +1562,12 @@ namespace GALVEFEN.WinSonicRec
                     return (1);
                 }
             }
+            // A frame that starts with the stored '[' reports a failed read too.
+            if (iUsbStatus != 0)
+            {
+                iUsbStatus = SIUSBXP.SI_Close(hUsbDevice);
+                return (1);
+            }
             iUsbStatus = SIUSBXP.SI_Close(hUsbDevice);
             return (0);
         }
@@ -1709,6 +1735,8 @@ namespace GALVEFEN.WinSonicRec
                 else
                 {
                     while (!GetAck()) ;
+                    // GetAck closed the handle; the next packet needs it open.
+                    iUsbStatus = SIUSBXP.SI_Open(Device.uiSelectedDeviceIdx, ref hUsbDevice);
                     iPacketsSent++;
                 }
             }
@@ -1867,7 +1895,7 @@ namespace GALVEFEN.WinSonicRec
                 sSplit = sRecDataLine.Split(',');
                 _DeviceTime = sRecDataLine.Substring(49, 8);
                 _DeviceDate = sRecDataLine.Substring(38, 6) + sRecDataLine.Substring(46, 2);
-                if (sSplit.Length > 8)
+                if (sSplit.Length > 9)
                 {
                     _DeviceTemp = sSplit[8];
                     _DevicePress = sSplit[9];
