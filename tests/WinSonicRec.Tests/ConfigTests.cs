@@ -12,7 +12,9 @@ namespace GALVEFEN.WinSonicRec.Tests
         [Fact]
         public void ConfigureReceiver_ReadsAndShowsTheConfiguration_ThenFollowsTheClock()
         {
-            string sFile = Ui.Receiver(Ui.Sample);
+            // A clock reply of nine fields, without the pressure field.
+            string sFile = Ui.Receiver(Ui.Sample.Select(l => !l.StartsWith("c ") ? l
+                : "c [SR18042_20261214.csv     ,Lakeview , 12/14/2026 23:41:07.000000 ,clock,0,0,0,0,12.50                                             ]").ToArray());
             frmMainWinSonicRec main = new frmMainWinSonicRec();
             frmSonicConfig config = null;
             Ui.Run(main, Ui.Open(main, "Configure Receiver").Concat(new System.Func<bool>[]
@@ -43,6 +45,7 @@ namespace GALVEFEN.WinSonicRec.Tests
             frmMainWinSonicRec main = new frmMainWinSonicRec();
             frmSonicConfig config = null;
             bool fAsked = false;
+            System.DateTime dtSet = System.DateTime.MinValue;
             Ui.Run(main, Ui.Open(main, "Configure Receiver").Concat(new System.Func<bool>[]
             {
                 Ui.Expect("Configuration Received."),
@@ -50,13 +53,21 @@ namespace GALVEFEN.WinSonicRec.Tests
                 Ui.Expect("Configuration Received."),
                 () =>
                 {
-                    Ui.Find<TextBox>(config, "txtSite").Text = "Riverbed";
+                    // '#' is one byte in the frame, like a letter.
+                    Ui.Find<TextBox>(config, "txtSite").Text = "Lake#2";
                     Ui.Find<CheckBox>(config, "chkBxLocalTime").Checked = true;
                     Ui.Find<CheckBox>(config, "chkBxBypassDatabase").Checked = true;
                     return Ui.Click(Ui.Find<Button>(config, "btnSend"));
                 },
                 Ui.Expect("Configuration Sent."),
-                () => Ui.Click(Ui.Find<Button>(config, "btnSetClock")),
+                // Set late in second 59, the clock sent is the next minute's second 00.
+                () =>
+                {
+                    if (System.DateTime.Now.Second != 58) return false;
+                    while (System.DateTime.Now.Second != 59) System.Threading.Thread.Sleep(1);
+                    dtSet = System.DateTime.Now.AddSeconds(2);
+                    return Ui.Click(Ui.Find<Button>(config, "btnSetClock"));
+                },
                 () =>
                 {
                     if (!Ui.Find<Button>(config, "btnCancel").Visible) return false;
@@ -69,8 +80,8 @@ namespace GALVEFEN.WinSonicRec.Tests
             string sSent = File.ReadAllText(sFile + ".sent");
             // Get from Receiver asked for the header again.
             Assert.True(Regex.Matches(sSent, Regex.Escape("[O]")).Count > 3);
-            Assert.Contains("[I18042Riverbed", sSent);
-            Assert.Matches(new Regex(@"\[T\d{12}"), sSent);
+            Assert.Contains("[I18042Lake#2  \u0006", sSent);
+            Assert.Contains("[T" + dtSet.ToString("MMddyyHHmm") + "00", sSent);
             RegistryKey settings = Registry.CurrentUser.CreateSubKey(@"Software\Advanced Telemetry Systems, Inc\SR Series\Settings");
             Assert.Equal("T", settings.GetValue("LocalTime"));
             Assert.Equal("T", settings.GetValue("BypassDatabase"));
@@ -113,6 +124,21 @@ namespace GALVEFEN.WinSonicRec.Tests
                 },
                 Ui.Expect("Configuration Sent."),
                 Ui.Expect("Error Database update Access 100"),
+                // A send that the receiver doesn't take writes nothing to the database.
+                () =>
+                {
+                    if (!Ui.Find<Button>(config, "btnSend").Visible) return false;
+                    File.Delete(sFile);
+                    Ui.Find<TextBox>(config, "txtSite").Text = "Bay";
+                    return Ui.Click(Ui.Find<Button>(config, "btnSend"));
+                },
+                Ui.Expect("Error USB Connection Lost!"),
+                Ui.Expect("Error SendUsbConfig 100"),
+                () =>
+                {
+                    Assert.Null(Ui.Box());
+                    return Ui.Open<frmSonicConfig>() == null;
+                },
             }).ToArray());
             Assert.Contains("[P]", File.ReadAllText(sFile + ".sent"));
         }

@@ -88,8 +88,9 @@ namespace GALVEFEN.WinSonicRec.Tests
             {
                 string sDir = Path.GetDirectoryName(sFile), sName = "SR" + Path.GetFileNameWithoutExtension(sFile).Substring(2);
                 string[] sRow = File.ReadAllLines(Directory.GetFiles(sDir, sName + "_summary_*.csv").Single())[3].Split(',');
-                // Tag 1234: 20 detections at 5 s, its reflection filtered; tag 4321, heard once, is not summarized.
-                Assert.Equal(new[] { "G7212345A", "20", "5" }, sRow.Skip(3).Take(3));
+                // Tag 1234: 20 detections at 5 s, estimated from full twelve-pulse windows, its reflection filtered;
+                // tag 4321, heard once, is not summarized.
+                Assert.Equal(new[] { "G7212345A", "20", "5", "", "5.00" }, sRow.Skip(3).Take(5));
                 Assert.Equal("1", sRow[12]);
                 Assert.Single(Directory.GetFiles(sDir, sName + "_MData_*.csv"));
             }
@@ -111,21 +112,40 @@ namespace GALVEFEN.WinSonicRec.Tests
                     if (info == null) return false;
                     Ui.Find<CheckBox>(info, "chkBxDepth").Checked = true;
                     Ui.Find<CheckBox>(info, "chkBxTemperature").Checked = true;
-                    Ui.Find<ListBox>(info, "listBxAtmUnits").SelectedItem = "inHg";
-                    Ui.Find<NumericUpDown>(info, "numUpDnBarometric").Value = 29.92m;
+                    Ui.Find<ListBox>(info, "listBxAtmUnits").SelectedItem = "mmHg";
+                    Ui.Find<NumericUpDown>(info, "numUpDnBarometric").Value = 760m;
                     return Ui.Click(Ui.Find<Button>(info, "btnOk"));
                 },
                 Ui.Pick(sCodes), Ui.Pick(sFile),
                 () => Ui.Open<frmFilterProgress>() is frmFilterProgress prog && Ui.Find<Button>(prog, "btnClose").Enabled }).ToArray());
             string[] sLines = File.ReadAllLines(Directory.GetFiles(Path.GetDirectoryName(sFile), "SR18042_e_SensorTagData_*.csv").Single());
-            Assert.Equal("Barometric Pressure (mBar): " + (29.92 * 33.8638815), sLines[2]);
+            Assert.Equal("Barometric Pressure (mBar): " + (760 * 1.3332239), sLines[2]);
             // Temperature 0x0A28 / 100 C; pressure 0x0FA0 / 2.5 mbar, 5.98 m below the surface.
             string[] sRow = sLines.First(l => l.StartsWith(" 12/14/2026 23:40:10")).Split(',');
             Assert.Equal(new[] { "G720A285A", "26", "G720FA05A", "1600", "5.98" }, new[] { sRow[4], sRow[7], sRow[9], sRow[12], sRow[13] });
             // The pressure entered is kept, in its unit, for the next run.
             SensorTagData saved = new SensorTagData();
-            Assert.Equal(29.92, saved.BarometricPressure);
+            Assert.Equal(760, saved.BarometricPressure);
+            Assert.Equal(SensorTagData.ePressureUnits.mmHg, saved.PressureUnit);
             Assert.Equal(sCodes, saved.CodeFileName);
+        }
+
+        [Fact]
+        public void SensorTags_TemperatureAloneInSvp_AndBothInMinMode()
+        {
+            string sFile = DataFile("sr18042_g.csv", true), sDir = Path.GetDirectoryName(sFile);
+            string sCodes = Path.Combine(sDir, "codes.csv");
+            File.WriteAllLines(sCodes, new[] { "G7212345A" });
+            frmFilterProgress prog = new frmFilterProgress(new[] { sFile }, (int)frmFilterProgress.eFileType.Filtered_SVP,
+                Periods(tFilter.eFilterSpecs.SVP), 1, new SensorTagData { IsUsingDepth = false, IsUsingTemperature = true, CodeFileName = sCodes });
+            Ui.Run(prog, () => Ui.Find<Button>(prog, "btnClose").Enabled);
+            string[] sRow = File.ReadAllLines(Directory.GetFiles(sDir, "SR18042_g_SensorTagData_*.csv").Single()).First(l => l.StartsWith(" 12/14/2026 23:40:10")).Split(',');
+            Assert.Equal(new[] { "G720A285A", "26" }, new[] { sRow[4], sRow[7] });
+            // Min Mode keeps no sensor column and still summarizes with sensor tags on.
+            prog = new frmFilterProgress(new[] { sFile }, (int)frmFilterProgress.eFileType.Filtered_MinMode,
+                Periods(tFilter.eFilterSpecs.MinMode), 1, new SensorTagData { IsUsingDepth = true, IsUsingTemperature = true, CodeFileName = sCodes });
+            Ui.Run(prog, () => Ui.Find<Button>(prog, "btnClose").Enabled);
+            Assert.Contains(File.ReadAllLines(Directory.GetFiles(sDir, "SR18042_g_summary_*.csv").Single()), l => l.Contains(",G7212345A,20,5,"));
         }
 
         [Fact]
@@ -182,14 +202,15 @@ namespace GALVEFEN.WinSonicRec.Tests
         [Fact]
         public void TestInput_FromTheMenu_MatchesTheGeneratorCodesAcrossTwoReceivers()
         {
-            // Receivers 20518 and 20519 hear frmGeneratorTags' codes in its order, one a second, the second 12 ms later.
+            // Receivers 20518 and 20519 hear frmGeneratorTags' codes in its order, one a second, the second 12 ms later;
+            // 20519 misses the third code, and its file's extension is in capitals.
             string sDir = Path.Combine(Path.GetTempPath(), "tagfilter", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(sDir);
             string[] sCodes = { "G72 AF00 56", "G72 1200 DD", "G72 BE00 7E", "G72 AB00 6D", "G72 0300 F5" };
             Func<int, double, string> file = (iSer, dLag) =>
             {
-                string sFile = Path.Combine(sDir, "sr" + iSer + ".csv");
-                File.WriteAllLines(sFile, new[] { "Serial Number: " + iSer, "File Start: 12/15/2026 05:00:00" }.Concat(Enumerable.Range(0, 10).Select(i =>
+                string sFile = Path.Combine(sDir, "sr" + iSer + (dLag > 0 ? ".CSV" : ".csv"));
+                File.WriteAllLines(sFile, new[] { "Serial Number: " + iSer, "File Start: 12/15/2026 05:00:00" }.Concat(Enumerable.Range(0, 10).Where(i => dLag == 0 || i != 2).Select(i =>
                     "SR" + iSer + ",Lake,North,07, " + new DateTime(2026, 12, 15, 5, 0, 2).AddSeconds(i + dLag).ToString("MM/dd/yyyy HH:mm:ss.ffffff") + ", " + sCodes[i % 5] + ", 12.3, 3.62, 12.34, 1013.25, 120, 1234 5/31, 045")));
                 return sFile;
             };
@@ -215,6 +236,8 @@ namespace GALVEFEN.WinSonicRec.Tests
                 new[] { sRow[3], sRow[4], sRow[5], sRow[7], sRow[8], sRow[9] });
             Assert.Equal(-0.012, double.Parse(sRow[11], System.Globalization.CultureInfo.InvariantCulture), 4);
             Assert.Single(Directory.GetFiles(sDir, "sr20519_SingleC_*.csv"));
+            // Each of 20519's nine lines goes once to its partition file, the one after the missed code too.
+            Assert.Equal(9, File.ReadAllLines(Directory.GetFiles(sDir, "sr20519_Log1_*.csv").Single()).Count(l => l.Contains(" G72 ")));
         }
     }
 }

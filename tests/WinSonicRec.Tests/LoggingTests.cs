@@ -167,6 +167,9 @@ namespace GALVEFEN.WinSonicRec.Tests
                     {
                         if ((log = Ui.Open<frmLogging>()) == null) return false;
                         Toggle(Item(log, "ToolStripMnuItmAppendGpsData"));
+                        // A click on Port itself lists the ports and takes none of them.
+                        Item(log, "ToolStripMnuItmGpsPort").PerformClick();
+                        Assert.NotEqual("Port", Ui.Find<Label>(log, "lblGpsPort").Text);
                         Item(log, "ToolStripMnuItmGpsPort").DropDownItems.Cast<ToolStripItem>().Single(m => m.Text == sPort).PerformClick();
                         Item(log, "ToolStripMnuItmGpsBaud9600").PerformClick();
                         return Ui.Click(Ui.Find<Button>(log, "btnStart"));
@@ -193,8 +196,8 @@ namespace GALVEFEN.WinSonicRec.Tests
             Assert.Equal(new object[] { "T", sPort, 9600 }, new[] { settings.GetValue("GpsActive"), settings.GetValue("GpsPort"), settings.GetValue("GpsBaud") });
         }
 
-        /// <summary>Logs the sample receiver with these remembered settings; the rows' visibility.</summary>
-        static bool[] Logged(string sFilter, string sSummarize)
+        /// <summary>Logs the sample receiver with these remembered settings; each row's visibility and period.</summary>
+        static string[] Logged(string sFilter, string sSummarize)
         {
             Ui.Receiver(Ui.Sample);
             RegistryKey settings = Settings();
@@ -204,14 +207,15 @@ namespace GALVEFEN.WinSonicRec.Tests
             settings.SetValue("SummarizeData", sSummarize);
             frmMainWinSonicRec main = new frmMainWinSonicRec();
             frmLogging log = null;
-            bool[] fRows = null;
+            string[] sRows = null;
             Ui.Run(main, Ui.Open(main, "Log Tags").Concat(new Func<bool>[]
             {
                 () => (log = Ui.Open<frmLogging>()) != null && Ui.Click(Ui.Find<Button>(log, "btnStart")),
                 () => Ui.Find<TextBox>(log, "txtBattUsage").Text == "0037",
                 () =>
                 {
-                    fRows = Ui.Find<DataGridView>(log, "dataGridViewTags").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Visible).ToArray();
+                    sRows = Ui.Find<DataGridView>(log, "dataGridViewTags").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                        .Select(r => r.Visible + " " + r.Cells["colPeriod"].Value).ToArray();
                     return Ui.Click(Ui.Find<Button>(log, "btnStop"));
                 },
             }).ToArray());
@@ -219,16 +223,16 @@ namespace GALVEFEN.WinSonicRec.Tests
             settings.SetValue("LogFile", "T");
             settings.SetValue("Filter", "F");
             settings.SetValue("SummarizeData", "T");
-            return fRows;
+            return sRows;
         }
 
         [Fact]
         public void Settings_SimpleFilteringHidesASingleHit_AndListModeShowsEachHit()
         {
             // Summary mode, infrequent filter on: tag 4321, heard once, stays hidden.
-            Assert.Equal(new[] { true, false }, Logged("T", "T"));
-            // List mode, no filtering: a row for each of the three hits.
-            Assert.Equal(new[] { true, true, true }, Logged("F", "F"));
+            Assert.Equal(new[] { "True 2.500", "False 0" }, Logged("T", "T"));
+            // List mode, no filtering: a row for each of the three hits; 4321's first hit has no period.
+            Assert.Equal(new[] { "True 0", "True 2.500", "True 0" }, Logged("F", "F"));
         }
     }
 }

@@ -42,7 +42,16 @@ namespace GALVEFEN.WinSonicRec.Tests
                     Assert.Empty(frm.comboBox_Device.Items);
                     return Ui.Click(Ui.Find<Button>(frm, "cmdCancel"));
                 }),
-                () => !main.fConnected);
+                () => !main.fConnected,
+                // OK with no receiver listed connects nothing either.
+                () => Ui.Menu(main, "Select Receiver"),
+                Ui.OnSelectReceiver(frm => Ui.Click(Ui.Find<Button>(frm, "cmdOk"))),
+                () =>
+                {
+                    if (Ui.Open<frmSelectReceiver>() != null) return false;
+                    Assert.False(main.fConnected);
+                    return true;
+                });
         }
 
         [Fact]
