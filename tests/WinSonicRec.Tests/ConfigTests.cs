@@ -63,7 +63,7 @@ namespace GALVEFEN.WinSonicRec.Tests
                 // Set late in second 59, the clock sent is the next minute's second 00.
                 () =>
                 {
-                    if (System.DateTime.Now.Second != 58) return false;
+                    if (System.DateTime.Now.Second < 50 || System.DateTime.Now.Second > 58) return false;
                     while (System.DateTime.Now.Second != 59) System.Threading.Thread.Sleep(1);
                     dtSet = System.DateTime.Now.AddSeconds(2);
                     return Ui.Click(Ui.Find<Button>(config, "btnSetClock"));

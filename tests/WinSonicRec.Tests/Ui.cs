@@ -43,7 +43,7 @@ namespace GALVEFEN.WinSonicRec.Tests
             int i = 0;
             bool fDone = false;
             Exception failure = null;
-            DateTime dtEnd = DateTime.Now.AddSeconds(180);
+            DateTime dtEnd = DateTime.Now.AddSeconds(120);
             List<Timer> timers = new List<Timer>();
             // Mono does not fire a timer again while its tick runs, so each tick arms a new one
             // before its step, which may open a modal dialog.
