@@ -854,8 +854,8 @@ namespace GALVEFEN.WinSonicRec
 
         /// <summary>
         /// This handler is also attached to the Port parent item, so sender can be that item; that
-        /// click checks Append GPS Data and lists the ports but picks none. The menu array follows the order of serPorts.strComPorts, which AddComPortChoices used to
-        /// build it.
+        /// click checks Append GPS Data and lists the ports but picks none. The menu array follows
+        /// the order of serPorts.strComPorts, which AddComPortChoices used to build it.
         /// </summary>
         private void ToolStripMnuItmsGpsComPorts_Click(object sender, EventArgs e)
         {
