@@ -1554,15 +1554,9 @@ namespace GALVEFEN.WinSonicRec
                 s = _CurData.Split(']');
                 sTemp = s[0];
                 sTemp = sTemp.Replace("\0", "");
-
-                // Returns 1 on a USB error and 0 otherwise; the handle is closed in both cases.
-                if (iUsbStatus != 0)
-                {
-                    iUsbStatus = SIUSBXP.SI_Close(hUsbDevice);
-                    return (1);
-                }
             }
-            // A frame that starts with the stored '[' reports a failed read too.
+            // Returns 1 on a USB error, on either path, and 0 otherwise; the handle is closed in
+            // both cases.
             if (iUsbStatus != 0)
             {
                 iUsbStatus = SIUSBXP.SI_Close(hUsbDevice);
