@@ -246,82 +246,81 @@ namespace GALVEFEN.WinSonicRec
         /// <summary>
         /// Replaces _CompareTbl with a new table. Column order is Tag, DecTime, Prd1, then
         /// Ser/Internal/Time/DecTime per file, then the differences. With 3 files the differences
-        /// are 1minus2, 1minus3 and 2minus3. The rest of the class goes by the column names, not
-        /// the variable names. DecTime cells are read with a (double) cast, so every row-creating
-        /// path must set DecTime.
+        /// are 1minus2, 1minus3 and 2minus3. DecTime cells are read with a (double) cast, so every
+        /// row-creating path must set DecTime.
         /// </summary>
         public void DefineCompareDataTbl(ref DataTable _CompareTbl, int _NumOfFiles)
         {
             //Declare DataTable object and construct its columns.
             _CompareTbl = new System.Data.DataTable("Test_Receiver_Time Compare_Data");
 
-            DataColumn FileNameCol = new System.Data.DataColumn("Ser1", typeof(System.String));
-            DataColumn SerNumCol = new System.Data.DataColumn("Internal1", typeof(System.String));
-            DataColumn DateTimeCol = new System.Data.DataColumn("Time1", typeof(System.String));
-            DataColumn TimeFull1Col = new System.Data.DataColumn("DecTime1", typeof(System.Double));
-            DataColumn SerNum2Col = new System.Data.DataColumn("Ser2", typeof(System.String));
-            DataColumn DateTime2Col = new System.Data.DataColumn("Internal2", typeof(System.String));
-            DataColumn LogStartCol = new System.Data.DataColumn("Time2", typeof(System.String));
-            DataColumn TimeFull2Col = new System.Data.DataColumn("DecTime2", typeof(System.Double));
-            DataColumn SerNum3Col = new System.Data.DataColumn("Ser3", typeof(System.String));
-            DataColumn DateTime3Col = new System.Data.DataColumn("Internal3", typeof(System.String));
-            DataColumn LogStart3Col = new System.Data.DataColumn("Time3", typeof(System.String));
-            DataColumn TimeFull3Col = new System.Data.DataColumn("DecTime3", typeof(System.Double));
-            DataColumn SerNum4Col = new System.Data.DataColumn("Ser4", typeof(System.String));
-            DataColumn DateTime4Col = new System.Data.DataColumn("Internal4", typeof(System.String));
-            DataColumn LogStart4Col = new System.Data.DataColumn("Time4", typeof(System.String));
-            DataColumn TimeFull4Col = new System.Data.DataColumn("DecTime4", typeof(System.Double));
-            DataColumn TimeCol = new System.Data.DataColumn("DecTime", typeof(System.Double));
+            DataColumn Ser1Col = new System.Data.DataColumn("Ser1", typeof(System.String));
+            DataColumn Internal1Col = new System.Data.DataColumn("Internal1", typeof(System.String));
+            DataColumn Time1Col = new System.Data.DataColumn("Time1", typeof(System.String));
+            DataColumn DecTime1Col = new System.Data.DataColumn("DecTime1", typeof(System.Double));
+            DataColumn Ser2Col = new System.Data.DataColumn("Ser2", typeof(System.String));
+            DataColumn Internal2Col = new System.Data.DataColumn("Internal2", typeof(System.String));
+            DataColumn Time2Col = new System.Data.DataColumn("Time2", typeof(System.String));
+            DataColumn DecTime2Col = new System.Data.DataColumn("DecTime2", typeof(System.Double));
+            DataColumn Ser3Col = new System.Data.DataColumn("Ser3", typeof(System.String));
+            DataColumn Internal3Col = new System.Data.DataColumn("Internal3", typeof(System.String));
+            DataColumn Time3Col = new System.Data.DataColumn("Time3", typeof(System.String));
+            DataColumn DecTime3Col = new System.Data.DataColumn("DecTime3", typeof(System.Double));
+            DataColumn Ser4Col = new System.Data.DataColumn("Ser4", typeof(System.String));
+            DataColumn Internal4Col = new System.Data.DataColumn("Internal4", typeof(System.String));
+            DataColumn Time4Col = new System.Data.DataColumn("Time4", typeof(System.String));
+            DataColumn DecTime4Col = new System.Data.DataColumn("DecTime4", typeof(System.Double));
+            DataColumn DecTimeCol = new System.Data.DataColumn("DecTime", typeof(System.Double));
             DataColumn TagCol = new System.Data.DataColumn("Tag", typeof(System.String));
             DataColumn Prd1Col = new System.Data.DataColumn("Prd1", typeof(System.Double));
 
-            DataColumn diff1Col = new System.Data.DataColumn("1minus2", typeof(System.Double));
-            DataColumn diff2Col = new System.Data.DataColumn("1minus3", typeof(System.Double));
-            DataColumn diff3Col = new System.Data.DataColumn("1minus4", typeof(System.Double));
+            DataColumn Diff1minus2Col = new System.Data.DataColumn("1minus2", typeof(System.Double));
+            DataColumn Diff1minus3Col = new System.Data.DataColumn("1minus3", typeof(System.Double));
+            DataColumn Diff1minus4Col = new System.Data.DataColumn("1minus4", typeof(System.Double));
 
-            DataColumn diff4Col = new System.Data.DataColumn("2minus3", typeof(System.Double));
-            DataColumn diff5Col = new System.Data.DataColumn("2minus4", typeof(System.Double));
-            DataColumn diff6Col = new System.Data.DataColumn("3minus4", typeof(System.Double));
+            DataColumn Diff2minus3Col = new System.Data.DataColumn("2minus3", typeof(System.Double));
+            DataColumn Diff2minus4Col = new System.Data.DataColumn("2minus4", typeof(System.Double));
+            DataColumn Diff3minus4Col = new System.Data.DataColumn("3minus4", typeof(System.Double));
 
             //Add Columns to the DataTable.
             _CompareTbl.Columns.Add(TagCol);
-            _CompareTbl.Columns.Add(TimeCol);
+            _CompareTbl.Columns.Add(DecTimeCol);
             _CompareTbl.Columns.Add(Prd1Col);
-            _CompareTbl.Columns.Add(FileNameCol);
-            _CompareTbl.Columns.Add(SerNumCol);
-            _CompareTbl.Columns.Add(DateTimeCol);
-            _CompareTbl.Columns.Add(TimeFull1Col);
-            _CompareTbl.Columns.Add(SerNum2Col);
-            _CompareTbl.Columns.Add(DateTime2Col);
-            _CompareTbl.Columns.Add(LogStartCol);
-            _CompareTbl.Columns.Add(TimeFull2Col);
+            _CompareTbl.Columns.Add(Ser1Col);
+            _CompareTbl.Columns.Add(Internal1Col);
+            _CompareTbl.Columns.Add(Time1Col);
+            _CompareTbl.Columns.Add(DecTime1Col);
+            _CompareTbl.Columns.Add(Ser2Col);
+            _CompareTbl.Columns.Add(Internal2Col);
+            _CompareTbl.Columns.Add(Time2Col);
+            _CompareTbl.Columns.Add(DecTime2Col);
             if (_NumOfFiles > 2)
             {
-                _CompareTbl.Columns.Add(SerNum3Col);
-                _CompareTbl.Columns.Add(DateTime3Col);
-                _CompareTbl.Columns.Add(LogStart3Col);
-                _CompareTbl.Columns.Add(TimeFull3Col);
+                _CompareTbl.Columns.Add(Ser3Col);
+                _CompareTbl.Columns.Add(Internal3Col);
+                _CompareTbl.Columns.Add(Time3Col);
+                _CompareTbl.Columns.Add(DecTime3Col);
             }
 
             if (_NumOfFiles > 3)
             {
-                _CompareTbl.Columns.Add(SerNum4Col);
-                _CompareTbl.Columns.Add(DateTime4Col);
-                _CompareTbl.Columns.Add(LogStart4Col);
-                _CompareTbl.Columns.Add(TimeFull4Col);
+                _CompareTbl.Columns.Add(Ser4Col);
+                _CompareTbl.Columns.Add(Internal4Col);
+                _CompareTbl.Columns.Add(Time4Col);
+                _CompareTbl.Columns.Add(DecTime4Col);
             }
 
-            _CompareTbl.Columns.Add(diff1Col);
+            _CompareTbl.Columns.Add(Diff1minus2Col);
             if (_NumOfFiles > 2)
             {
-                _CompareTbl.Columns.Add(diff2Col);
-                _CompareTbl.Columns.Add(diff4Col);
+                _CompareTbl.Columns.Add(Diff1minus3Col);
+                _CompareTbl.Columns.Add(Diff2minus3Col);
             }
             if (_NumOfFiles > 3)
             {
-                _CompareTbl.Columns.Add(diff3Col);
-                _CompareTbl.Columns.Add(diff5Col);
-                _CompareTbl.Columns.Add(diff6Col);
+                _CompareTbl.Columns.Add(Diff1minus4Col);
+                _CompareTbl.Columns.Add(Diff2minus4Col);
+                _CompareTbl.Columns.Add(Diff3minus4Col);
             }
 
         }
@@ -437,9 +436,7 @@ namespace GALVEFEN.WinSonicRec
                                 // entry. In every other case the placeholder keeps this line's
                                 // whole-second time.
                                 currTim -= Filter.tpPrds[0].dPeriod;
-
-                                double tmpSec = (Filter.tpPrds[0].dPeriod * -1.0);
-                                CurDateTime = CurDateTime.AddSeconds((double)tmpSec);
+                                CurDateTime = CurDateTime.AddSeconds(-Filter.tpPrds[0].dPeriod);
                             }
 
                             if ((int)currTim == 4462197)
@@ -583,7 +580,6 @@ namespace GALVEFEN.WinSonicRec
                     if (iFilesNumOf > 3)
                     {
                         _Tbl.Rows[iRowPos]["DecTime4"] = 0;
-                        _Tbl.Rows[iRowPos]["1minus4"] = 0;
                         _Tbl.Rows[iRowPos]["1minus4"] = 0;
                         _Tbl.Rows[iRowPos]["2minus4"] = 0;
                         _Tbl.Rows[iRowPos]["3minus4"] = 0;
@@ -907,7 +903,7 @@ namespace GALVEFEN.WinSonicRec
                                 {
                                     sMiles = "760b";
                                 }
-                                _Tbl.Rows[iRowPos]["3minus4"] = (double)_Tbl.Rows[iRowPos]["DecTime3"] - (double)_Tbl.Rows[iRowPos]["DecTime4"];
+                                _Tbl.Rows[iRowPos]["3minus4"] = Dtime34Df;
                             }
                         }
                     }
@@ -1055,7 +1051,7 @@ namespace GALVEFEN.WinSonicRec
             int iFileNum = 1;
             int iLogNum = 1;
             int iLineNum = 1;
-            long _lFileLinesNum = 0;
+            long lFileLinesNum = 0;
             string strLine, wrtLine;
             string strFileName = " ";
             string strLogDateStart = " ";
@@ -1071,7 +1067,7 @@ namespace GALVEFEN.WinSonicRec
             // boxes. The public field keeps the markers from the other methods.
             string sMiles;
             string[] strLogGoodStop = new string[500];
-            string[] strLogGood = new string[5];
+            string[] strSerNums = new string[5];
 
 
             //Test to see if enough file(s) for comparison
@@ -1108,13 +1104,13 @@ namespace GALVEFEN.WinSonicRec
             //For Loop: File Processing for Compare
             for (int i = 0; i < iFilesNumOf; i++)
             {
-                sFileNum = Convert.ToString(i + 1); ;
+                sFileNum = Convert.ToString(i + 1);
                 iFileNum = 1;
                 // The cursor restarts at the top for each file, so each later file's matching
                 // starts from the first row; the line counts restart too.
                 iRowPos  = 0;
                 iLineNum = 1;
-                _lFileLinesNum = 0;
+                lFileLinesNum = 0;
                 iPartNum = 1;
                 iLogNum  = 1;
 
@@ -1154,7 +1150,7 @@ namespace GALVEFEN.WinSonicRec
 
                 FileEnd = false;
                 LogResume = true;
-                int iTag10 = 0;
+                int iExpectedTagNum = 0;
 
                 try
                 {
@@ -1172,11 +1168,11 @@ namespace GALVEFEN.WinSonicRec
                         strLine = sr.ReadLine();
                         if (strLine.Contains("DSP"))
                         {
-                            _lFileLinesNum += 2;
+                            lFileLinesNum += 2;
                         }
                         else if (strLine.Contains("Site") || strLine.Contains("File") || strLine.Contains("Serial") || strLine.Contains("G72"))
                         {
-                            _lFileLinesNum++;
+                            lFileLinesNum++;
                         }
 
                         if (strLine.Contains("End"))
@@ -1193,13 +1189,13 @@ namespace GALVEFEN.WinSonicRec
                     lProgressStep = 0;
 
                     // Progress is capped at ciMaxLines + 1 steps per part.
-                    if (_lFileLinesNum > ciMaxLines)
+                    if (lFileLinesNum > ciMaxLines)
                     {
                         lTotalSteps = ciMaxLines + 1;
                     }
                     else
                     {
-                        lTotalSteps = _lFileLinesNum;
+                        lTotalSteps = lFileLinesNum;
                     }
                     sMiles = "150";
                     strLine = "Partitioned File Part:" + sFilePartNum;
@@ -1227,7 +1223,7 @@ namespace GALVEFEN.WinSonicRec
                             if (!strLine.Contains("G72ffff"))
                             {
                                 //Most of the line processing is done in this method
-                                eTagFound = (eTagCodeStatus)(ProcessCsvDataLine(strLine, ref dtTagTable, ref iRow, ref swCs, i, iTag10, strLogGood));
+                                eTagFound = (eTagCodeStatus)(ProcessCsvDataLine(strLine, ref dtTagTable, ref iRow, ref swCs, i, iExpectedTagNum, strSerNums));
 
                                 switch (eTagFound)
                                 {
@@ -1239,14 +1235,14 @@ namespace GALVEFEN.WinSonicRec
                                         // the line will be counted again.
                                         logPart = true;
                                         lProgressStep--;
-                                        iTag10++;
+                                        iExpectedTagNum++;
                                         break;
                                     case eTagCodeStatus.Found:
                                         logPart = false;
-                                        iTag10++;
+                                        iExpectedTagNum++;
                                         break;
                                     // A false positive uses up the line but not the expected code,
-                                    // so iTag10 stays put.
+                                    // so iExpectedTagNum stays put.
                                     case eTagCodeStatus.False:
                                         logPart = false;
                                         break;
@@ -1254,8 +1250,8 @@ namespace GALVEFEN.WinSonicRec
 
                                 // The expected sequence wraps, so sTagCodes is treated as a
                                 // repeating cycle.
-                                if (iTag10 >= sTagCodes.Length)
-                                    iTag10 = 0;
+                                if (iExpectedTagNum >= sTagCodes.Length)
+                                    iExpectedTagNum = 0;
                             }
                             // Every G72 line goes to the partition file once, including false
                             // positives and lines before the log start; a Missing line kept for
@@ -1283,8 +1279,8 @@ namespace GALVEFEN.WinSonicRec
                             {
                                 strSerNum = strLine;
                                 // "Serial Number: " is 15 characters, so this keeps only the
-                                // value. strLogGood has 5 slots, indexed by file.
-                                strLogGood[i] = strLine.Substring(15);
+                                // value. strSerNums has 5 slots, indexed by file.
+                                strSerNums[i] = strLine.Substring(15);
                             }
                             else if (strLine.Contains("GALVEFEN"))
                             {
@@ -1353,13 +1349,13 @@ namespace GALVEFEN.WinSonicRec
 
                                 sMiles = "400";
                                 FileEnd = false;
-                                if (_lFileLinesNum > ciMaxLines)
+                                if (lFileLinesNum > ciMaxLines)
                                 {
                                     lTotalSteps = ciMaxLines + 1;
                                 }
                                 else
                                 {
-                                    lTotalSteps = _lFileLinesNum;
+                                    lTotalSteps = lFileLinesNum;
                                 }
                                 lProgressStep = 0;
 
@@ -1453,13 +1449,13 @@ namespace GALVEFEN.WinSonicRec
                             sFilePartNum = Convert.ToString(iFileNum);
                             sMiles = "835";
 
-                            if ((_lFileLinesNum - iLineNum) > ciMaxLines)
+                            if ((lFileLinesNum - iLineNum) > ciMaxLines)
                             {
                                 lTotalSteps = ciMaxLines;
                             }
                             else
                             {
-                                lTotalSteps = (_lFileLinesNum - iLineNum);
+                                lTotalSteps = (lFileLinesNum - iLineNum);
                             }
 
                             // When the first-pass count is below the lines already read, reading
@@ -1614,31 +1610,29 @@ namespace GALVEFEN.WinSonicRec
         private double TallySeconds(string _Time)
         {
             bool bLeap;
-            int iDay, iMonth, iMin, iHour, iYr, iMo;
+            int iFebDays, iDay, iMin, iHour, iSec, iMonth;
             string sYear;
             string sMiles = "1000";
-            string sTag, sMonths, sDays, sHours, sMins, sSecs;
+            string sMonths, sDays, sHours, sMins, sSecs;
             double tmpYr;
 
             double dSeconds = 0;
 
             try
             {
-                sTag = _Time;
-
                 sMiles = "1100";
                 // A string shorter than 27 characters fails here. The warning is shown and 0 is
                 // returned, and ProcessCsvDataLine then treats the line as earlier than the log
                 // start.
-                sSecs = sTag.Substring(18, 9);
-                sYear = sTag.Substring(9, 2);
-                sMonths = sTag.Substring(1, 2);
+                sSecs = _Time.Substring(18, 9);
+                sYear = _Time.Substring(9, 2);
+                sMonths = _Time.Substring(1, 2);
                 sMiles = "1130";
-                sDays = sTag.Substring(4, 2);
-                sHours = sTag.Substring(12, 2);
-                sMins = sTag.Substring(15, 2);
-                dSeconds = (double)(Convert.ToDouble(sSecs, System.Globalization.CultureInfo.InvariantCulture));
-                dSeconds = dSeconds + ((double)(Convert.ToDouble(sMins, System.Globalization.CultureInfo.InvariantCulture)) * 60);
+                sDays = _Time.Substring(4, 2);
+                sHours = _Time.Substring(12, 2);
+                sMins = _Time.Substring(15, 2);
+                dSeconds = Convert.ToDouble(sSecs, System.Globalization.CultureInfo.InvariantCulture);
+                dSeconds = dSeconds + (Convert.ToDouble(sMins, System.Globalization.CultureInfo.InvariantCulture) * 60);
 
                 sMiles = "1200";
                 dSeconds = dSeconds + (Convert.ToDouble(sHours, System.Globalization.CultureInfo.InvariantCulture) * 60 * 60);
@@ -1682,33 +1676,31 @@ namespace GALVEFEN.WinSonicRec
                 }
                 if (bLeap)
                 {
-                    iDay = 29;
+                    iFebDays = 29;
                 }
                 else
                 {
-                    iDay = 28;
+                    iFebDays = 28;
                 }
 
                 sMiles = "2050";
-                iMonth = Convert.ToInt16(sDays);
+                iDay = Convert.ToInt16(sDays);
                 iHour = Convert.ToInt16(sHours);
                 iMin = Convert.ToInt16(sMins);
 
                 sMiles = "2090";
-                // iYr takes the whole-second part of the seconds field and iMonth takes the day
-                // field, and both feed CurDateTime in those roles.
-                iYr = (int)(Convert.ToDouble(sTag.Substring(18, 9), System.Globalization.CultureInfo.InvariantCulture));
-                iMo = Convert.ToInt32(sMonths);
-                int tmpYear = Convert.ToInt32(sTag.Substring(7, 4));
+                iSec = (int)Convert.ToDouble(sSecs, System.Globalization.CultureInfo.InvariantCulture);
+                iMonth = Convert.ToInt32(sMonths);
+                int tmpYear = Convert.ToInt32(_Time.Substring(7, 4));
 
                 sMiles = "2200";
                 // CurDateTime is set before the month offset is added. If this constructor throws,
                 // the returned sum lacks the month and year parts.
-                CurDateTime = new DateTime(tmpYear, iMo, iMonth, iHour, iMin, iYr);
+                CurDateTime = new DateTime(tmpYear, iMonth, iDay, iHour, iMin, iSec);
                 sMiles = "2250";
                 // Offsets are whole days before the month, e.g. December in a non-leap year adds
                 // 334 * 86400 = 28857600.
-                switch (iMo)
+                switch (iMonth)
                 {
                     case 1: //JAN 
                         dSeconds = dSeconds + 0;
@@ -1717,34 +1709,34 @@ namespace GALVEFEN.WinSonicRec
                         dSeconds = dSeconds + 2678400;
                         break;
                     case 3: //MAR
-                        dSeconds = dSeconds + ((31 + iDay) * 24 * 60 * 60);
+                        dSeconds = dSeconds + ((31 + iFebDays) * 24 * 60 * 60);
                         break;
                     case 4: //APR
-                        dSeconds = dSeconds + (((31 + iDay) + 31) * 24 * 60 * 60);
+                        dSeconds = dSeconds + (((31 + iFebDays) + 31) * 24 * 60 * 60);
                         break;
                     case 5: //MAY
-                        dSeconds = dSeconds + ((((31 + iDay) + 31) + 30) * 24 * 60 * 60);
+                        dSeconds = dSeconds + ((((31 + iFebDays) + 31) + 30) * 24 * 60 * 60);
                         break;
                     case 6: //JUN
-                        dSeconds = dSeconds + ((((31 + iDay) + 31) + 30 + 31) * 24 * 60 * 60);
+                        dSeconds = dSeconds + ((((31 + iFebDays) + 31) + 30 + 31) * 24 * 60 * 60);
                         break;
                     case 7: //JUL
-                        dSeconds = dSeconds + ((((31 + iDay) + 31) + 30 + 31 + 30) * 24 * 60 * 60);
+                        dSeconds = dSeconds + ((((31 + iFebDays) + 31) + 30 + 31 + 30) * 24 * 60 * 60);
                         break;
                     case 8: //AUG
-                        dSeconds = dSeconds + ((((31 + iDay) + 31) + 30 + 31 + 30 + 31) * 24 * 60 * 60);
+                        dSeconds = dSeconds + ((((31 + iFebDays) + 31) + 30 + 31 + 30 + 31) * 24 * 60 * 60);
                         break;
                     case 9: //SEP
-                        dSeconds = dSeconds + ((((31 + iDay) + 31) + 30 + 31 + 30 + 31 + 31) * 24 * 60 * 60);
+                        dSeconds = dSeconds + ((((31 + iFebDays) + 31) + 30 + 31 + 30 + 31 + 31) * 24 * 60 * 60);
                         break;
                     case 10: //OCT
-                        dSeconds = dSeconds + ((((31 + iDay) + 31) + 30 + 31 + 30 + 31 + 31 + 30) * 24 * 60 * 60);
+                        dSeconds = dSeconds + ((((31 + iFebDays) + 31) + 30 + 31 + 30 + 31 + 31 + 30) * 24 * 60 * 60);
                         break;
                     case 11: //NOV
-                        dSeconds = dSeconds + ((((31 + iDay) + 31) + 30 + 31 + 30 + 31 + 31 + 30 + 31) * 24 * 60 * 60);
+                        dSeconds = dSeconds + ((((31 + iFebDays) + 31) + 30 + 31 + 30 + 31 + 31 + 30 + 31) * 24 * 60 * 60);
                         break;
                     case 12: //DEC
-                        dSeconds = dSeconds + ((((31 + iDay) + 31) + 30 + 31 + 30 + 31 + 31 + 30 + 31 + 30) * 24 * 60 * 60);
+                        dSeconds = dSeconds + ((((31 + iFebDays) + 31) + 30 + 31 + 30 + 31 + 31 + 30 + 31 + 30) * 24 * 60 * 60);
                         break;
                 }
                 dSeconds = dSeconds + tmpYrTally;
