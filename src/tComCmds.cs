@@ -63,7 +63,7 @@ namespace GALVEFEN.WinSonicRec {
         public tData.tHeader GetHeader() {
             bool notTimedOut = true;
             string sRcvMessage = " ";       // Initialize to valid char.  If init to null, the len param on Substring method freaks out
-            string bDiagString;
+            string sCmdString;
             string[] stringField = new string[5];
 
             iTries = 0;
@@ -100,13 +100,13 @@ namespace GALVEFEN.WinSonicRec {
                 // Retry until one reply holds both brackets, up to five attempts. Each attempt
                 // sends [O] again.
                 while( ( !sRcvMessage.Contains( '[' ) || !sRcvMessage.Contains( ']' ) ) && iTries < 5 ) {
-                    bDiagString = "[O]";
+                    sCmdString = "[O]";
                     notTimedOut = true;
                     Error = tData.eError.None;
 
                     // Retrieve Sonic Unit's HEADER
                     try {
-                        sonicCom.Write( bDiagString );                                                  // Send [O]  Request to send Header
+                        sonicCom.Write( sCmdString );                                                  // Send [O]  Request to send Header
                     } catch( TimeoutException ) {
                         Error = tData.eError.TimeOut;
                         notTimedOut = false;
@@ -222,7 +222,7 @@ namespace GALVEFEN.WinSonicRec {
             iTries = 0;
 
 
-            string bDiagString;
+            string sCmdString;
             string sRcvMessage;
             tData.tDataLine tRetDataLine;
             tRetDataLine.sBattery = " ";
@@ -251,13 +251,13 @@ namespace GALVEFEN.WinSonicRec {
             try {
                 sonicCom.ReadTimeout = 12000;
                 while( ( !sRcvMessage.Contains( '[' ) || !sRcvMessage.Contains( ']' ) ) && iTries < 5 ) {
-                    bDiagString = "[D]";
+                    sCmdString = "[D]";
                     notTimedOut = true;
                     Error = tData.eError.None;
 
                     // Retrieve Sonic Unit's data line
                     try {
-                        sonicCom.Write( bDiagString );                                                  // Send [D]  Request to send Data Line
+                        sonicCom.Write( sCmdString );                                                  // Send [D]  Request to send Data Line
                     } catch( TimeoutException ) {
                         Error = tData.eError.TimeOut;
                         notTimedOut = false;
@@ -309,7 +309,7 @@ namespace GALVEFEN.WinSonicRec {
             sDiag = sTemp;
             sRcvMessage = sTemp;
 
-            // Offsets count from '' at 0. The reply must reach index 124.
+            // Offsets count from '[' at 0. The reply must reach index 124.
             sTemp = sRcvMessage.Substring( 27, 9 );
             tRetDataLine.sSiteName = sTemp;
             sTemp = sRcvMessage.Substring( 1, 25 );
@@ -393,7 +393,7 @@ namespace GALVEFEN.WinSonicRec {
         [SuppressMessage( "Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes" )]
         public string GetSerialNum()  {
             bool notTimedOut = true;
-            string bDiagString;
+            string sCmdString;
             // Spaces without brackets make the loop run at least once.
             string sRcvMessage = "                           ";
             try {
@@ -404,14 +404,14 @@ namespace GALVEFEN.WinSonicRec {
 
                 sonicCom.ReadTimeout = 15000;
                 while( ( !sRcvMessage.Contains( '[' ) || !sRcvMessage.Contains( ']' ) ) && iTries < 5 ) {
-                    bDiagString = "[N]";
+                    sCmdString = "[N]";
                     notTimedOut = true;
 
                     // Retrieve Sonic Unit's serial num
                     try {
-                        sonicCom.Write( bDiagString );
+                        sonicCom.Write( sCmdString );
                         // sDiag keeps every [N] sent, including retries.
-                        sDiag += bDiagString;
+                        sDiag += sCmdString;
                     } catch( TimeoutException ) {
                         Error = tData.eError.TimeOut;
                         notTimedOut = false;
@@ -461,7 +461,7 @@ namespace GALVEFEN.WinSonicRec {
         public tData.tStatistics GetStatistics() {
             bool notTimedOut = true;
             int iError;
-            string stemp;
+            string sCmdString;
 
 
             string sRcvMessage = " ";
@@ -491,13 +491,13 @@ namespace GALVEFEN.WinSonicRec {
                 sSonicModemResponse += sonicCom.ReadExisting();
 
                 while( ( !sRcvMessage.Contains( '[' ) || !sRcvMessage.Contains( ']' ) ) && iTries < 5 ) {
-                    stemp = "[U]";
+                    sCmdString = "[U]";
                     notTimedOut = true;
                     Error = tData.eError.None;
 
                     // Retrieve Sonic Unit's Statistics structure
                     try {
-                        sonicCom.Write( stemp ); // Send [U]  Request to send Statistics
+                        sonicCom.Write( sCmdString ); // Send [U]  Request to send Statistics
                     } catch( TimeoutException ) {
                         Error = tData.eError.TimeOut;
                         notTimedOut = false;

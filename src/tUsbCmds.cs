@@ -212,12 +212,12 @@ namespace GALVEFEN.WinSonicRec
         /// </summary>
         public int CmdSendConfig(byte[] _IOBuf, uint _BytesToWrite)
         {
-            uint I = 0;
+            uint uiBytesWritten = 0;
 
             iUsbStatus = SIUSBXP.SI_SetTimeouts(5000, 10000);
             iUsbStatus = SIUSBXP.SI_Open(Device.uiSelectedDeviceIdx, ref hUsbDevice);
-            iUsbStatus = SIUSBXP.SI_Write(hUsbDevice, _IOBuf, _BytesToWrite, ref I, IntPtr.Zero);
-            if (I != _BytesToWrite || iUsbStatus != 0)
+            iUsbStatus = SIUSBXP.SI_Write(hUsbDevice, _IOBuf, _BytesToWrite, ref uiBytesWritten, IntPtr.Zero);
+            if (uiBytesWritten != _BytesToWrite || iUsbStatus != 0)
             {
                 iUsbStatus = SIUSBXP.SI_Close(hUsbDevice);
                 return (1);
@@ -233,7 +233,7 @@ namespace GALVEFEN.WinSonicRec
         public int CmdSendOneByteCommand(byte _Cmd)
         {
             int iTries = 0;
-            uint I = 0;
+            uint uiBytesWritten = 0;
             byte[] bCmdString;
 
             bCmdString = new byte[ciCmdStringSz];
@@ -255,9 +255,9 @@ namespace GALVEFEN.WinSonicRec
                 return (1);
             }
 
-            iUsbStatus = SIUSBXP.SI_Write(hUsbDevice, bCmdString, ciCmdStringSz, ref I, IntPtr.Zero);
+            iUsbStatus = SIUSBXP.SI_Write(hUsbDevice, bCmdString, ciCmdStringSz, ref uiBytesWritten, IntPtr.Zero);
 
-            if (I != ciCmdStringSz || iUsbStatus != 0)
+            if (uiBytesWritten != ciCmdStringSz || iUsbStatus != 0)
             {
                 iUsbStatus = SIUSBXP.SI_Close(hUsbDevice);
                 return (1);
@@ -324,9 +324,9 @@ namespace GALVEFEN.WinSonicRec
         {
             bool fAltVer = false;
             bool fAlt2Msg = false;
-            int x;
+            int iColShift;
             int offset = 0;
-            int ij = 0;
+            int iCol = 0;
             string sBufZip = " ";
             string sCurData = "700";
             string[] sSplit0 = new string[5];
@@ -433,7 +433,7 @@ namespace GALVEFEN.WinSonicRec
                     // gives "abc" and three 3-space fields, so sSplit1[1..3] always exist.
                     sBufZip = sBufZip + ":   :   :   ";
                     sSplit1 = sBufZip.Split(':');
-                    x = 0;
+                    iColShift = 0;
                     // The "Serial" label may sit in field 0, 2 or 3, and the value is in the next
                     // field. In the value, chars 1-2 are the prefix and chars 3-5 the number: "
                     // AB123..." gives "AB" and "123".
@@ -486,15 +486,15 @@ namespace GALVEFEN.WinSonicRec
                                     sCurData = "750D";
                                     if (sTemp.Length < 2)
                                     {
-                                        // x = 1 shifts every later fixed column by one when the
-                                        // prefix starts at 89 instead of 88.
-                                        x = 1;
+                                        // iColShift = 1 shifts every later fixed column by one when
+                                        // the prefix starts at 89 instead of 88.
+                                        iColShift = 1;
                                         sTemp = sBufZip.Substring(89, 2);
                                     }
                                     sCurData = "750E";
                                     Hdr.sSerialPrefix = sTemp;
-                                    ij = 90 + x;
-                                    sTemp = sBufZip.Substring(ij, 3);
+                                    iCol = 90 + iColShift;
+                                    sTemp = sBufZip.Substring(iCol, 3);
                                     Hdr.sSerialNumber = sTemp;
                                 }
                             }
@@ -535,9 +535,9 @@ namespace GALVEFEN.WinSonicRec
                             else
                             {
                                 sTemp = sBufZip.Substring(47, 1);
-                                if (sBufZip.Substring(47, 1) == ":") ij = 49 + x;
-                                else ij = ciDspPktSz + x;
-                                sTemp = sBufZip.Substring(ij, 8);
+                                if (sBufZip.Substring(47, 1) == ":") iCol = 49 + iColShift;
+                                else iCol = 48 + iColShift;
+                                sTemp = sBufZip.Substring(iCol, 8);
                             }
                             sTemp = sTemp.Replace("\0", " ");
                             Hdr.sSite = sTemp;
@@ -583,11 +583,11 @@ namespace GALVEFEN.WinSonicRec
                     {
                         try
                         {
-                            ij = 93 + x;
-                            if (sBufZip.Length >= (ij + 41))
+                            iCol = 93 + iColShift;
+                            if (sBufZip.Length >= (iCol + 41))
                             {
                                 sCurData = "780";
-                                sTemp = sBufZip.Substring(ij, 41);
+                                sTemp = sBufZip.Substring(iCol, 41);
                                 // The reply must contain "GALVEFEN Sonic Receiver ". Otherwise this
                                 // returns before the final assignment at 606, so sUsbMsg keeps the
                                 // "Try Again" text.
@@ -631,7 +631,7 @@ namespace GALVEFEN.WinSonicRec
                     }
                     try
                     {
-                        ij = 135 + x;
+                        iCol = 135 + iColShift;
                         // The six chars after "DSP " are appended to the "DSP " preset.
                         sSplit3 = sBufZip.Split(new string[] { "DSP " }, System.StringSplitOptions.None);
                         Hdr.sDspVer += sSplit3[1].Substring(0, 6);
@@ -661,7 +661,7 @@ namespace GALVEFEN.WinSonicRec
                         Hdr.sFileFormatVer = "File Format Version:";
                         try
                         {
-                            ij = 147 + x;
+                            iCol = 147 + iColShift;
                             // The four chars after the label are appended. If the label is
                             // missing, only the label text is kept.
                             sSplit3 = sBufZip.Split(new string[] { "File Format Version:" }, System.StringSplitOptions.None);
@@ -961,17 +961,14 @@ namespace GALVEFEN.WinSonicRec
 
         public tData.tStatistics GetStatistics(bool fDiag, bool _GetSerNo)
         {
-            bool fLocalTime, fGood;
+            bool fSendCmd;
             int i;
             string sBufZip = "                                                ";
             string sCurData = "15000";
             string sFile = "";
             UsbMsgStatus = tUSBCmds.eMsgStatus.Busy;
-            fGood = false;
 
             // The serial number is refreshed only when asked. fDiag is not read in this method.
-            if (_GetSerNo)
-                fGood = true;
             Statistics.sError1 = " ";
             Statistics.sError2 = " ";
             Statistics.sError3 = " ";
@@ -990,7 +987,7 @@ namespace GALVEFEN.WinSonicRec
             bCmdString[2] = 93; //']'
             try
             {
-                if (fGood)
+                if (_GetSerNo)
                 {
                     uiBytesReadRequest = 7 + 2;
                     iInBufSize = (int)uiBytesReadRequest;
@@ -1023,7 +1020,7 @@ namespace GALVEFEN.WinSonicRec
             {
                 sRec = "Statistics: ";
                 sCurData = "15000";
-                fLocalTime = true;
+                fSendCmd = true;
                 i = 0;
                 while (i < 3)
                 {
@@ -1033,11 +1030,10 @@ namespace GALVEFEN.WinSonicRec
                     sPkt = "4 - Getting current time";
                     try
                     {
-                        // This fLocalTime is the local flag, not the field. It decides whether
-                        // this pass sends [V] or only reads a reply that is already queued. It
-                        // starts true and turns false when characters 1-6 of the reply hold no
-                        // '/'.
-                        sRec += (sBufZip = SendOutCmdRecResponse(fLocalTime, (byte)'V'));
+                        // fSendCmd decides whether this pass sends [V] or only reads a reply
+                        // that is already queued. It starts true and turns false when
+                        // characters 1-6 of the reply hold no '/'.
+                        sRec += (sBufZip = SendOutCmdRecResponse(fSendCmd, (byte)'V'));
                         i++;
                     }
                     catch (Exception)
@@ -1049,11 +1045,11 @@ namespace GALVEFEN.WinSonicRec
                         sTemp = sBufZip.Substring(1, 6);
                         if (!sTemp.Contains("/"))
                         {
-                            fLocalTime = false;
+                            fSendCmd = false;
                         }
                         else
                         {
-                            fLocalTime = true;
+                            fSendCmd = true;
                         }
                     }
                     catch (Exception)
@@ -1568,11 +1564,11 @@ namespace GALVEFEN.WinSonicRec
 
         public void FlushUsbBuffer()
         {
-            uint uiMiles = 0;
+            uint uiLastNumBytesInQueue = 0;
             SIUSBXP.SI_CheckRXQueue(hUsbDevice, ref uiNumBytesInQueue, ref uiQueueStatus);
             while (uiNumBytesInQueue != 0)
             {
-                uiMiles = uiNumBytesInQueue;
+                uiLastNumBytesInQueue = uiNumBytesInQueue;
                 bInBuf = new byte[uiNumBytesInQueue];
 
                 sMiles = "120";
@@ -1580,7 +1576,7 @@ namespace GALVEFEN.WinSonicRec
                 SIUSBXP.SI_CheckRXQueue(hUsbDevice, ref uiNumBytesInQueue, ref uiQueueStatus);
                 // If a read leaves the queue count unchanged, draining stops rather than looping
                 // on a stalled queue.
-                if (uiMiles == uiNumBytesInQueue)
+                if (uiLastNumBytesInQueue == uiNumBytesInQueue)
                 {
                     uiNumBytesInQueue = 0;
                 }
@@ -1591,7 +1587,7 @@ namespace GALVEFEN.WinSonicRec
 
         public string SendOutCmdRecResponse(bool _sendCmd, byte _Cmd)
         {
-            uint I = 0;
+            uint uiBytesWritten = 0;
             byte[] bCmdString = new byte[ciCmdStringSz];
             string sData = " ";
             // The long blank default lets callers index fixed columns even when an early return
@@ -1636,8 +1632,8 @@ namespace GALVEFEN.WinSonicRec
                     }
                 }
 
-                iUsbStatus = SIUSBXP.SI_Write(hUsbDevice, bCmdString, ciCmdStringSz, ref I, IntPtr.Zero);
-                if (I != ciCmdStringSz || iUsbStatus != 0)
+                iUsbStatus = SIUSBXP.SI_Write(hUsbDevice, bCmdString, ciCmdStringSz, ref uiBytesWritten, IntPtr.Zero);
+                if (uiBytesWritten != ciCmdStringSz || iUsbStatus != 0)
                 {
                     iUsbStatus = SIUSBXP.SI_Close(hUsbDevice);
                     Error = tData.eError.SendingCommand;
@@ -1703,7 +1699,7 @@ namespace GALVEFEN.WinSonicRec
             byte[] bCmdString;
             int p, i;
             // The first packet is already sent, so iPacketNum - 1 packets remain for this loop.
-            int iBytIn = iPacketNum - 1;
+            int iPktsLeft = iPacketNum - 1;
             MsgStatus = tUSBCmds.eMsgStatus.Busy;
 
             bCmdString = new byte[58];
@@ -1711,7 +1707,7 @@ namespace GALVEFEN.WinSonicRec
             bCmdString[1] = (byte)'M';
             iUsbStatus = SIUSBXP.SI_SetTimeouts(5000, 10000);
             iUsbStatus = SIUSBXP.SI_Open(Device.uiSelectedDeviceIdx, ref hUsbDevice);
-            for (i = 0; i < iBytIn; i++)
+            for (i = 0; i < iPktsLeft; i++)
             {
                 for (p = 0; p < ciDspPktSz; p++)
                 {
@@ -1789,13 +1785,13 @@ namespace GALVEFEN.WinSonicRec
 
         public int SendTime(byte[] _IOBuf, uint _BytesToWrite)
         {
-            uint I = 0;
+            uint uiBytesWritten = 0;
 
             // This uses a 10 s read timeout, where most calls use 5 s.
             iUsbStatus = SIUSBXP.SI_SetTimeouts(10000, 10000);
             iUsbStatus = SIUSBXP.SI_Open(Device.uiSelectedDeviceIdx, ref hUsbDevice);
-            iUsbStatus = SIUSBXP.SI_Write(hUsbDevice, _IOBuf, _BytesToWrite, ref I, IntPtr.Zero);
-            if (I != _BytesToWrite || iUsbStatus != 0)
+            iUsbStatus = SIUSBXP.SI_Write(hUsbDevice, _IOBuf, _BytesToWrite, ref uiBytesWritten, IntPtr.Zero);
+            if (uiBytesWritten != _BytesToWrite || iUsbStatus != 0)
             {
                 iUsbStatus = SIUSBXP.SI_Close(hUsbDevice);
                 return (1);
