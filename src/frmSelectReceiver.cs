@@ -30,7 +30,7 @@ namespace GALVEFEN.WinSonicRec
 
         //______________________________________________________________________________________________________
 
-        #region colibrateueler generated code
+        #region Windows Form Designer generated code
 
         private System.Windows.Forms.Label lblReceiver;
         private System.Windows.Forms.Button cmdOk;
@@ -49,7 +49,7 @@ namespace GALVEFEN.WinSonicRec
         public System.Windows.Forms.TextBox txtBxSerPrefix;
         private System.ComponentModel.IContainer components = null;
 
-        #endregion colibrateueler generated code
+        #endregion Windows Form Designer generated code
 
         //______________________________________________________________________________________________________
         #region Load/Unload
@@ -451,7 +451,7 @@ namespace GALVEFEN.WinSonicRec
 
         //______________________________________________________________________________________________________
 
-        #region colibrateueler generated code for layout/design
+        #region Windows Form Designer generated code for layout/design
 
         private void InitializeComponent()
         {
@@ -689,7 +689,7 @@ namespace GALVEFEN.WinSonicRec
 
         }
 
-        #endregion colibrateueler generated code
+        #endregion Windows Form Designer generated code
 
     }
 }

@@ -492,7 +492,7 @@ namespace GALVEFEN.WinSonicRec
 
                 this.bIOBuf[38] = (byte)(' ');
 
-                int ipcZone = (int)DateTimeOffset.Now.Offset.Hours;
+                int ipcZone = DateTimeOffset.Now.Offset.Hours;
                 ipcZone = Convert.ToInt16(lblPCZoneOffset.Text);
                 this.bIOBuf[39] = 0;
                 this.bIOBuf[40] = 0;
@@ -1075,9 +1075,9 @@ namespace GALVEFEN.WinSonicRec
             {
                 UsbCmds.sPkt = "1 - Getting version and site info";
                 UsbCmds.UsbMsgStatus = tUSBCmds.eMsgStatus.NA;
-                Thread receiverDiagnostics = new Thread(new ThreadStart(UsbCmds.GetHeader_ConfigCmd));
+                Thread receiverConfig = new Thread(new ThreadStart(UsbCmds.GetHeader_ConfigCmd));
                 UsbCmds.fLocalTime = fLocalTime;
-                receiverDiagnostics.Start();
+                receiverConfig.Start();
                 // Up to 1500 passes of at least 5 ms each, so no less than 7.5 s per command.
                 while ((UsbCmds.UsbMsgStatus == tUSBCmds.eMsgStatus.Busy || UsbCmds.UsbMsgStatus == tUSBCmds.eMsgStatus.NA)
                     && k < 1500)
@@ -1090,7 +1090,7 @@ namespace GALVEFEN.WinSonicRec
                    }
                 sMiles = "215";
                 Header = this.UsbCmds.Hdr;
-                receiverDiagnostics.Abort();
+                receiverConfig.Abort();
 
                 if (this.UsbCmds.UsbMsgStatus == tUSBCmds.eMsgStatus.Fail)
                 {
@@ -1823,7 +1823,7 @@ namespace GALVEFEN.WinSonicRec
                 string sDsp;
                 string sFile;
                 string sFirmware;
-                string isPart = "";
+                string sPartNum = "";
                 string sDiag = "6210000";
                 string sPsiaOffset;
                 string sTempOffset;
@@ -1833,22 +1833,22 @@ namespace GALVEFEN.WinSonicRec
 
                 // The first part number is the default for firmware text that names none of the
                 // four models.
-                isPart = "17126";
+                sPartNum = "17126";
                 if (lblFirmwareVer.Text.Contains("SR5000"))
                 {
-                    isPart = "17126";
+                    sPartNum = "17126";
                 }
                 else if (lblFirmwareVer.Text.Contains("SR3000"))
                 {
-                    isPart = "17840";
+                    sPartNum = "17840";
                 }
                 else if (lblFirmwareVer.Text.Contains("SR3017"))
                 {
-                    isPart = "18640";
+                    sPartNum = "18640";
                 }
                 else if (lblFirmwareVer.Text.Contains("SR3001"))
                 {
-                    isPart = "18759";
+                    sPartNum = "18759";
                 }
                 
                 sDiag = "6210010";
@@ -1900,7 +1900,7 @@ namespace GALVEFEN.WinSonicRec
                     foreach (tSonicRecieverDevice irec in iDevSerNums)
                     {
                         sDiag = "6210030";
-                       irec.dPartNum = Convert.ToDouble(isPart);
+                       irec.dPartNum = Convert.ToDouble(sPartNum);
                        irec.sDspVers = sDsp;
                        irec.sFileVers = sFile;
                        irec.sFirmwareVers = sFirmware;
@@ -1918,7 +1918,7 @@ namespace GALVEFEN.WinSonicRec
 
                     tSonicRecieverDevice dbItem = new  tSonicRecieverDevice();
                     dbItem.iSerialNum = iSerNum;
-                    dbItem.dPartNum = Convert.ToDouble(isPart);
+                    dbItem.dPartNum = Convert.ToDouble(sPartNum);
                     dbItem.sDspVers = sDsp;
                     sDiag = "6210060";
                     dbItem.sFileVers = sFile;
