@@ -286,33 +286,33 @@ namespace GALVEFEN.WinSonicRec
 		private	string	BuildCleanedDataHdrString()
 		{
 
-			string Sit = "Internal,";
-			Sit += "SiteName,,,";
-			Sit += "DateTime,";
-			Sit += "TagCode,";
-			Sit += "Tilt,";
-			Sit += "VBatt,";
-			Sit += "Temp,";
-			Sit += "Pressure,";
-			Sit += "SigStr,";
-			Sit += "BitPrd,";
-			Sit += "Threshold";
+			string sLine = "Internal,";
+			sLine += "SiteName,,,";
+			sLine += "DateTime,";
+			sLine += "TagCode,";
+			sLine += "Tilt,";
+			sLine += "VBatt,";
+			sLine += "Temp,";
+			sLine += "Pressure,";
+			sLine += "SigStr,";
+			sLine += "BitPrd,";
+			sLine += "Threshold";
 
 			if( _sensorTagInfo.IsUsingTemperature)
 			{
-				Sit += ",Temperature Date/Time,";
-				Sit += "Temp SensorCode,";
-				Sit += "Tag Temp(C)";
+				sLine += ",Temperature Date/Time,";
+				sLine += "Temp SensorCode,";
+				sLine += "Tag Temp(C)";
 			}
 			
 			if(_sensorTagInfo.IsUsingDepth ) 
 			{
-				Sit += ",Depth Date/Time,";
-				Sit += "Depth SensorCode,";
-				Sit += "Tag Press(mBar),";
-				Sit += "Tag Depth(m)";
+				sLine += ",Depth Date/Time,";
+				sLine += "Depth SensorCode,";
+				sLine += "Tag Press(mBar),";
+				sLine += "Tag Depth(m)";
 			}
-			return	Sit;
+			return	sLine;
 		}
 
 		/// <summary>
@@ -320,59 +320,59 @@ namespace GALVEFEN.WinSonicRec
 		/// </summary>
 		private	string	BuildDataHdrString()
 		{
-			string Sit = "Detection Date/Time,";
-			Sit += "TagCode,";
-			Sit += "RecSerialNum,";
-			Sit += "FirmwareVer,";
-			Sit += "DspVer,";
-			Sit += "FileFormatVer,";
-			Sit += "LogStartDate,";
-			Sit += "LogEndDate,";
-			Sit += "FileName,";
-			Sit += "SitePt1,";
-			Sit += "SitePt2,";
-			Sit += "SitePt3,";
-			Sit += "Tilt,";
-			Sit += "VBatt,";
-			Sit += "Temp,";
-			Sit += "Pressure,";
-			Sit += "SigStr,";
-			Sit += "BitPrd,";
-			Sit += "Threshold,";
-			Sit += "ImportTime,";
-			Sit += "TimeSinceLastDet,";
-			Sit += "Multipath,";
-			Sit += "FilterType,";
-			Sit += "Filtered,";
-			Sit += "NominalPRI,";
-			Sit += "DetNum,";
-			Sit += "EventNum,";
-			Sit += "EstPRI,";
-			Sit += "AvePRI,";
-			Sit += "FalseCode,";
-			Sit += "ReleaseDate,";
-			Sit += "Notes";
+			string sLine = "Detection Date/Time,";
+			sLine += "TagCode,";
+			sLine += "RecSerialNum,";
+			sLine += "FirmwareVer,";
+			sLine += "DspVer,";
+			sLine += "FileFormatVer,";
+			sLine += "LogStartDate,";
+			sLine += "LogEndDate,";
+			sLine += "FileName,";
+			sLine += "SitePt1,";
+			sLine += "SitePt2,";
+			sLine += "SitePt3,";
+			sLine += "Tilt,";
+			sLine += "VBatt,";
+			sLine += "Temp,";
+			sLine += "Pressure,";
+			sLine += "SigStr,";
+			sLine += "BitPrd,";
+			sLine += "Threshold,";
+			sLine += "ImportTime,";
+			sLine += "TimeSinceLastDet,";
+			sLine += "Multipath,";
+			sLine += "FilterType,";
+			sLine += "Filtered,";
+			sLine += "NominalPRI,";
+			sLine += "DetNum,";
+			sLine += "EventNum,";
+			sLine += "EstPRI,";
+			sLine += "AvePRI,";
+			sLine += "FalseCode,";
+			sLine += "ReleaseDate,";
+			sLine += "Notes";
 			
 			if( _sensorTagInfo.IsUsingDepth || _sensorTagInfo.IsUsingTemperature )
 			{
-				Sit += ",SensorTag,";
+				sLine += ",SensorTag,";
 				if( _sensorTagInfo.IsUsingTemperature)
 				{
-					Sit += "TempDateTime,";
-					Sit += "TempSensorCode,";
-					Sit += "TagTemp(C),";
+					sLine += "TempDateTime,";
+					sLine += "TempSensorCode,";
+					sLine += "TagTemp(C),";
 				}
 				
 				if(_sensorTagInfo.IsUsingDepth ) 
 				{
-					Sit += "DepthDateTime,";
-					Sit += "DepthSensorCode,";
-					Sit += "TagPress(mBar),";
-					Sit += "TagDepth(m),";
+					sLine += "DepthDateTime,";
+					sLine += "DepthSensorCode,";
+					sLine += "TagPress(mBar),";
+					sLine += "TagDepth(m),";
 				}
-				Sit += "SensorPrd";
+				sLine += "SensorPrd";
 			}
-			return	Sit;
+			return	sLine;
 		}
 
 		/// <summary>
@@ -381,11 +381,11 @@ namespace GALVEFEN.WinSonicRec
 		/// </summary>
 		private	string	BuildCleanedDataLineString(int _Pt)
 		{
-			string	Sit = " ";
+			string	sLine = " ";
 			string	S;
 			try
 			{
-				Sit  = (string) dtDBTbl.Rows[_Pt]["FileName"] + ",";
+				sLine  = (string) dtDBTbl.Rows[_Pt]["FileName"] + ",";
 				try
 				{
 					S  = (string) dtDBTbl.Rows[_Pt]["SitePt1"] + ",";
@@ -396,39 +396,39 @@ namespace GALVEFEN.WinSonicRec
 				{
 					S = " , , ,";
 				}
-				Sit	+= S;
-				Sit += (string) dtDBTbl.Rows[_Pt]["DetDateTime"] + ", ";
-				Sit += (string) dtDBTbl.Rows[_Pt]["TagCode"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["Tilt"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["VBatt"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["Temp"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["Pressure"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["SigStr"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["BitPrd"] +",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["Threshold"] + ",";
+				sLine	+= S;
+				sLine += (string) dtDBTbl.Rows[_Pt]["DetDateTime"] + ", ";
+				sLine += (string) dtDBTbl.Rows[_Pt]["TagCode"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["Tilt"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["VBatt"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["Temp"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["Pressure"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["SigStr"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["BitPrd"] +",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["Threshold"] + ",";
 
 				if( _sensorTagInfo.IsUsingTemperature)
 				{
-					Sit += (string) dtDBTbl.Rows[_Pt]["TempTagDateTime"] + ", ";
-					Sit += (string) dtDBTbl.Rows[_Pt]["TempTagCode"] + ",";
+					sLine += (string) dtDBTbl.Rows[_Pt]["TempTagDateTime"] + ", ";
+					sLine += (string) dtDBTbl.Rows[_Pt]["TempTagCode"] + ",";
 					S = Convert.ToString((double) dtDBTbl.Rows[_Pt]["TagTemperature"]) + ",";
 					if(S == "0,")
 						S = " ,";
-					Sit +=  S;
+					sLine +=  S;
 				}
 				
 				if(_sensorTagInfo.IsUsingDepth )
 				{
-					Sit += (string) dtDBTbl.Rows[_Pt]["DepthTagDateTime"] + ",";
-					Sit += (string) dtDBTbl.Rows[_Pt]["DepthTagCode"] + ",";
+					sLine += (string) dtDBTbl.Rows[_Pt]["DepthTagDateTime"] + ",";
+					sLine += (string) dtDBTbl.Rows[_Pt]["DepthTagCode"] + ",";
 					S = Convert.ToString((double) dtDBTbl.Rows[_Pt]["TagPressure"]) + ",";
 					if(S == "0,")
 						S = " ,";
-					Sit +=  S;
+					sLine +=  S;
 					S = Convert.ToString((double) dtDBTbl.Rows[_Pt]["TagDepth"]) + ",";
 					if(S == "0,")
 						S = " ,";
-					Sit +=  S;
+					sLine +=  S;
 				}
 			}
 			catch(System.Exception )
@@ -436,7 +436,7 @@ namespace GALVEFEN.WinSonicRec
 				S = " , , ,";
 			}
 
-			return	Sit;
+			return	sLine;
 		}
 
 		/// <summary>
@@ -446,35 +446,35 @@ namespace GALVEFEN.WinSonicRec
 		/// </summary>
 		private	string	BuildDataLineString(int _Pt)
 		{
-			string	Sit = " ";
-			string	iRow = "1000";
+			string	sLine = " ";
+			string	sDiag = "1000";
 			string	S;
 			
 			try
 			{
-				Sit  = (string) dtDBTbl.Rows[_Pt]["DetDateTime"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["TagCode"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["RecSerialNum"] + ",";
-				iRow = "1006";
-				Sit += (string) dtDBTbl.Rows[_Pt]["FirmwareVer"] + ",";
-				iRow = "1500";
-				Sit += (string) dtDBTbl.Rows[_Pt]["DspVer"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["FileFormatVer"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["LogStartDate"] + ",";
-				iRow = "1550";
+				sLine  = (string) dtDBTbl.Rows[_Pt]["DetDateTime"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["TagCode"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["RecSerialNum"] + ",";
+				sDiag = "1006";
+				sLine += (string) dtDBTbl.Rows[_Pt]["FirmwareVer"] + ",";
+				sDiag = "1500";
+				sLine += (string) dtDBTbl.Rows[_Pt]["DspVer"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["FileFormatVer"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["LogStartDate"] + ",";
+				sDiag = "1550";
 				try
 				{
-					Sit += (string) dtDBTbl.Rows[_Pt]["LogEndDate"] + ",";
+					sLine += (string) dtDBTbl.Rows[_Pt]["LogEndDate"] + ",";
 				}
 				catch(Exception er)
 				{
-					string msgstr = er.Message + " Diag: " + iRow;
+					string msgstr = er.Message + " Diag: " + sDiag;
 					msgstr += " Missing 'End Log Date'. Suspected lack of 'File End' in file being filtered.";
-					Sit += "Missing,";
+					sLine += "Missing,";
 				}
 
-				Sit += (string) dtDBTbl.Rows[_Pt]["FileName"] + ",";
-				iRow = "2000";
+				sLine += (string) dtDBTbl.Rows[_Pt]["FileName"] + ",";
+				sDiag = "2000";
 				try
 				{
 					S  = (string) dtDBTbl.Rows[_Pt]["SitePt1"] + ",";
@@ -485,23 +485,23 @@ namespace GALVEFEN.WinSonicRec
 				{
 					S = " , , ,";
 				}
-				Sit	+= S;
-				iRow = "3000";
-				Sit += (string) dtDBTbl.Rows[_Pt]["Tilt"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["VBatt"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["Temp"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["Pressure"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["SigStr"] + ",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["BitPrd"] +",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["Threshold"] +",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["ImportTime"] +",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["TimeSinceLastDet"] +",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["Multipath"] +",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["FilterType"] +",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["Filtered"] +",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["NominalPRI"] +",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["DetNum"] +",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["EventNum"] +",";
+				sLine	+= S;
+				sDiag = "3000";
+				sLine += (string) dtDBTbl.Rows[_Pt]["Tilt"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["VBatt"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["Temp"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["Pressure"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["SigStr"] + ",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["BitPrd"] +",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["Threshold"] +",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["ImportTime"] +",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["TimeSinceLastDet"] +",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["Multipath"] +",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["FilterType"] +",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["Filtered"] +",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["NominalPRI"] +",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["DetNum"] +",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["EventNum"] +",";
 				// Placeholders such as "0" or an empty string, and non-numeric, infinite or NaN
 				// estimates, are all written as "NaN".
 				S = (string) dtDBTbl.Rows[_Pt]["EstPRI"];
@@ -510,68 +510,68 @@ namespace GALVEFEN.WinSonicRec
 					double test = Convert.ToDouble(S);
 					if (Double.IsInfinity(test))
 					{
-						Sit +=  "NaN,";
+						sLine +=  "NaN,";
 					}
 					else if (Double.IsNaN(test))
 					{
-						Sit +=  "NaN,";
+						sLine +=  "NaN,";
 					}
 					else
 					{
-						Sit += (string) dtDBTbl.Rows[_Pt]["EstPRI"] +",";
+						sLine += (string) dtDBTbl.Rows[_Pt]["EstPRI"] +",";
 					}
 				}
 				catch (Exception)
 				{
-					Sit +=  "NaN,";
+					sLine +=  "NaN,";
 				}
-				iRow = "4000";
+				sDiag = "4000";
 				try
 				{
-					Sit += (string) dtDBTbl.Rows[_Pt]["AvePRI"] +",";
+					sLine += (string) dtDBTbl.Rows[_Pt]["AvePRI"] +",";
 				}
 				catch
 				{
-					Sit += "0,";
+					sLine += "0,";
 				}
-				Sit += (string) dtDBTbl.Rows[_Pt]["FalseCode"] +",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["ReleaseDate"] +",";
-				Sit += (string) dtDBTbl.Rows[_Pt]["Notes"] + ",";
-				iRow = "5000";
+				sLine += (string) dtDBTbl.Rows[_Pt]["FalseCode"] +",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["ReleaseDate"] +",";
+				sLine += (string) dtDBTbl.Rows[_Pt]["Notes"] + ",";
+				sDiag = "5000";
 				if(_sensorTagInfo.IsUsingDepth || _sensorTagInfo.IsUsingTemperature )
 				{
 					S = (string)dtDBTbl.Rows[_Pt]["SensorTag"];
 					// Only ordinary tags carry "N", and their sensor columns are left empty.
 					if(S.Contains("N"))
 					{
-						Sit += (string) dtDBTbl.Rows[_Pt]["SensorTag"] + ",";
-						Sit += ",,,,,,,,";
+						sLine += (string) dtDBTbl.Rows[_Pt]["SensorTag"] + ",";
+						sLine += ",,,,,,,,";
 					}
 					else
 					{
-						Sit += (string) dtDBTbl.Rows[_Pt]["SensorTag"] + ",";
+						sLine += (string) dtDBTbl.Rows[_Pt]["SensorTag"] + ",";
 						if( _sensorTagInfo.IsUsingTemperature)
 						{
-							Sit += (string) dtDBTbl.Rows[_Pt]["TempTagDateTime"] + ",";
-							Sit += (string) dtDBTbl.Rows[_Pt]["TempTagCode"] + ",";
-							Sit +=  Convert.ToString((double) dtDBTbl.Rows[_Pt]["TagTemperature"]) + ",";
+							sLine += (string) dtDBTbl.Rows[_Pt]["TempTagDateTime"] + ",";
+							sLine += (string) dtDBTbl.Rows[_Pt]["TempTagCode"] + ",";
+							sLine +=  Convert.ToString((double) dtDBTbl.Rows[_Pt]["TagTemperature"]) + ",";
 						}
 				
 						if(_sensorTagInfo.IsUsingDepth )
 						{
-							Sit += (string) dtDBTbl.Rows[_Pt]["DepthTagDateTime"] + ",";
-							Sit += (string) dtDBTbl.Rows[_Pt]["DepthTagCode"] + ",";
-							Sit +=  Convert.ToString((double) dtDBTbl.Rows[_Pt]["TagPressure"]) + ",";
-							Sit +=  Convert.ToString((double) dtDBTbl.Rows[_Pt]["TagDepth"]) + ",";
+							sLine += (string) dtDBTbl.Rows[_Pt]["DepthTagDateTime"] + ",";
+							sLine += (string) dtDBTbl.Rows[_Pt]["DepthTagCode"] + ",";
+							sLine +=  Convert.ToString((double) dtDBTbl.Rows[_Pt]["TagPressure"]) + ",";
+							sLine +=  Convert.ToString((double) dtDBTbl.Rows[_Pt]["TagDepth"]) + ",";
 						}
-						Sit +=  Convert.ToString((double) dtDBTbl.Rows[_Pt]["SensorPrd"]) + ",";
+						sLine +=  Convert.ToString((double) dtDBTbl.Rows[_Pt]["SensorPrd"]) + ",";
 					}
 				}
 			}
 			catch(Exception er)
 			{
-				string msgstr = er.Message + " Diag: " + iRow;
-				if (iRow == "1550")
+				string msgstr = er.Message + " Diag: " + sDiag;
+				if (sDiag == "1550")
 				{
 					msgstr += " Missing 'End Log Date'. Suspected lack of 'File End' in file being filtered.";
 				}
@@ -579,7 +579,7 @@ namespace GALVEFEN.WinSonicRec
 				S = " , , ,";
 			}
 
-			return	Sit;
+			return	sLine;
 		}
 
 		/// <summary>
@@ -594,7 +594,7 @@ namespace GALVEFEN.WinSonicRec
 			int iCnt, iValid;
 			double dVal, dVal1, dVal2, dStdDev1, dStdDev2, dEst;
 			string sLine, s, s1;
-			string iRow = "100";
+			string sDiag = "100";
 			string sFileName;
 			string sSensorCode = "N";
 			string sTag1 = "";
@@ -620,7 +620,7 @@ namespace GALVEFEN.WinSonicRec
 					wFltrP.Write("Ave,");
 				else
 					wFltrP.Write(",");
-				iRow = "200";
+				sDiag = "200";
 				wFltrP.Write("Est,Smallest,Largest,Ave,Min Allowed,# Filtered");
 				if (_sensorTagInfo.IsUsingDepth || _sensorTagInfo.IsUsingTemperature )
 				{
@@ -630,7 +630,7 @@ namespace GALVEFEN.WinSonicRec
 				{
 					wFltrP.WriteLine();
 				}
-				iRow = "300";
+				sDiag = "300";
 				s = "";
 
 				if (_TagTbl.Rows.Count != 0)
@@ -647,19 +647,19 @@ namespace GALVEFEN.WinSonicRec
 						string msgstr = er.Message;
 					}
 					lTotalSteps = _TagTbl.Rows.Count;
-					iRow = "400";
+					sDiag = "400";
 					for (int iTg=0; iTg < _TagTbl.Rows.Count; iTg++)
 					{
 						lProgressStep = iTg;
 						if( _Filter == tFilter.eFilterSpecs.SVP)
 						{
-							iRow = "500";
+							sDiag = "500";
 							fScnd = false;
 							// The valid-hit share is a percentage, e.g. 15 of 60 is 25 %.
 							dVal = (int)_TagTbl.Rows[iTg]["ValidAveCnt"];
 							dVal /= (int)_TagTbl.Rows[iTg]["Count"];
 							dVal *= 100;
-							iRow = "600";
+							sDiag = "600";
 							dVal1 =(double)_TagTbl.Rows[iTg]["AvePrd"];
 							// AvePrd is a sum of Count − 1 accepted gaps. With Count 1 this
 							// divides by zero, and the result fails the acceptance test.
@@ -669,10 +669,10 @@ namespace GALVEFEN.WinSonicRec
 							// divides a positive sum by −1, so Elapsed is used instead.
 							if (dVal1 < 0)
 							{
-								iRow = "610";
+								sDiag = "610";
 								dVal1 = (double)_TagTbl.Rows[iTg]["Elapsed"];
 							}
-							iRow = "650";
+							sDiag = "650";
 							dVal2 =(double)_TagTbl.Rows[iTg]["EstPrdCnt"];
 							if (dVal2 == 0)
 							{
@@ -685,11 +685,11 @@ namespace GALVEFEN.WinSonicRec
 							
 							iValid = (int)_TagTbl.Rows[iTg]["ValidAveCnt"];
 							
-							iRow = "680";
+							sDiag = "680";
 							sTag1 = (string) _TagTbl.Rows[iTg]["Tag"];
 							if(sTag1.Contains("DEDB"))
 							{
-								iRow = "681";
+								sDiag = "681";
 							}
 
 							// A tag is accepted with a period estimate, more than 2 valid hits,
@@ -697,7 +697,7 @@ namespace GALVEFEN.WinSonicRec
 							// example, a mean of 10.2 against an estimate of 5.0 passes.
 							if( dVal2 > 0 && (iValid > 2) && (dVal > 10) && (dVal1 < 25*dEst))
 							{
-								iRow = "1000";
+								sDiag = "1000";
 								_TagTbl.Rows[iTg]["Filtered"] = "False";
 
 								s = (string) _TagTbl.Rows[iTg]["StartDate"];
@@ -711,7 +711,7 @@ namespace GALVEFEN.WinSonicRec
 								sLine = Filter.AssignedPeriod(dEst);
 								if (sLine == "")
 								{
-									iRow = "1500";
+									sDiag = "1500";
 									fScnd = true;
 									dStdDev1 = dEst - (double)_TagTbl.Rows[iTg]["SVP"];
 
@@ -763,7 +763,7 @@ namespace GALVEFEN.WinSonicRec
 							}
 							else
 							{
-								iRow = "3000";
+								sDiag = "3000";
 								_TagTbl.Rows[iTg]["Filtered"] = "True";
 								s = (string) _TagTbl.Rows[iTg]["StartDate"];
 								s += "," + (string) _TagTbl.Rows[iTg]["LastDate"];
@@ -846,7 +846,7 @@ namespace GALVEFEN.WinSonicRec
 						else // MinMode filter table
 						{
 
-							iRow = "6200";
+							sDiag = "6200";
 							// MinMode lists only tags with more than 3 counted detections.
 							if ((int)_TagTbl.Rows[iTg]["DetNum"] > 3)
 							{
@@ -899,7 +899,7 @@ namespace GALVEFEN.WinSonicRec
 			}
 			catch(System.Exception E)
 			{
-				MessageBox.Show( "Error ViewData BuildFilterSummaryTable 6020100: " + E.Message + " Miles = " + iRow,
+				MessageBox.Show( "Error ViewData BuildFilterSummaryTable 6020100: " + E.Message + " Miles = " + sDiag,
 					"GALVEFEN Trident Receiver SR Series Status Box" );
 				wFltrP?.Close();
 				MsgStatus = eMsgStatus.Fail;
@@ -999,7 +999,7 @@ namespace GALVEFEN.WinSonicRec
 								// e.g. 0.08012 → 801.2 → 801 → 0.0801.
 								dTemp *= 10000.5;
 								iTemp = (int)dTemp;
-								dTemp = (int)iTemp;
+								dTemp = iTemp;
 								dTemp /= 10000;
 								dtDBTbl.Rows[iIdx]["SensorPrd"] = dTemp;
 								dTemp = _sensorTagInfo.ConvertTemperatureFromCode(dtDBTbl.Rows[iIdx]["TempTagCode"].ToString());
@@ -1045,7 +1045,7 @@ namespace GALVEFEN.WinSonicRec
 									}
 									dTemp *= 10000.5;
 									iTemp = (int)dTemp;
-									dTemp = (int)iTemp;
+									dTemp = iTemp;
 									dTemp /= 10000;
 									dtDBTbl.Rows[iIdx]["SensorPrd"] = dTemp;
 									sMiles = "7070";
@@ -1076,7 +1076,7 @@ namespace GALVEFEN.WinSonicRec
 									dTemp /= 2;
 									dTemp *= 10000.5;
 									iTemp = (int)dTemp;
-									dTemp = (int)iTemp;
+									dTemp = iTemp;
 									dTemp /= 10000;
 									dtDBTbl.Rows[iIdx]["SensorPrd"] = dTemp;
 								}
@@ -1222,11 +1222,12 @@ namespace GALVEFEN.WinSonicRec
 			DataColumn	colTagIdx;
 			DataColumn	colTempDateTime;
 			DataColumn	colTempTagCode;
-			DataColumn	colTemp;
+			DataColumn	colTempSecs;
 			DataColumn	colTempTimeCode;
 			DataColumn	colDepthDateTime;
 			DataColumn	colDepthTagCode;
 			DataColumn	colDepthTimeCode;
+			DataColumn	colTemperature;
 			DataColumn	colTempTimeDepth;
 			DataColumn	colDepth;
 			DataColumn	colPressure;
@@ -1244,14 +1245,14 @@ namespace GALVEFEN.WinSonicRec
 			{
 				colTempDateTime = new DataColumn("TempDateTime", typeof(string));
 				colTempTagCode = new DataColumn("TempCode", typeof(string));
-				colTemp = new DataColumn("TempSecs", typeof(double));
+				colTempSecs = new DataColumn("TempSecs", typeof(double));
 				colTempTimeCode =  new DataColumn("TempTimeSinceCode", typeof(double));
-				colTempTimeDepth =  new DataColumn("Temperature", typeof(double));
+				colTemperature =  new DataColumn("Temperature", typeof(double));
 				_SensorTbl.Columns.Add(colTempDateTime);
 				_SensorTbl.Columns.Add(colTempTagCode);
-				_SensorTbl.Columns.Add(colTemp);
+				_SensorTbl.Columns.Add(colTempSecs);
 				_SensorTbl.Columns.Add(colTempTimeCode);
-				_SensorTbl.Columns.Add(colTempTimeDepth);
+				_SensorTbl.Columns.Add(colTemperature);
 
 			}
 			if(_sensorTagInfo.IsUsingDepth)
@@ -1289,7 +1290,7 @@ namespace GALVEFEN.WinSonicRec
 			DataColumn	colLast;
 			DataColumn	colTime;
 			DataColumn	colTag,colLine;
-			DataColumn	colCount,colView,colMulti, colStartSec;
+			DataColumn	colCount,colElapsed,colMulti, colStartSec;
 			DataColumn	colSignal, colAvePrd, colAveSig;
 			DataColumn	colSVP;
 			DataColumn	colLVP;
@@ -1315,7 +1316,7 @@ namespace GALVEFEN.WinSonicRec
 			colLine = new DataColumn("Line", typeof(string));
 
 			colAvePrd =  new DataColumn("AvePrd", typeof(double));
-			colView =  new DataColumn("Elapsed", typeof(double));
+			colElapsed =  new DataColumn("Elapsed", typeof(double));
 			colMulti =  new DataColumn("Multi", typeof(int));
 			colStartSec =  new DataColumn("StartSec", typeof(double));
 			colSVP =  new DataColumn("SVP", typeof(double));
@@ -1343,7 +1344,7 @@ namespace GALVEFEN.WinSonicRec
 			_SvpTbl.Columns.Add(colCount);
 			_SvpTbl.Columns.Add(colLine);
 			_SvpTbl.Columns.Add(colAvePrd);
-			_SvpTbl.Columns.Add(colView);
+			_SvpTbl.Columns.Add(colElapsed);
 			_SvpTbl.Columns.Add(colMulti);
 			_SvpTbl.Columns.Add(colStartSec);
 			_SvpTbl.Columns.Add(colSVP);
@@ -1738,18 +1739,18 @@ namespace GALVEFEN.WinSonicRec
 		{
 			bool	fSpan;
 			bool	fThresh;
-			int		l = 1, j = 1, k = 1;
+			int		iLogNum = 1, iLineNum = 1, k = 1;
 			int     iCount;
 			long	lLinesCount = 0, lParts;
 			string	s, sLine, sDataHdr, sClrImFile, sMDataFile;
-			string	s1 = " ";	
-			string	s2 = " ";
-			string	s3 = " ";
-			string	s4 = " ";
-			string	s5 = " ";
-			string	s6 = " ";
-			string	s7 = " ";
-			string	s8 = " ";
+			string	sLogDateStart = " ";	
+			string	sDspVer = " ";
+			string	sFlName = " ";
+			string	sFileFormatVer = " ";
+			string	sSerNum = " ";
+			string	sLogStartDate = " ";
+			string	sSiteName = " ";
+			string	sFirmwareVer = " ";
 			string[] strLogEnd = new string[500];
 			
 			// The process opens the file path below, so it needs sCsvFile; without it, it returns
@@ -1805,7 +1806,7 @@ namespace GALVEFEN.WinSonicRec
             }
 
 			strFilePartNum = Convert.ToString(k);
-			sLogNum = Convert.ToString(l);
+			sLogNum = Convert.ToString(iLogNum);
 			sPartNum = Convert.ToString(iPartNum);
 			s = "50";
 			try
@@ -1827,7 +1828,7 @@ namespace GALVEFEN.WinSonicRec
 			sCsvFile = sCsvFile.ToLower();
 			sCsvFile = sCsvFile.Replace("sr","SR");
 			
-			sMDataFile =  sCsvFile.Replace(".csv", "_MData_Log" + sLogNum + "_" + s1 + "_" + sPartNum + ".csv");
+			sMDataFile =  sCsvFile.Replace(".csv", "_MData_Log" + sLogNum + "_" + sLogDateStart + "_" + sPartNum + ".csv");
 			wP = new FileStream(sMDataFile, FileMode.Create);
 			wDebugP = new StreamWriter(wP);
 
@@ -1867,14 +1868,14 @@ namespace GALVEFEN.WinSonicRec
 						lLinesCount++;
 					}
 					// strLogEnd is filled from index 1, one entry per line containing "End", and
-					// holds at most 499 entries. l is reset afterwards and later picks the
+					// holds at most 499 entries. iLogNum is reset afterwards and later picks the
 					// matching end for each log.
 					if (sLine.Contains("End"))
 					{
-						strLogEnd[l++] = sLine;
+						strLogEnd[iLogNum++] = sLine;
 					}
 				}
-				l = 1;
+				iLogNum = 1;
 				// Worked example: 1,200,000 counted lines give 1,200,000 / 500,000 + 1 = 3 parts.
 				lParts = lLinesCount / 500000 + 1;
 				strTotParts = Convert.ToString(lParts);
@@ -1924,42 +1925,42 @@ namespace GALVEFEN.WinSonicRec
 						// the next log's partition file.
 						if (sLine.Contains("Site Name"))
 						{
-							s7 = sLine;
+							sSiteName = sLine;
 						}
 						else if (sLine.Contains("File Name"))
 						{
-							s3 = sLine;
+							sFlName = sLine;
 						}
 						else if (sLine.Contains("Serial"))
 						{
-							s5 = sLine;
+							sSerNum = sLine;
 						}
 						else if (sLine.Contains("GALVEFEN"))
 						{
-							s8 = sLine;
+							sFirmwareVer = sLine;
 						}
 						else if (sLine.Contains("DSP"))
 						{
-							s2 = sLine;
+							sDspVer = sLine;
 						}
 						else if (sLine.Contains("Format"))
 						{
-							s4 = sLine;
+							sFileFormatVer = sLine;
 						}
 						else if (sLine.Contains("Start:"))
 						{
-							s6 = sLine;
+							sLogStartDate = sLine;
 							// For "File Start: 01/15/2020 12:34:56" this gives "0115_1234": month
 							// and day, then hour and minute. The label must be exactly 12
 							// characters for these offsets.
-							s1 = sLine.Substring(12, 2) + sLine.Substring(15, 2) + "_" + sLine.Substring(23, 2) + sLine.Substring(26, 2);
-							sLogStart_Old = s1;
+							sLogDateStart = sLine.Substring(12, 2) + sLine.Substring(15, 2) + "_" + sLine.Substring(23, 2) + sLine.Substring(26, 2);
+							sLogStart_Old = sLogDateStart;
 						}
 						else if (sLine.Contains("Log Resume"))
 						{
-							s6 = sLine;
+							sLogStartDate = sLine;
 							// Restart - get new Log # in file title
-							s1 = sLine.Substring(12, 2) + sLine.Substring(15, 2) + "_" + sLine.Substring(23, 2) + sLine.Substring(26, 2);
+							sLogDateStart = sLine.Substring(12, 2) + sLine.Substring(15, 2) + "_" + sLine.Substring(23, 2) + sLine.Substring(26, 2);
 						}
 						else
 						{
@@ -2023,9 +2024,9 @@ namespace GALVEFEN.WinSonicRec
 						if( fSpan && (sLine.Contains("Start") || sLine.Contains("Log Resume")))
 						{
 							s = "190 20";
-							// The header chain above has already put the new log's stamp in s1.
-							// sLogStart_Old still holds the finished log's stamp, which is why
-							// every file for the closing log is named from it.
+							// The header chain above has already put the new log's stamp in
+							// sLogDateStart. sLogStart_Old still holds the finished log's stamp,
+							// which is why every file for the closing log is named from it.
 							sSummaryCsvFile = BuildFilterSummaryTable(sPartNum, ref dtTagTable, sCsvFile, FilterType, sLogStart_Old);
 							s = "190 30";
 							wClrIm.Close();
@@ -2065,11 +2066,11 @@ namespace GALVEFEN.WinSonicRec
 							PartStatus = ePartStatus.PartSummaryFileBuilt;
 							iPartNum = 1;
 							sPartNum = Convert.ToString(iPartNum);
-							l++; 
+							iLogNum++; 
 							// Only now does the old stamp give way to the new log's stamp, for the
 							// next log's file names.
-							sLogStart_Old = s1;
-							sLogNum = Convert.ToString(l);
+							sLogStart_Old = sLogDateStart;
+							sLogNum = Convert.ToString(iLogNum);
 							if(FilterType == tFilter.eFilterSpecs.SVP)
 							{
 								sPtFilteredOut = sCsvFile.Replace(".csv", "_partialF_Log" + sLogNum + "_" + sPartNum + ".csv");
@@ -2077,8 +2078,8 @@ namespace GALVEFEN.WinSonicRec
 								wFltrOut = new StreamWriter(wPFltrOut);
 							}
 
-							sClrImFile = sCsvFile.Replace(".csv", "_Log" + sLogNum + "_" + s1 + "_" + sPartNum + ".csv");
-							sMDataFile =  sCsvFile.Replace(".csv", "_MData_Log" + sLogNum + "_" + s1 + "_" + sPartNum + ".csv");
+							sClrImFile = sCsvFile.Replace(".csv", "_Log" + sLogNum + "_" + sLogDateStart + "_" + sPartNum + ".csv");
+							sMDataFile =  sCsvFile.Replace(".csv", "_MData_Log" + sLogNum + "_" + sLogDateStart + "_" + sPartNum + ".csv");
 							wPMinMode = new FileStream(sClrImFile, FileMode.Create);
 							wP = new FileStream(sMDataFile, FileMode.Create);
 							wClrIm = new StreamWriter(wPMinMode);
@@ -2095,14 +2096,14 @@ namespace GALVEFEN.WinSonicRec
 							lProgressStep = 0;
 
 							wClrIm.WriteLine("Partitioned File: Log" + sLogNum + " Part" + strFilePartNum);
-							wClrIm.WriteLine(s7);
-							wClrIm.WriteLine(s3);
-							wClrIm.WriteLine(s5);
-							wClrIm.WriteLine(s8);
+							wClrIm.WriteLine(sSiteName);
+							wClrIm.WriteLine(sFlName);
+							wClrIm.WriteLine(sSerNum);
+							wClrIm.WriteLine(sFirmwareVer);
 							wClrIm.WriteLine();
-							wClrIm.WriteLine(s2);
-							wClrIm.WriteLine(s4);
-							wClrIm.WriteLine(s6);
+							wClrIm.WriteLine(sDspVer);
+							wClrIm.WriteLine(sFileFormatVer);
+							wClrIm.WriteLine(sLogStartDate);
 
 							if(FilterType == tFilter.eFilterSpecs.SVP)
 							{
@@ -2136,7 +2137,7 @@ namespace GALVEFEN.WinSonicRec
 							{
 								// The end stamp is taken from the collected "End" lines by log
 								// number, not from the current position in the file.
-								CsvHdrIn.LogStopDate = strLogEnd[l];
+								CsvHdrIn.LogStopDate = strLogEnd[iLogNum];
 								CsvHdrIn.LogStopDate = CsvHdrIn.LogStopDate.Replace(",","");
 								if( CsvHdrIn.LogStopDate.Contains("File End: "))
 								{
@@ -2158,13 +2159,13 @@ namespace GALVEFEN.WinSonicRec
 						}
 					}
 					s = "200";
-					j++;
+					iLineNum++;
 
-					if (j % ciMaxLines == 0 && sLine.Contains("G72"))	// has to be a data line
+					if (iLineNum % ciMaxLines == 0 && sLine.Contains("G72"))	// has to be a data line
 					{
 						if (FilterType == tFilter.eFilterSpecs.SVP)
 						{
-							sSummaryCsvFile = BuildFilterSummaryTable(sPartNum, ref dtTagTable, sCsvFile, FilterType, s1);
+							sSummaryCsvFile = BuildFilterSummaryTable(sPartNum, ref dtTagTable, sCsvFile, FilterType, sLogDateStart);
 						}
 
 						wClrIm.Close();
@@ -2173,11 +2174,11 @@ namespace GALVEFEN.WinSonicRec
 						if(FilterType == tFilter.eFilterSpecs.SVP)
 						{
 							wFltrOut.Close();
-							BuildFilterFile(sPartNum, sPtFilteredOut, ref dtTagTable, sCsvFile, s1);
-							BuildFilterFileB(sPartNum, dtTagTable, sCsvFile, s1);
+							BuildFilterFile(sPartNum, sPtFilteredOut, ref dtTagTable, sCsvFile, sLogDateStart);
+							BuildFilterFileB(sPartNum, dtTagTable, sCsvFile, sLogDateStart);
 							if(_sensorTagInfo.IsUsingDepth || _sensorTagInfo.IsUsingTemperature )
 							{
-								DumpSensorTagDataTable(sPartNum, dtSensorTable, sCsvFile, s1);
+								DumpSensorTagDataTable(sPartNum, dtSensorTable, sCsvFile, sLogDateStart);
 							}
 							File.Delete(sPtFilteredOut); // get partition filter out file deleted
 							File.Delete(sMDataFile);	// get MinMode dbfile and file deleted
@@ -2203,13 +2204,13 @@ namespace GALVEFEN.WinSonicRec
 							wFltrOut = new StreamWriter(wPFltrOut);
 						}
 						s = "235";
-						if(lLinesCount - j > 500000)
+						if(lLinesCount - iLineNum > 500000)
 						{
 						    lTotalSteps = 500000;
 						}
 						else
 						{
-						    lTotalSteps = lLinesCount - j;
+						    lTotalSteps = lLinesCount - iLineNum;
 						}
 							
 						// A negative remainder means the estimate ran out; reading goes on to the
@@ -2220,8 +2221,8 @@ namespace GALVEFEN.WinSonicRec
 						}
 						lProgressStep = 0;
 						
-						sClrImFile = sCsvFile.Replace(".csv", "_Log" + sLogNum + "_" + s1 + "_" + sPartNum + ".csv");
-						sMDataFile =  sCsvFile.Replace(".csv", "_MData_Log" + sLogNum + "_" + s1 + "_" + sPartNum + ".csv");
+						sClrImFile = sCsvFile.Replace(".csv", "_Log" + sLogNum + "_" + sLogDateStart + "_" + sPartNum + ".csv");
+						sMDataFile =  sCsvFile.Replace(".csv", "_MData_Log" + sLogNum + "_" + sLogDateStart + "_" + sPartNum + ".csv");
 
 						wPMinMode = new FileStream(sClrImFile, FileMode.Create);
 						wP = new FileStream(sMDataFile, FileMode.Create);
@@ -2300,20 +2301,20 @@ namespace GALVEFEN.WinSonicRec
 				if (FilterType == tFilter.eFilterSpecs.SVP)
 				{
 					wFltrOut.Close();
-					BuildFilterFile(sPartNum, sPtFilteredOut, ref dtTagTable, sCsvFile, s1);
+					BuildFilterFile(sPartNum, sPtFilteredOut, ref dtTagTable, sCsvFile, sLogDateStart);
 
                     // Here the summary is built after BuildFilterFile, so it reads the counts that
                     // BuildFilterFile rewrote. At the log and part boundaries above, the summary
                     // is built before BuildFilterFile runs.
                     if (dtTagTable.Rows.Count > 0)
                     {
-                        sSummaryCsvFile = BuildFilterSummaryTable(sPartNum, ref dtTagTable, sCsvFile, FilterType, s1);
+                        sSummaryCsvFile = BuildFilterSummaryTable(sPartNum, ref dtTagTable, sCsvFile, FilterType, sLogDateStart);
                     }
 
-					BuildFilterFileB(sPartNum, dtTagTable, sCsvFile, s1);
+					BuildFilterFileB(sPartNum, dtTagTable, sCsvFile, sLogDateStart);
 					if(_sensorTagInfo.IsUsingDepth || _sensorTagInfo.IsUsingTemperature )
 					{
-						DumpSensorTagDataTable(sPartNum, dtSensorTable, sCsvFile, s1);
+						DumpSensorTagDataTable(sPartNum, dtSensorTable, sCsvFile, sLogDateStart);
 					}
 					File.Delete(sPtFilteredOut); // get partition filter out file deleted
 					File.Delete(sMDataFile);	// get MinMode dbfile and file deleted
@@ -2333,7 +2334,7 @@ namespace GALVEFEN.WinSonicRec
 				{
                     if (dtTagTable.Rows.Count > 0)
                     {
-                        sSummaryCsvFile = BuildFilterSummaryTable(sPartNum, ref dtTagTable, sCsvFile, FilterType, s1);
+                        sSummaryCsvFile = BuildFilterSummaryTable(sPartNum, ref dtTagTable, sCsvFile, FilterType, sLogDateStart);
                     }
                     
                     // In MinMode the partial filter file is never written to, so it is only closed
@@ -2367,7 +2368,7 @@ namespace GALVEFEN.WinSonicRec
 		/// </summary>
 		private	double	TallySeconds(string _Time)
 		{
-			string sTr;
+			string sHr;
 
 			bool	isLeap;
 			string	s8 = "1000";
@@ -2375,25 +2376,24 @@ namespace GALVEFEN.WinSonicRec
 			try 
 			{
                 double year;
-                string time = _Time;
-				string sTm;
-				string sDay, sMon, sMn, sYr;
+				string sSec;
+				string sMon, sDay, sMn, sYr;
  
 				s8 = "1100";
 				// Worked example for " 01/15/2020 12:34:56.000000": 56 + 34×60 + 12×3600 +
 				// 15×86400 = 1,341,296 s. January adds no month offset.
-				sTm = time.Substring(18,9);
-				sYr = time.Substring(9,2);
-				sDay = time.Substring(1,2);
+				sSec = _Time.Substring(18,9);
+				sYr = _Time.Substring(9,2);
+				sMon = _Time.Substring(1,2);
 				s8 = "1130";
-				sMon = time.Substring(4,2);
-				sTr = time.Substring(12,2);
-				sMn = time.Substring(15,2);
-				dSecs = Convert.ToDouble(sTm, CultureInfo.InvariantCulture);
+				sDay = _Time.Substring(4,2);
+				sHr = _Time.Substring(12,2);
+				sMn = _Time.Substring(15,2);
+				dSecs = Convert.ToDouble(sSec, CultureInfo.InvariantCulture);
 				dSecs += Convert.ToDouble(sMn, CultureInfo.InvariantCulture) * 60;
 				s8 = "1200";
-				dSecs += Convert.ToDouble(sTr, CultureInfo.InvariantCulture) * 60 * 60;
-				dSecs += Convert.ToDouble(sMon, CultureInfo.InvariantCulture) * 24 * 60* 60;
+				dSecs += Convert.ToDouble(sHr, CultureInfo.InvariantCulture) * 60 * 60;
+				dSecs += Convert.ToDouble(sDay, CultureInfo.InvariantCulture) * 24 * 60* 60;
 
 				// now for the leap years
 				year = Convert.ToDouble(sYr, CultureInfo.InvariantCulture);
@@ -2402,7 +2402,7 @@ namespace GALVEFEN.WinSonicRec
 				// year digits sit at 8–9 rather than 9–10. This means CsvHdrIn must already hold a
 				// start date before any detection is tallied.
 				CsvHdrIn.LogStartYr = CsvHdrIn.LogStartDate.Substring(8, 2);
-				double year1;
+				double dFebDays;
 				double yr = Convert.ToDouble(CsvHdrIn.LogStartYr, CultureInfo.InvariantCulture);
 				double dif = year - yr;
 				double leap = 0;
@@ -2432,13 +2432,13 @@ namespace GALVEFEN.WinSonicRec
 				}
 				if (isLeap)
 				{
-					year1=29;	//29 days for february
+					dFebDays=29;	//29 days for february
 				}
 				else
 				{
-					year1=28;	//28 days for february
+					dFebDays=28;	//28 days for february
 				}
-				switch (Convert.ToInt32(sDay))
+				switch (Convert.ToInt32(sMon))
 				{
 					case 1:
 						dSecs += (0);
@@ -2447,34 +2447,34 @@ namespace GALVEFEN.WinSonicRec
 						dSecs += 31*24*60*60;
 						break;
 					case 3:
-						dSecs += (31+year1)*24*60*60;
+						dSecs += (31+dFebDays)*24*60*60;
 						break;
 					case 4:
-						dSecs += (31+year1+31)*24*60*60;
+						dSecs += (31+dFebDays+31)*24*60*60;
 						break;
 					case 5:
-						dSecs += (31+year1+31+30)*24*60*60;
+						dSecs += (31+dFebDays+31+30)*24*60*60;
 						break;
 					case 6:
-						dSecs += (31+year1+31+30+31)*24*60*60;
+						dSecs += (31+dFebDays+31+30+31)*24*60*60;
 						break;
 					case 7:
-						dSecs += (31+year1+31+30+31+30)*24*60*60;
+						dSecs += (31+dFebDays+31+30+31+30)*24*60*60;
 						break;
 					case 8:
-						dSecs += (31+year1+31+30+31+30+31)*24*60*60;
+						dSecs += (31+dFebDays+31+30+31+30+31)*24*60*60;
 						break;
 					case 9:
-						dSecs += (31+year1+31+30+31+30+31+31)*24*60*60;
+						dSecs += (31+dFebDays+31+30+31+30+31+31)*24*60*60;
 						break;
 					case 10:
-						dSecs += (31+year1+31+30+31+30+31+31+30)*24*60*60;
+						dSecs += (31+dFebDays+31+30+31+30+31+31+30)*24*60*60;
 						break;
 					case 11:
-						dSecs += (31+year1+31+30+31+30+31+31+30+31)*24*60*60;
+						dSecs += (31+dFebDays+31+30+31+30+31+31+30+31)*24*60*60;
 						break;
 					case 12:
-						dSecs += (31+year1+31+30+31+30+31+31+30+31+30)*24*60*60;
+						dSecs += (31+dFebDays+31+30+31+30+31+31+30+31+30)*24*60*60;
 						break;
 				}
 				dSecs += leap;
@@ -2498,8 +2498,8 @@ namespace GALVEFEN.WinSonicRec
 		{
 			string	sDateTime, sTagCode, sFileName;
 			int		iTgN;
-            tTagDataTbl sw;
-            tTagDataTbl sw1 = new tTagDataTbl();	
+            tTagDataTbl tagStored;
+            tTagDataTbl tagNew = new tTagDataTbl();	
 			string	s4 = "3100";	
 
 			try
@@ -2513,7 +2513,7 @@ namespace GALVEFEN.WinSonicRec
 				iTgN = 0;
 				while (iTgN < dtDBTbl.Rows.Count)
 				{
-					sw1 = new tTagDataTbl();
+					tagNew = new tTagDataTbl();
 					lProgressStep = iTgN;
 					s4 = "13200";
 					sDateTime = (string)dtDBTbl.Rows[iTgN]["DetDateTime"];
@@ -2523,75 +2523,75 @@ namespace GALVEFEN.WinSonicRec
 					// in this loop are not matched. SingleOrDefault throws when more than one
 					// stored row matches, which skips SubmitChanges, so none of this part's rows
 					// are stored.
-					sw = tagData.Where(c=>c.DetDateTime == sDateTime && c.TagCode == sTagCode && c.FileName == sFileName).SingleOrDefault();
-					if (sw == null)
+					tagStored = tagData.Where(c=>c.DetDateTime == sDateTime && c.TagCode == sTagCode && c.FileName == sFileName).SingleOrDefault();
+					if (tagStored == null)
 					{
 						// With fRemoveFilteredData set, only unfiltered rows are stored.
 						if((fRemoveFilteredData && (string)dtDBTbl.Rows[iTgN]["Filtered"] == "No") || ! fRemoveFilteredData)
 						{
-							sw1.DetDateTime = (string)dtDBTbl.Rows[iTgN]["DetDateTime"];
+							tagNew.DetDateTime = (string)dtDBTbl.Rows[iTgN]["DetDateTime"];
 
-							sw1.TagCode 		= (string)dtDBTbl.Rows[iTgN]["TagCode"];
-							sw1.RecSerialNum	= (string)dtDBTbl.Rows[iTgN]["RecSerialNum"];
+							tagNew.TagCode 		= (string)dtDBTbl.Rows[iTgN]["TagCode"];
+							tagNew.RecSerialNum	= (string)dtDBTbl.Rows[iTgN]["RecSerialNum"];
 
-							sw1.FirmwareVer 	= (string)dtDBTbl.Rows[iTgN]["FirmwareVer"];
-							sw1.DspVer			= (string)dtDBTbl.Rows[iTgN]["DspVer"];
+							tagNew.FirmwareVer 	= (string)dtDBTbl.Rows[iTgN]["FirmwareVer"];
+							tagNew.DspVer			= (string)dtDBTbl.Rows[iTgN]["DspVer"];
 
-							sw1.FileFormatVer	= (string)dtDBTbl.Rows[iTgN]["FileFormatVer"];
-							sw1.LogStartDate 		= (string)dtDBTbl.Rows[iTgN]["LogStartDate"];
-							sw1.LogEndDate 	= (string)dtDBTbl.Rows[iTgN]["LogEndDate"];
-							sw1.FileName 		= (string)dtDBTbl.Rows[iTgN]["FileName"];
+							tagNew.FileFormatVer	= (string)dtDBTbl.Rows[iTgN]["FileFormatVer"];
+							tagNew.LogStartDate 		= (string)dtDBTbl.Rows[iTgN]["LogStartDate"];
+							tagNew.LogEndDate 	= (string)dtDBTbl.Rows[iTgN]["LogEndDate"];
+							tagNew.FileName 		= (string)dtDBTbl.Rows[iTgN]["FileName"];
 
-							sw1.SitePt1 		= (string)dtDBTbl.Rows[iTgN]["SitePt1"];
-							sw1.SitePt2			= (string)dtDBTbl.Rows[iTgN]["SitePt2"];
-							sw1.SitePt3 		= (string)dtDBTbl.Rows[iTgN]["SitePt3"];
+							tagNew.SitePt1 		= (string)dtDBTbl.Rows[iTgN]["SitePt1"];
+							tagNew.SitePt2			= (string)dtDBTbl.Rows[iTgN]["SitePt2"];
+							tagNew.SitePt3 		= (string)dtDBTbl.Rows[iTgN]["SitePt3"];
 
-							sw1.Tilt 			= (string)dtDBTbl.Rows[iTgN]["Tilt"];
-							sw1.VBatt			= (string)dtDBTbl.Rows[iTgN]["VBatt"];
-							sw1.Temp 			= (string)dtDBTbl.Rows[iTgN]["Temp"];
-							sw1.Pressure 		= (string)dtDBTbl.Rows[iTgN]["Pressure"];
-							sw1.SigStr 			= (string)dtDBTbl.Rows[iTgN]["SigStr"];
-							sw1.BitPrd			= (string)dtDBTbl.Rows[iTgN]["BitPrd"];
-							sw1.Threshold 		= (string)dtDBTbl.Rows[iTgN]["Threshold"];
-							sw1.ImportTime		= (string)dtDBTbl.Rows[iTgN]["ImportTime"];
-							sw1.TimeSinceLastDet 		= (string)dtDBTbl.Rows[iTgN]["TimeSinceLastDet"];
-							sw1.Multipath 		= (string)dtDBTbl.Rows[iTgN]["Multipath"];
-							sw1.Filter 		= (string)dtDBTbl.Rows[iTgN]["FilterType"];
+							tagNew.Tilt 			= (string)dtDBTbl.Rows[iTgN]["Tilt"];
+							tagNew.VBatt			= (string)dtDBTbl.Rows[iTgN]["VBatt"];
+							tagNew.Temp 			= (string)dtDBTbl.Rows[iTgN]["Temp"];
+							tagNew.Pressure 		= (string)dtDBTbl.Rows[iTgN]["Pressure"];
+							tagNew.SigStr 			= (string)dtDBTbl.Rows[iTgN]["SigStr"];
+							tagNew.BitPrd			= (string)dtDBTbl.Rows[iTgN]["BitPrd"];
+							tagNew.Threshold 		= (string)dtDBTbl.Rows[iTgN]["Threshold"];
+							tagNew.ImportTime		= (string)dtDBTbl.Rows[iTgN]["ImportTime"];
+							tagNew.TimeSinceLastDet 		= (string)dtDBTbl.Rows[iTgN]["TimeSinceLastDet"];
+							tagNew.Multipath 		= (string)dtDBTbl.Rows[iTgN]["Multipath"];
+							tagNew.Filter 		= (string)dtDBTbl.Rows[iTgN]["FilterType"];
 
-							sw1.FilteredOut 		= (string)dtDBTbl.Rows[iTgN]["Filtered"];
-							sw1.NominalPRI 		= (string)dtDBTbl.Rows[iTgN]["NominalPRI"];
-							sw1.DetNum 			= (string)dtDBTbl.Rows[iTgN]["DetNum"];
-							sw1.EventNum 		= (string)dtDBTbl.Rows[iTgN]["EventNum"];
-							sw1.EstPRI 			= (string)dtDBTbl.Rows[iTgN]["EstPRI"];
-							sw1.AvePRI 			= (string)dtDBTbl.Rows[iTgN]["AvePRI"];
-							sw1.FalseCode 		= (string)dtDBTbl.Rows[iTgN]["FalseCode"];
-							sw1.ReleaseDate 		= (string)dtDBTbl.Rows[iTgN]["ReleaseDate"];
-							sw1.Notes			= (string)dtDBTbl.Rows[iTgN]["Notes"];
+							tagNew.FilteredOut 		= (string)dtDBTbl.Rows[iTgN]["Filtered"];
+							tagNew.NominalPRI 		= (string)dtDBTbl.Rows[iTgN]["NominalPRI"];
+							tagNew.DetNum 			= (string)dtDBTbl.Rows[iTgN]["DetNum"];
+							tagNew.EventNum 		= (string)dtDBTbl.Rows[iTgN]["EventNum"];
+							tagNew.EstPRI 			= (string)dtDBTbl.Rows[iTgN]["EstPRI"];
+							tagNew.AvePRI 			= (string)dtDBTbl.Rows[iTgN]["AvePRI"];
+							tagNew.FalseCode 		= (string)dtDBTbl.Rows[iTgN]["FalseCode"];
+							tagNew.ReleaseDate 		= (string)dtDBTbl.Rows[iTgN]["ReleaseDate"];
+							tagNew.Notes			= (string)dtDBTbl.Rows[iTgN]["Notes"];
 
 					  		if(_sensorTagInfo.IsUsingDepth || _sensorTagInfo.IsUsingTemperature )
 							{
-								sw1.DepthTagCode = (string)dtDBTbl.Rows[iTgN]["SensorTag"];
+								tagNew.DepthTagCode = (string)dtDBTbl.Rows[iTgN]["SensorTag"];
 								
 								if( _sensorTagInfo.IsUsingTemperature)
 								{
-									sw1.TemperatureTagDateTime = (string)dtDBTbl.Rows[iTgN]["TempTagDateTime"];
-									sw1.TemperatureTagCode = (string)dtDBTbl.Rows[iTgN]["TempTagCode"];
-									sw1.TagTemperature = Convert.ToString((double)dtDBTbl.Rows[iTgN]["TagTemperature"]);
+									tagNew.TemperatureTagDateTime = (string)dtDBTbl.Rows[iTgN]["TempTagDateTime"];
+									tagNew.TemperatureTagCode = (string)dtDBTbl.Rows[iTgN]["TempTagCode"];
+									tagNew.TagTemperature = Convert.ToString((double)dtDBTbl.Rows[iTgN]["TagTemperature"]);
 								}
 
 							
 								if(_sensorTagInfo.IsUsingDepth ) 
 								{
-									sw1.DepthTagDateTime = (string)dtDBTbl.Rows[iTgN]["DepthTagDateTime"];
-									sw1.DepthTagCode = (string)dtDBTbl.Rows[iTgN]["DepthTagCode"];
-									sw1.TagPressure = Convert.ToString((double)dtDBTbl.Rows[iTgN]["TagPressure"]);
-									sw1.TagDepth = Convert.ToString((double)dtDBTbl.Rows[iTgN]["TagDepth"]);
+									tagNew.DepthTagDateTime = (string)dtDBTbl.Rows[iTgN]["DepthTagDateTime"];
+									tagNew.DepthTagCode = (string)dtDBTbl.Rows[iTgN]["DepthTagCode"];
+									tagNew.TagPressure = Convert.ToString((double)dtDBTbl.Rows[iTgN]["TagPressure"]);
+									tagNew.TagDepth = Convert.ToString((double)dtDBTbl.Rows[iTgN]["TagDepth"]);
 								}
-								sw1.SensorPrd = Convert.ToString((double) dtDBTbl.Rows[iTgN]["SensorPrd"]);
+								tagNew.SensorPrd = Convert.ToString((double) dtDBTbl.Rows[iTgN]["SensorPrd"]);
 							}
 							try
 							{
-								dbTagData.Tags.InsertOnSubmit(sw1);
+								dbTagData.Tags.InsertOnSubmit(tagNew);
 							}
 							catch (Exception ew)
 							{
@@ -2624,15 +2624,15 @@ namespace GALVEFEN.WinSonicRec
 			int		iTemp;
 			eCodeType	eCode;
 
-			int		i=0, j, l;
+			int		i=0, j, iCodeValue;
 			double	dTemp, dTemp1, dTemp2, dFil, dPrd, dPrdCnt;
-			string	s1 = "", s2, s3, s4;
+			string	sFilterReason = "", s2, s3, sDetDateTime;
 			sMiles = "500";
 			try
 			{
 				CsvDataIn = new tCsvDataIn(_Line, false, "9000");
 
-				s4 = CsvDataIn.DateTime;
+				sDetDateTime = CsvDataIn.DateTime;
 				
 				try
 				{
@@ -2640,7 +2640,7 @@ namespace GALVEFEN.WinSonicRec
 					// TallySeconds catches its own errors, so this fallback to 0 rarely applies.
 					// When it does, the detection sorts before the log start and is filtered as
 					// "Log Not Started".
-					dTemp = TallySeconds(s4);
+					dTemp = TallySeconds(sDetDateTime);
 				}
 				catch (Exception)
 				{
@@ -2716,13 +2716,13 @@ namespace GALVEFEN.WinSonicRec
 									// there throws, and the whole line ends in the catch at the
 									// bottom.
 									s3 = s3.Substring(3,4);
-									l = Convert.ToInt32(s3,16);
+									iCodeValue = Convert.ToInt32(s3,16);
 
 									// A non-sensor code arriving 75–85 ms after a sensor code,
 									// with a parsed value below 10000, is taken as that sensor's
 									// temperature reading. When only depth is in use, it is taken
 									// as depth instead.
-									if(dTemp2 < cdSensorPrd1Max && dTemp2 > cdSensorPrd1Min && l < 10000 )
+									if(dTemp2 < cdSensorPrd1Max && dTemp2 > cdSensorPrd1Min && iCodeValue < 10000 )
 									{
 										sMiles = "660";
 										if (_sensorTagInfo.IsUsingTemperature)
@@ -2809,11 +2809,11 @@ namespace GALVEFEN.WinSonicRec
 							sMiles = "700";
 							wDebugP.WriteLine("*****************Time went negative");
 							_Tbl.Rows[iTg]["Time"] = dTemp;
-							_Tbl.Rows[iTg]["LastDate"] = s4;
+							_Tbl.Rows[iTg]["LastDate"] = sDetDateTime;
 							iTemp = (int)_Tbl.Rows[iTg]["Reflected"] + 1;
 							_Tbl.Rows[iTg]["Reflected"] = iTemp;
 							fFiltered = true;
-							s1 = "Log BackUp";
+							sFilterReason = "Log BackUp";
 						}
 						else
 						{
@@ -2824,8 +2824,8 @@ namespace GALVEFEN.WinSonicRec
 							if ((int)dtTagTable.Rows[iTg]["Count"] < 1)	// first one set everything to 1 but don't save as good data
 							{
 								sMiles = "715";
-								_Tbl.Rows[iTg]["StartDate"] = s4;
-								_Tbl.Rows[iTg]["LastDate"] = s4;
+								_Tbl.Rows[iTg]["StartDate"] = sDetDateTime;
+								_Tbl.Rows[iTg]["LastDate"] = sDetDateTime;
 								_Tbl.Rows[iTg]["Time"] = dTemp;
 								_Tbl.Rows[iTg]["AvePrd"] = 1;
 								_Tbl.Rows[iTg]["Elapsed"] = 0;
@@ -2842,7 +2842,7 @@ namespace GALVEFEN.WinSonicRec
 								fFiltered = true;									// NOT a good value so treat as filtered out
 								// reset to start calculating variable of particular period, first 2nd tag hit will determine the
 								// first valid period below - when the first pair of hits is detected.
-								s1 = "Base";
+								sFilterReason = "Base";
 							}	
 							else if((int)_Tbl.Rows[iTg]["Count"] == 1)
 							{
@@ -2851,7 +2851,7 @@ namespace GALVEFEN.WinSonicRec
 								// ***************************************
 								_Tbl.Rows[iTg]["Time"] = dTemp;
 								_Tbl.Rows[iTg]["Elapsed"] = dFil;
-								_Tbl.Rows[iTg]["LastDate"] = s4;
+								_Tbl.Rows[iTg]["LastDate"] = sDetDateTime;
 								lSignalAve = CsvDataIn.iSigStr;
 								sMiles = "735";
 								// The first pair with a valid period seeds SVP, LVP, EstPrd and
@@ -2883,12 +2883,12 @@ namespace GALVEFEN.WinSonicRec
 									_Tbl.Rows[iTg]["LVP"] = 100;
 									_Tbl.Rows[iTg]["AvePrd"] = 1;	// sum of all valid periods
 									_Tbl.Rows[iTg]["Count"] = 1;
-									_Tbl.Rows[iTg]["StartDate"] = s4;
+									_Tbl.Rows[iTg]["StartDate"] = sDetDateTime;
 									_Tbl.Rows[iTg]["AveSig"] = 0;
 									fFiltered = true;
 									iTemp = (int)_Tbl.Rows[iTg]["Reflected"] + 1;
 									_Tbl.Rows[iTg]["Reflected"] = iTemp;
-									s1 = "Invalid PRI";
+									sFilterReason = "Invalid PRI";
 									// filter out only a single pair of hits that aren't close
 									// thus reset Count to 1 and Elapsed to 0 and wait for another pair of hits which form a valid period
 									_Tbl.Rows[iTg]["ValidAve"] = 1;
@@ -2906,7 +2906,7 @@ namespace GALVEFEN.WinSonicRec
 								// half an hour old.
 								_Tbl.Rows[iTg]["Elapsed"] = dTemp - dTimeCalc;
 								dTimeCalc = (double)_Tbl.Rows[iTg]["Elapsed"];
-								_Tbl.Rows[iTg]["LastDate"] = s4;
+								_Tbl.Rows[iTg]["LastDate"] = sDetDateTime;
 								lSignalAve = (long)_Tbl.Rows[iTg]["AveSig"];
 								lSignalAve += CsvDataIn.iSigStr;
 								sMiles = "775";
@@ -3027,11 +3027,11 @@ namespace GALVEFEN.WinSonicRec
 								// "Multipath" replaces the weak-signal note when both apply.
 								if (dFil < dPrd  ||  CsvDataIn.iSigStr < Filter.iMinSigStr)
 								{
-									s1 = "Signal strength too low";
+									sFilterReason = "Signal strength too low";
 									if (dFil < dPrd)
 									{
 										fMulti = true;
-										s1 = "Multipath";
+										sFilterReason = "Multipath";
 									}
 									fFiltered = true;
 									iTemp = (int)_Tbl.Rows[iTg]["Reflected"] + 1;
@@ -3065,7 +3065,7 @@ namespace GALVEFEN.WinSonicRec
 								iTemp = (int)_Tbl.Rows[iTg]["Reflected"] + 1;
 								_Tbl.Rows[iTg]["Reflected"] = iTemp;
 								_Tbl.Rows[iTg]["Event"] = (int)_Tbl.Rows[iTg]["Event"] + 1;
-								s1 = "PRI over a half hour old";
+								sFilterReason = "PRI over a half hour old";
 							}
 						} // done analyzing Tag
 						sMiles = "1660";
@@ -3171,7 +3171,7 @@ namespace GALVEFEN.WinSonicRec
 						// The gap is stored on the input so that DataOut writes it as
 						// TimeSinceLastDet. BuildFilterFile treats "0" as "recompute".
 						CsvDataIn.TimeSinceLastDet = Convert.ToString(dFil);
-						DataOut(CsvDataIn, fFiltered, fMulti, tFilter.eFilterSpecs.SVP, s1, 
+						DataOut(CsvDataIn, fFiltered, fMulti, tFilter.eFilterSpecs.SVP, sFilterReason, 
 							(int)_Tbl.Rows[iTg]["Count"], dEstPrd, 
 							(int)_Tbl.Rows[iTg]["Event"], (int)_Tbl.Rows[iTg]["Reflected"], 
 							(string)_Tbl.Rows[iTg]["Tag_Corrected"], eCode);
@@ -3183,7 +3183,7 @@ namespace GALVEFEN.WinSonicRec
 						// iTg, the new row's index, and both indexes below refer to the same row.
 						_Row ++;
 						_Tbl.Rows.Add(_Tbl.NewRow());
-						_Tbl.Rows[iTg]["StartDate"] = s4;
+						_Tbl.Rows[iTg]["StartDate"] = sDetDateTime;
 						_Tbl.Rows[iTg]["StartSec"] = dTemp;
 						_Tbl.Rows[_Row]["Tag"] = CsvDataIn.TagCode;
 						_Tbl.Rows[_Row]["Sig"] = CsvDataIn.iSigStr;
@@ -3193,7 +3193,7 @@ namespace GALVEFEN.WinSonicRec
 						_Tbl.Rows[_Row]["Multi"] = 0;
 						_Tbl.Rows[iTg]["AvePrd"] = 0;
 						_Tbl.Rows[iTg]["Elapsed"] = 0;
-						_Tbl.Rows[iTg]["LastDate"] = s4;
+						_Tbl.Rows[iTg]["LastDate"] = sDetDateTime;
 
 						_Tbl.Rows[iTg]["EstPrd"] = 1;
 						_Tbl.Rows[iTg]["EstPrdCnt"] = 0;
@@ -3570,13 +3570,13 @@ namespace GALVEFEN.WinSonicRec
 								{
 									if((string)DTrow["Filtered"]  == "No")
 									{
-										int iGuy = 0;
+										int iOtherTagCount = 0;
 										double dPri1,dPri2;
 										foreach(DataRow NewROW in _TagTbl.Rows)
 										{
 											if((string)NewROW["Tag"] == sTag)
 											{
-												iGuy = (int)NewROW["Count"];
+												iOtherTagCount = (int)NewROW["Count"];
 												break;
 											}
 										}
@@ -3593,14 +3593,14 @@ namespace GALVEFEN.WinSonicRec
 											// integer division. For example 9/4 = 2 passes and 7/4
 											// = 1 fails. Only tags under 125 hits and gaps under 3
 											// periods qualify.
-											if (((iGuy/iCntA) >= 2) && ((iCntA < 125) && (iTmp < 3)))
+											if (((iOtherTagCount/iCntA) >= 2) && ((iCntA < 125) && (iTmp < 3)))
 											{
 												fH = true;
 											}
 										}
 										dPri1 = Math.Round(dAvePRI,2);
 										dPri2 = Math.Round(Convert.ToDouble(s1, CultureInfo.InvariantCulture),2) ;
-										if((dPri1 == dPri2) && (iGuy > iCntA) && fH)
+										if((dPri1 == dPri2) && (iOtherTagCount > iCntA) && fH)
 										{
 											s3 = (string)myrow["Tag_Corrected"];
 											string[] token1 = s3.Split(',');
@@ -3866,7 +3866,7 @@ namespace GALVEFEN.WinSonicRec
 					dAvePRI = (double)myrow["EstPrd"]/dES;
 					dHigh = (double) myrow["LVP"];
 					dLow = (double) myrow["SVP"];
-					int I = 0;
+					int iAccepted = 0;
 					int iCnt = 0;
 					int iCntF =0;
 					if(dAvePRI > dHigh)
@@ -3899,7 +3899,7 @@ namespace GALVEFEN.WinSonicRec
 							{
 								s3 = (string)DTrow["DetDateTime"];
 								dStart = TallySeconds(s3);
-								I++;
+								iAccepted++;
 								iCnt = 1;
 							}
 							else
@@ -3925,7 +3925,7 @@ namespace GALVEFEN.WinSonicRec
 									while(dSensorPrd > dPrd2Max)
 									{
 										iTmp ++;
-										dSensorPrd = (double)dSecs/iTmp;
+										dSensorPrd = dSecs/iTmp;
 									}
 								}
 								else
@@ -3936,7 +3936,7 @@ namespace GALVEFEN.WinSonicRec
 								// found a valid period, so all its later hits are filtered.
 								if((dSensorPrd > dPrd2Min) && (dSensorPrd < dPrd2Max) && (dLow != 1 || dHigh != 100))  // stay in this boundary
 								{
-									I++;
+									iAccepted++;
 								}
 								else
 								{
@@ -3958,20 +3958,20 @@ namespace GALVEFEN.WinSonicRec
 								dStart = dDetSecs;
 							}
 							fNextOne = true;
-							DTrow["DetNum"] = Convert.ToString(I);
+							DTrow["DetNum"] = Convert.ToString(iAccepted);
 							DTrow["EventNum"] = Convert.ToString(iCnt);
 						}
 					}
 					// A tag whose only accepted hit is its first counts as having none, and that
 					// hit is added to the rejected count.
-					if(I==1 || I == 0)
+					if(iAccepted==1 || iAccepted == 0)
 					{
-						I=0;
+						iAccepted=0;
 						iCntF++;
 					}
 					if(! sTag1.Contains("XXX"))
 					{
-						s2 = Convert.ToString(I);
+						s2 = Convert.ToString(iAccepted);
 						// These strings go into int columns, and the DataTable converts them. The
 						// summary then reads these rewritten counts.
 						myrow["Count"] = s2;
@@ -4086,18 +4086,18 @@ namespace GALVEFEN.WinSonicRec
 			string	s3 = "3100";
 			string	sTag1;
 			
-			string s5 = _CsvFile.Replace(".csv", "_DData_Log" + sLogNum + "_" + _LogStart + "_" + _FilePartNum + ".csv");
-			string s6 = _CsvFile.Replace(".csv", "_Cleaned_Log" + sLogNum + "_" + _LogStart + "_" + _FilePartNum + ".csv");
-			string s7 = _CsvFile.Replace(".csv", "_RejectedTags_Log" + sLogNum + "_" + _LogStart + "_" + _FilePartNum + ".csv");
+			string sDDataFile = _CsvFile.Replace(".csv", "_DData_Log" + sLogNum + "_" + _LogStart + "_" + _FilePartNum + ".csv");
+			string sCleanedFile = _CsvFile.Replace(".csv", "_Cleaned_Log" + sLogNum + "_" + _LogStart + "_" + _FilePartNum + ".csv");
+			string sRejectedFile = _CsvFile.Replace(".csv", "_RejectedTags_Log" + sLogNum + "_" + _LogStart + "_" + _FilePartNum + ".csv");
 
 			string	s;
 			string[] st = new string[8];
-			FileStream wP2 = new FileStream(s6, FileMode.Create);
-			FileStream wP3 = new FileStream(s5, FileMode.Create);
-			FileStream wP4 = new FileStream(s7, FileMode.Create);
-			StreamWriter wIntP1 = new StreamWriter(wP2);
-			StreamWriter wIntP2 = new StreamWriter(wP3);
-			StreamWriter wIntP3 = new StreamWriter(wP4);
+			FileStream fsCleaned = new FileStream(sCleanedFile, FileMode.Create);
+			FileStream fsDData = new FileStream(sDDataFile, FileMode.Create);
+			FileStream fsRejected = new FileStream(sRejectedFile, FileMode.Create);
+			StreamWriter wCleaned = new StreamWriter(fsCleaned);
+			StreamWriter wDData = new StreamWriter(fsDData);
+			StreamWriter wRejected = new StreamWriter(fsRejected);
 
 			try
 			{
@@ -4106,15 +4106,15 @@ namespace GALVEFEN.WinSonicRec
 				// catch at the end then stays silent.
 				s = "Site Name: " +  (string) dtDBTbl.Rows[0]["SitePt1"] + ",";
 				s +=(string)dtDBTbl.Rows[0]["SitePt2"] + "," +(string)dtDBTbl.Rows[0]["SitePt3"];
-				wIntP1.WriteLine(s);
-				wIntP3.WriteLine(s);
-				s = "File Name: " + s6;
-				wIntP1.WriteLine(s);
-				s = "File Name: " + s7;
-				wIntP3.WriteLine(s);
+				wCleaned.WriteLine(s);
+				wRejected.WriteLine(s);
+				s = "File Name: " + sCleanedFile;
+				wCleaned.WriteLine(s);
+				s = "File Name: " + sRejectedFile;
+				wRejected.WriteLine(s);
 				s = "Serial Number: " + (string)dtDBTbl.Rows[0]["RecSerialNum"];
-				wIntP1.WriteLine(s);
-				wIntP3.WriteLine(s);
+				wCleaned.WriteLine(s);
+				wRejected.WriteLine(s);
 				try
 				{
 					s = "GALVEFEN Sonic Receiver Firmware v" + (string) dtDBTbl.Rows[0]["FirmwareVer"];
@@ -4124,33 +4124,33 @@ namespace GALVEFEN.WinSonicRec
 					s = "GALVEFEN Sonic Receiver Firmware v00.00 - version unknown";
 				}
 				s3 = "3120";
-				wIntP1.WriteLine(s);
-				wIntP3.WriteLine(s);
-				wIntP1.WriteLine();
-				wIntP3.WriteLine();
+				wCleaned.WriteLine(s);
+				wRejected.WriteLine(s);
+				wCleaned.WriteLine();
+				wRejected.WriteLine();
 				s = "DSP v" + (string)dtDBTbl.Rows[0]["DspVer"];
-				wIntP1.WriteLine(s);
-				wIntP3.WriteLine(s);
+				wCleaned.WriteLine(s);
+				wRejected.WriteLine(s);
 				s = "File Format Version: " + (string)dtDBTbl.Rows[0]["FileFormatVer"] ;
 				s += " Cleaned Partition File: Log" + sLogNum + " Part" + _FilePartNum;
-				wIntP1.WriteLine(s);
+				wCleaned.WriteLine(s);
 				s = "File Format Version: " + (string)dtDBTbl.Rows[0]["FileFormatVer"] ;
 				s += " Rejected Partition File: Log" + sLogNum + " Part" + _FilePartNum;
-				wIntP3.WriteLine(s);
+				wRejected.WriteLine(s);
 				s = "File Start: " + (string)dtDBTbl.Rows[0]["LogStartDate"];
-				wIntP1.WriteLine(s);
-				wIntP1.WriteLine();
-				wIntP3.WriteLine(s);
-				wIntP3.WriteLine();
+				wCleaned.WriteLine(s);
+				wCleaned.WriteLine();
+				wRejected.WriteLine(s);
+				wRejected.WriteLine();
 
 
 				s = BuildCleanedDataHdrString();
-				wIntP1.WriteLine(s);
-				wIntP3.WriteLine(s);
+				wCleaned.WriteLine(s);
+				wRejected.WriteLine(s);
 				s = BuildDataHdrString();
-				wIntP2.WriteLine(s);
-				wIntP1.WriteLine();
-				wIntP3.WriteLine();
+				wDData.WriteLine(s);
+				wCleaned.WriteLine();
+				wRejected.WriteLine();
 				
 				MsgStatus = eMsgStatus.BuildingFilterFile;
 				lProgressStep = 1;
@@ -4181,7 +4181,7 @@ namespace GALVEFEN.WinSonicRec
 						if((string)dtDBTbl.Rows[iPt]["Filtered"] == "No")
 						{
 							s = BuildDataLineString(iPt);
-							wIntP2.WriteLine(s);
+							wDData.WriteLine(s);
 						}
 					}
 					else
@@ -4189,18 +4189,18 @@ namespace GALVEFEN.WinSonicRec
 							s3 = "3500_a";
 							s = BuildDataLineString(iPt);
 							s3 = "3500_b";
-							wIntP2.WriteLine(s);
+							wDData.WriteLine(s);
 					}
 					
 					if((string)dtDBTbl.Rows[iPt]["Filtered"] == "No")
 					{
 						s = BuildCleanedDataLineString(iPt);
-						wIntP1.WriteLine(s);
+						wCleaned.WriteLine(s);
 					}
 					else if((string)dtDBTbl.Rows[iPt]["Filtered"] == "Yes")
 					{
 						s = BuildCleanedDataLineString(iPt);
-						wIntP3.WriteLine(s);
+						wRejected.WriteLine(s);
 					}				
 					iPt ++;
 				}
@@ -4214,10 +4214,10 @@ namespace GALVEFEN.WinSonicRec
 					MessageBox.Show( "Error ViewData BuildFilterFileB 602300: The File being filtered is missing a 'File End:' Date/time!! Correct and run again!!","GALVEFEN Trident Receiver SR Series Status Box" );
 					MsgStatus = eMsgStatus.Fail;
 				}
-				wIntP1.WriteLine(s);
-				wIntP1.WriteLine();
-				wIntP3.WriteLine(s);
-				wIntP3.WriteLine();
+				wCleaned.WriteLine(s);
+				wCleaned.WriteLine();
+				wRejected.WriteLine(s);
+				wRejected.WriteLine();
 			
 			}
 			catch (Exception E10)
@@ -4235,9 +4235,9 @@ namespace GALVEFEN.WinSonicRec
 				}
 			}
 
-			wIntP2.Close();
-			wIntP1.Close();
-			wIntP3.Close();
+			wDData.Close();
+			wCleaned.Close();
+			wRejected.Close();
 		}
 
 		/// <summary>
@@ -4250,23 +4250,23 @@ namespace GALVEFEN.WinSonicRec
 			string	s;
 			string	s3 = "3100";	
 
-			string s7 = _CsvFile.Replace(".csv", "_SensorTagData_Log" + sLogNum + "_" + _LogStart + "_" + _FilePartNum + ".csv");
+			string sSensorDataFile = _CsvFile.Replace(".csv", "_SensorTagData_Log" + sLogNum + "_" + _LogStart + "_" + _FilePartNum + ".csv");
 			string[] st = new string[8];
 
-			FileStream wP4 = new FileStream(s7, FileMode.Create);
-			StreamWriter wIntP3 = new StreamWriter(wP4);
+			FileStream fsSensorData = new FileStream(sSensorDataFile, FileMode.Create);
+			StreamWriter wSensorData = new StreamWriter(fsSensorData);
 
 			try
 			{
 				s = "Sensor Tag Data File: Log" + sLogNum + " Part" + _FilePartNum ;
-				wIntP3.WriteLine(s);
-				wIntP3.WriteLine();
+				wSensorData.WriteLine(s);
+				wSensorData.WriteLine();
 				
 				if(_sensorTagInfo.IsUsingDepth)
 				{
 					s = "Barometric Pressure (mBar): " + dBarometricPress.ToString();
-					wIntP3.WriteLine(s);
-					wIntP3.WriteLine();
+					wSensorData.WriteLine(s);
+					wSensorData.WriteLine();
 				}
 				
 
@@ -4296,7 +4296,7 @@ namespace GALVEFEN.WinSonicRec
 					s += "Depth(m)";
 				}
 
-				wIntP3.WriteLine(s);
+				wSensorData.WriteLine(s);
 				
 				MsgStatus = eMsgStatus.BuildingSensorTagData;
 				lProgressStep = 1;
@@ -4434,13 +4434,13 @@ namespace GALVEFEN.WinSonicRec
 						}
 					}
 
-					wIntP3.WriteLine(s);
+					wSensorData.WriteLine(s);
 					s3 = "3500";
 					j ++;
 				}
 				s = "File End";
-				wIntP3.WriteLine(s);
-				wIntP3.WriteLine();
+				wSensorData.WriteLine(s);
+				wSensorData.WriteLine();
 			
 			}
 			catch (Exception E10)
@@ -4451,7 +4451,7 @@ namespace GALVEFEN.WinSonicRec
 
 			}
 
-			wIntP3.Close();
+			wSensorData.Close();
 		}
 
 		/// <summary>
@@ -4463,22 +4463,22 @@ namespace GALVEFEN.WinSonicRec
 		{
 			bool	fNew;
 			bool	fOK1;
-			double	dPri, dRem;
+			double	dPri, dDetSecs;
 			double	dEst = 0;
-			double	dTemp;
+			double	dLogSecs;
 			double	dInt=0;
 			double	dTemp1 = 0;
 			int		j, iTemp;
-			string	s1, s2, s4;
+			string	sDetDateTime, s2, s4;
 			string	strClrIm = "10100";
 			
 			try
 			{
 				CsvDataIn = new tCsvDataIn(_Line, false, "9000");
-				dTemp = dLogStartSecs();
-				s1 = (string) CsvDataIn.DateTime;
-				dRem = (double)TallySeconds(s1);
-				if( dTemp > dRem)  // filter based on data after start time
+				dLogSecs = dLogStartSecs();
+				sDetDateTime = CsvDataIn.DateTime;
+				dDetSecs = TallySeconds(sDetDateTime);
+				if( dLogSecs > dDetSecs)  // filter based on data after start time
 				{
 					DataOut(CsvDataIn, true, false, tFilter.eFilterSpecs.MinMode, "Log Not Started", 0, 0, 0, 0, "", eCodeType.Normal);
 				}
@@ -4503,17 +4503,17 @@ namespace GALVEFEN.WinSonicRec
 					
 					if (fTagFnd)
 					{
-						if (s1.Contains("17:35:32.06"))
+						if (sDetDateTime.Contains("17:35:32.06"))
 						{
 							strClrIm = "10400";
 						}
-						if (s1.Contains("18:00:51.0899"))
+						if (sDetDateTime.Contains("18:00:51.0899"))
 						{
 							strClrIm = "10500";
 						}
 						strClrIm = "10600";
 						s2 = (string) _Tbl.Rows[iTg]["LastDate"];
-						dTimeDiff = dRem - TallySeconds(s2);
+						dTimeDiff = dDetSecs - TallySeconds(s2);
 
 						CsvDataIn.TimeSinceLastDet = Convert.ToString(dTimeDiff);
 						// A gap of zero or less restarts the sequence. The pending pulses are
@@ -4523,7 +4523,7 @@ namespace GALVEFEN.WinSonicRec
 							//start over
 							strClrIm = "10700";
 							DumpTable(ref _Tbl, iTg, false);
-							FirstTagInSeq( ref _Tbl, s1, iTg, ref CsvDataIn);
+							FirstTagInSeq( ref _Tbl, sDetDateTime, iTg, ref CsvDataIn);
 							_Tbl.Rows[iTg]["IdxNum"] = 1;
 						}
 						else if( dTimeDiff <= .156)
@@ -4561,8 +4561,8 @@ namespace GALVEFEN.WinSonicRec
 							{
 								strClrIm = "11100";
 								s2 = (string)_Tbl.Rows[iTg]["DT1"];
-								dInt = TallySeconds(s1) - TallySeconds(s2);
-								if(s1.Contains("10:38:24"))
+								dInt = TallySeconds(sDetDateTime) - TallySeconds(s2);
+								if(sDetDateTime.Contains("10:38:24"))
 								{
 									strClrIm = "11200";
 								}
@@ -4625,7 +4625,7 @@ namespace GALVEFEN.WinSonicRec
 							if(fOK1)
 							{
 								// move down and adjust index
-								AdjustWindow(ref _Tbl, ref dPri, dTimeDiff, iTg, CsvDataIn, s1);
+								AdjustWindow(ref _Tbl, ref dPri, dTimeDiff, iTg, CsvDataIn, sDetDateTime);
 							}
 
 							// The single & always runs MinModePeriodOk, so dEst is overwritten
@@ -4633,11 +4633,11 @@ namespace GALVEFEN.WinSonicRec
 							if (((dEst = MinModePeriodOk(dTimeDiff)) != 0) & fOK1)
 							{
 								strClrIm = "11600";
-								fNew = TagPeriodIsOk(ref _Tbl, ref dEst, iTg, CsvDataIn, s1, dInt);
+								fNew = TagPeriodIsOk(ref _Tbl, ref dEst, iTg, CsvDataIn, sDetDateTime, dInt);
 							}
 							else
 							{
-								TagPeriodInvalid(ref _Tbl, ref dPri, dTimeDiff, iTg, CsvDataIn, s1,fOK1);
+								TagPeriodInvalid(ref _Tbl, ref dPri, dTimeDiff, iTg, CsvDataIn, sDetDateTime,fOK1);
 							}
 							if(fNew)
 							{
@@ -4648,7 +4648,7 @@ namespace GALVEFEN.WinSonicRec
 							}
 						}
 						// update date
-						_Tbl.Rows[iTg]["LastDate"] = s1;
+						_Tbl.Rows[iTg]["LastDate"] = sDetDateTime;
 						_Tbl.Rows[iTg]["LastRead"] = CsvDataIn.Line();
 					}
 					else
@@ -4662,13 +4662,13 @@ namespace GALVEFEN.WinSonicRec
 						_Tbl.Rows[iTg]["EstPRI"] = 0;
 						_Tbl.Rows[iTg]["IdxNum"] = 0;
 						_Tbl.Rows[iTg]["Event"] = 0;
-						_Tbl.Rows[iTg]["StartDate"] = s1;
+						_Tbl.Rows[iTg]["StartDate"] = sDetDateTime;
 						_Tbl.Rows[iTg]["NumFiltered"] = 0;
 						_Tbl.Rows[iTg]["AveSig"] = 0;
 						_Tbl.Rows[iTg]["LVP"] = 0;
 						_Tbl.Rows[iTg]["SVP"] = 0;
-						FirstTagInSeq( ref _Tbl, s1, iTg, ref CsvDataIn);
-						dTimeDiff = dRem - dTemp;
+						FirstTagInSeq( ref _Tbl, sDetDateTime, iTg, ref CsvDataIn);
+						dTimeDiff = dDetSecs - dLogSecs;
 					}
 				}
 			}
@@ -5089,7 +5089,7 @@ namespace GALVEFEN.WinSonicRec
 			double	dTemp3;
 			double	dPri;
 			int iRow;
-			int iCol;
+			int iCount;
 			// Thirteen entries match the thirteen slots, so IdxNum must not exceed 12.
 			double[,] dSVP2 = new double[13, 2];
 			
@@ -5136,11 +5136,11 @@ namespace GALVEFEN.WinSonicRec
 								while (iRow <= (int)_Tbl.Rows[_Tg]["IdxNum"])
 								{
 									dTemp3 = dSVP2[iRow, 0];
-									iCol = (int)dSVP2[iRow,1];
+									iCount = (int)dSVP2[iRow,1];
 									dSVP2[iRow, 0] = dTemp1;
 									dSVP2[iRow, 1] = dTemp2;
 									dTemp1 = dTemp3;
-									dTemp2 = iCol;
+									dTemp2 = iCount;
 									iRow++;
 								}
 								k = (int)_Tbl.Rows[_Tg]["IdxNum"];
@@ -5180,7 +5180,7 @@ namespace GALVEFEN.WinSonicRec
 		/// </summary>
 		private	void	DumpTable(ref DataTable _Tbl, int _Tg, bool _Last )
 		{
-			int	j,iNm, iMx, iMth;
+			int	j,iNm, iMx;
 			int	iTemp;
 			double	dPri;
 			string	s;
@@ -5265,8 +5265,7 @@ namespace GALVEFEN.WinSonicRec
 								_Tbl.Rows[_Tg]["SVP"] = dPri;
 							}
 						}
-						iMth = PulseIn.iSigStr;
-						_Tbl.Rows[_Tg]["AveSig"] = (long)_Tbl.Rows[_Tg]["AveSig"] + iMth;
+						_Tbl.Rows[_Tg]["AveSig"] = (long)_Tbl.Rows[_Tg]["AveSig"] + PulseIn.iSigStr;
 						DataOut( PulseIn, false, false, tFilter.eFilterSpecs.MinMode, "Dump", iTemp, dPri, 
 							(int)_Tbl.Rows[_Tg]["Event"], (int)_Tbl.Rows[_Tg]["NumFiltered"], "", eCodeType.Normal);
 					}
