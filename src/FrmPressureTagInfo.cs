@@ -65,10 +65,10 @@ namespace GALVEFEN.WinSonicRec {
 			numUpDnBarometric.Value = Convert.ToDecimal(_enteredPressure, System.Globalization.CultureInfo.InvariantCulture);
 			// See if the directory exists
 
-			DirectoryInfo txtDirectory = new DirectoryInfo(@"c:\Contoso Instruments Co\GALVEFEN Trident Receiver\Depth and Temperature Tags\");
+			DirectoryInfo sensorCodeDirectory = new DirectoryInfo(@"c:\Contoso Instruments Co\GALVEFEN Trident Receiver\Depth and Temperature Tags\");
 					// Created up front so the code file dialog opens in an existing folder.
-					if (!txtDirectory.Exists)
-						txtDirectory.Create();
+					if (!sensorCodeDirectory.Exists)
+						sensorCodeDirectory.Create();
 			lblSensorCodeFolder.Text = @"c:\Contoso Instruments Co\GALVEFEN Trident Receiver\Depth and Temperature Tags\";
 			this.Refresh();
 		}

@@ -144,7 +144,6 @@ namespace GALVEFEN.WinSonicRec
         /// </summary>
         public double ConvertPressureToDepth(double pressure, ePressureUnits pUnits)
         {
-            int depthint;
             double depthDbl = 0.0;
             double pressureDiff = pressure - _barometricPressureVal_mbar;
             // The mbar difference times 10.197 / 1000 gives metres of water.
@@ -153,8 +152,7 @@ namespace GALVEFEN.WinSonicRec
             // gives 0.50985 m, then (509.85 + 5) / 10 = 51.485, cast to 51, returned as 0.51. This
             // holds for differences of zero or more, since the cast truncates toward zero.
             depthDbl = ((depthDbl * 1000.0) + 5.0) / 10.0;
-            depthint = (int)depthDbl;
-            depthDbl = depthint;
+            depthDbl = (int)depthDbl;
             depthDbl = depthDbl / 100.0;
             return depthDbl;
         }

@@ -73,7 +73,7 @@ namespace GALVEFEN.WinSonicRec
 
         private void btnCopyFile_Click(object sender, EventArgs e)
         {
-            SimpleFileCopy _sfc = new SimpleFileCopy();
+            new SimpleFileCopy();
         }
 
         private void btnCreateDebugFile_Click(object sender, EventArgs e)
@@ -81,8 +81,6 @@ namespace GALVEFEN.WinSonicRec
             string InitialDirectory = "C:";
 
             string sDebugInputFile = SelectTextFile(InitialDirectory, "Select Debug File");
-
-            tFilter _tfilter = new tFilter();
 
             if (sDebugInputFile != null)
             {
@@ -185,7 +183,7 @@ namespace GALVEFEN.WinSonicRec
             // does.
             RegistrySave();
 
-            //10.52 bring up filter progress
+            // bring up filter progress
             if (inputfile[0] != null)
             {
                 // Only the first pick decides whether filtering starts.
@@ -221,7 +219,7 @@ namespace GALVEFEN.WinSonicRec
                     frmProg.fAddToDataBase = false;
                 }
 
-                //10.37 Remove bad data in final dataset
+                // Remove bad data in final dataset
                 if (chkBoxRemoveFiltered.CheckState == CheckState.Checked)
                 {
                     frmProg.fRemoveFilteredData = true;
@@ -271,9 +269,9 @@ namespace GALVEFEN.WinSonicRec
 
         private void btnViewFile_Click(object sender, EventArgs e)
         {
-            string initialDIrectory = "C:";
+            string InitialDirectory = "C:";
 
-            string sFile = SelectTextFile(initialDIrectory, "Select csv File");
+            string sFile = SelectTextFile(InitialDirectory, "Select csv File");
 
             if (sFile != null)
             {
@@ -292,7 +290,6 @@ namespace GALVEFEN.WinSonicRec
                 // Index 2 exists only in factory mode, where this box is visible; setting it fires
                 // listBxFilterTypes_SelectedIndexChanged.
                 listBxFilterTypes.SelectedIndex = 2;
-                //8.02 FIX 1 FILE FILTER OPTION
                 numUpDnFilterFiles.Maximum = 4;
                 // Maximum is lowered first, which clamps any larger count down to 4, then the
                 // count is set to 2.
@@ -388,7 +385,6 @@ namespace GALVEFEN.WinSonicRec
         private void RegistryRead()
         {
 
-            string fsr = "";
             // CreateSubKey opens an existing key or creates a missing one, so the Settings key
             // exists after these calls.
             RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true);
@@ -401,9 +397,7 @@ namespace GALVEFEN.WinSonicRec
             {
                 // GetValue returns null when the value is absent, so sLastDataFolder can be null;
                 // the catch only covers a non-string value failing the cast.
-                fsr = (string)iniKey.GetValue("LastDataFolder");
-
-                sLastDataFolder = fsr;
+                sLastDataFolder = (string)iniKey.GetValue("LastDataFolder");
 
             }
             catch (Exception)

@@ -65,34 +65,32 @@ namespace GALVEFEN.WinSonicRec
         }
         public void LoadPeriod(string _Period, eFilterSpecs _FilterOwner)
         {
-            double dPeriodLower;
-            double dPeriodUpper;
+            double dPeriod;
 
             tpPrds[iTargetPrdNum].sPeriod = _Period;
             // Invariant culture means "2.5" is parsed the same on every locale. On a
             // FormatException the count is not increased, so the slot is reused by the next call.
             tpPrds[iTargetPrdNum].dPeriod = Convert.ToDouble(_Period, System.Globalization.CultureInfo.InvariantCulture);
 
-            dPeriodLower = System.Convert.ToDouble(_Period, System.Globalization.CultureInfo.InvariantCulture);
+            dPeriod = System.Convert.ToDouble(_Period, System.Globalization.CultureInfo.InvariantCulture);
             if (_FilterOwner == eFilterSpecs.SVP)
             {
                 // SVP uses ±15%, so 10 gives 8.5 to 11.5. Other owners use 0.651 to 1.3 times the
                 // period, so 10 gives 6.51 to 13.
-                tpPrds[iTargetPrdNum].dLowerLim = dPeriodLower - dPeriodLower * dError; //mix and match
+                tpPrds[iTargetPrdNum].dLowerLim = dPeriod - dPeriod * dError; //mix and match
             }
             else
             {
-                tpPrds[iTargetPrdNum].dLowerLim = dPeriodLower * 0.651;
+                tpPrds[iTargetPrdNum].dLowerLim = dPeriod * 0.651;
             }
 
-            dPeriodUpper = System.Convert.ToDouble(_Period, System.Globalization.CultureInfo.InvariantCulture);
             if (_FilterOwner == eFilterSpecs.SVP)
             {
-                tpPrds[iTargetPrdNum].dUpperLim = dPeriodUpper + dPeriodUpper * dError; //mix and match
+                tpPrds[iTargetPrdNum].dUpperLim = dPeriod + dPeriod * dError; //mix and match
             }
             else
             {
-                tpPrds[iTargetPrdNum].dUpperLim = dPeriodUpper * 1.3;
+                tpPrds[iTargetPrdNum].dUpperLim = dPeriod * 1.3;
             }
 
 

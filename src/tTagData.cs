@@ -214,8 +214,7 @@ namespace GALVEFEN.WinSonicRec
         /// </summary>
         public string Line()
         {
-            string str = "";
-            return str + this.TimeSinceLastDet + "," + this.FileName + "," + this.SiteName1 + "," + this.SiteName2 + "," + this.SiteName3 + "," + this.DateTime + "," + this.TagCode + "," + this.Tilt + "," + this.VBatt + "," + this.Temperature + "," + this.Pressure + "," + this.SigStr + "," + this.BitPeriod + "," + this.Threshold + ",";
+            return this.TimeSinceLastDet + "," + this.FileName + "," + this.SiteName1 + "," + this.SiteName2 + "," + this.SiteName3 + "," + this.DateTime + "," + this.TagCode + "," + this.Tilt + "," + this.VBatt + "," + this.Temperature + "," + this.Pressure + "," + this.SigStr + "," + this.BitPeriod + "," + this.Threshold + ",";
         }
 
         /// <summary>
@@ -224,8 +223,7 @@ namespace GALVEFEN.WinSonicRec
         /// </summary>
         public string LineB()
         {
-            string str = "";
-            return str + this.FileName + "," + this.SiteName1 + "," + this.SiteName2 + "," + this.SiteName3 + "," + this.DateTime + "," + " " + this.TagCode + ", " + this.Tilt + ", " + this.VBatt + ", " + this.Temperature + ", " + this.Pressure + ", " + this.SigStr + ", " + this.BitPeriod + ", " + this.Threshold + ",";
+            return this.FileName + "," + this.SiteName1 + "," + this.SiteName2 + "," + this.SiteName3 + "," + this.DateTime + "," + " " + this.TagCode + ", " + this.Tilt + ", " + this.VBatt + ", " + this.Temperature + ", " + this.Pressure + ", " + this.SigStr + ", " + this.BitPeriod + ", " + this.Threshold + ",";
         }
     }
 
