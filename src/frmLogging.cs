@@ -580,7 +580,6 @@ namespace GALVEFEN.WinSonicRec
         private void timer1_Tick(object sender, EventArgs e)
         {
             int hour;
-            string cleaned = "";
             string[] fields;
             interval = DateTime.Now - dtStarttime;
             timer1.Enabled = false;
@@ -665,8 +664,7 @@ namespace GALVEFEN.WinSonicRec
                     {
                         // Square brackets are removed. The cleaned text is both shown and, for tag
                         // lines, written to the log by ProcessTagInput.
-                        cleaned = sCurDataLine.Replace("[", "");
-                        sCurDataLine = cleaned.Replace("]", "");
+                        sCurDataLine = sCurDataLine.Replace("[", "").Replace("]", "");
                         txtBxRxData.Text = sCurDataLine;
                         fields = sCurDataLine.Split(',');
                         // Stop can be clicked during DoEvents. The tick then returns at once,
@@ -1843,7 +1841,6 @@ namespace GALVEFEN.WinSonicRec
         {
             bool emptyCode = false;
             string minute;
-            string pressText = "";
             emptyCode = UpdateCurrentTagReading(_curTagDataLine);
             try
             {
@@ -1945,7 +1942,7 @@ namespace GALVEFEN.WinSonicRec
             }
             catch (Exception)
             {
-                txtPress.Text = pressText;
+                txtPress.Text = "";
             }
         }
 
