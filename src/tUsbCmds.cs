@@ -967,8 +967,6 @@ namespace GALVEFEN.WinSonicRec
             string sCurData = "15000";
             string sFile = "";
             UsbMsgStatus = tUSBCmds.eMsgStatus.Busy;
-
-            // The serial number is refreshed only when asked. fDiag is not read in this method.
             Statistics.sError1 = " ";
             Statistics.sError2 = " ";
             Statistics.sError3 = " ";
@@ -987,6 +985,8 @@ namespace GALVEFEN.WinSonicRec
             bCmdString[2] = 93; //']'
             try
             {
+                // The serial number is refreshed only when asked. fDiag is not read in this
+                // method.
                 if (_GetSerNo)
                 {
                     uiBytesReadRequest = 7 + 2;
